@@ -1,0 +1,17 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+
+namespace BibliotekaWeb.Account
+{
+    public partial class ChangePasswordSuccess : System.Web.UI.Page
+    {
+        /// <summary>
+        /// The page only shows a confirmation, so nothing runs on load.
+        /// </summary>
+        protected void Page_Load(object sender, EventArgs e)
+        {
+        }
+    }
+}

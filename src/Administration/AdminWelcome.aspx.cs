@@ -1,0 +1,18 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.HtmlControls;
+using BibliotekaWeb.ObjectModel;
+
+namespace BibliotekaWeb.Administration
+{
+    public partial class AdminWelcome : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {            
+            // Session["u"] must be set before this page loads, or ToString throws.
+            lblWelcome.Text = "Dobrodošli " + Session["u"].ToString();
+        }
+    }
+}

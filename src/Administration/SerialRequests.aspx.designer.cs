@@ -1,0 +1,17 @@
+namespace BibliotekaWeb.Administration
+{
+    public partial class SerialRequests
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+
+        protected global::DevExpress.Web.ASPxGridView.ASPxGridView gv_serialrequest;
+
+        protected global::DevExpress.Web.ASPxMenu.ASPxPopupMenu ppmExport;
+
+        protected global::DevExpress.Web.ASPxGridView.Export.ASPxGridViewExporter gridExport;
+
+        protected global::BibliotekaWeb.Administration.UserControls.TimeoutControl TimeoutControl1;
+    }
+}

@@ -1,0 +1,15 @@
+namespace BibliotekaWeb.Administration
+{
+    public partial class UserLibrary
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+
+        protected global::DevExpress.Web.ASPxGridView.ASPxGridView GV_Users;
+
+        protected global::DevExpress.Web.ASPxGridView.ASPxGridView GV_UserLibraries;
+
+        protected global::BibliotekaWeb.Administration.UserControls.TimeoutControl TimeoutControl1;
+    }
+}

@@ -1,0 +1,8 @@
+namespace BibliotekaWeb
+{
+
+    public partial class BosanskaVila
+    {
+        protected global::DevExpress.Web.ASPxObjectContainer.ASPxObjectContainer ASPxObjectContainer1;
+    }
+}
