@@ -10,14 +10,6 @@ using System.Web.UI.WebControls;
 using BibliotekaWeb.BLL;
 using BibliotekaWeb.ObjectModel;
 
-using DevExpress.Data;
-using DevExpress.Data.Filtering;
-using DevExpress.Data.Linq;
-using DevExpress.Data.Linq.Helpers;
-using DevExpress.ExpressApp;
-using DevExpress.ExpressApp.Filtering;
-using DevExpress.Web.ASPxEditors;
-using DevExpress.Web.ASPxGridView;
 using DevExpress.Web.ASPxClasses;
 
 namespace BibliotekaWeb

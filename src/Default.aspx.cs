@@ -7,12 +7,9 @@ using System.Web.UI.WebControls;
 using BibliotekaWeb.BLL;
 using BibliotekaWeb.ObjectModel;
 using DevExpress.Web.ASPxClasses;
-using DevExpress.Web.ASPxEditors;
-using DevExpress.Web.ASPxGridView;
 using System.Threading;
 //Used For More Localization
 using Resources;
-using DevExpress.Localization;
 namespace BibliotekaWeb
 {
     public partial class Default1 : BasePagePublic

@@ -10,17 +10,6 @@ using System.Data.SqlClient;
 using BibliotekaWeb.BLL;
 using BibliotekaWeb.ObjectModel;
 using BibliotekaWeb;
-using DevExpress.Data;
-using DevExpress.Data.Filtering;
-using DevExpress.Data.Linq;
-using DevExpress.Data.Linq.Helpers;
-using DevExpress.ExpressApp;
-using DevExpress.ExpressApp.Filtering;
-using DevExpress.ExpressApp.Security;
-using DevExpress.LookAndFeel;
-using DevExpress.Persistent.Validation;
-using DevExpress.Web.ASPxEditors;
-using DevExpress.Web.ASPxGridView;
 
 namespace BibliotekaWeb
 {

@@ -9,14 +9,6 @@ using System.Web.UI.WebControls;
 using BibliotekaWeb.BLL;
 using BibliotekaWeb.ObjectModel;
 
-using DevExpress.Data;
-using DevExpress.Data.Filtering;
-using DevExpress.Data.Linq;
-using DevExpress.Data.Linq.Helpers;
-using DevExpress.ExpressApp;
-using DevExpress.ExpressApp.Filtering;
-using DevExpress.Web.ASPxEditors;
-using DevExpress.Web.ASPxGridView;
 
 namespace BibliotekaWeb
 {
@@ -49,10 +41,10 @@ namespace BibliotekaWeb
                         "Web: " + txtWeb.Text + System.Environment.NewLine +
                         "Napomena: " + txtNapomena.Text + System.Environment.NewLine;
 
-                var SMTPClient = new System.Net.Mail.SmtpClient("smtp.gmail.com");
+                var SMTPClient = new System.Net.Mail.SmtpClient(ConfigurationManager.AppSettings["smtp_host"]);
                 SMTPClient.UseDefaultCredentials = false;
-                SMTPClient.Port = 587;
-                SMTPClient.EnableSsl = true;
+                SMTPClient.Port = Convert.ToInt32(ConfigurationManager.AppSettings["smtp_port"]);
+                SMTPClient.EnableSsl = Convert.ToBoolean(ConfigurationManager.AppSettings["smtp_ssl"]);
 
                 System.Net.NetworkCredential credentials = new System.Net.NetworkCredential();
                 credentials.UserName = "<smtp-username>";
@@ -60,6 +52,7 @@ namespace BibliotekaWeb
                 SMTPClient.Credentials = credentials;
 
                 SMTPClient.Send(message);
+                cbpSendRequest.JSProperties["cp_ResultMessage"] = "sent";
         }
 
         

@@ -5,8 +5,6 @@ using System.Web.UI.WebControls;
 
 using BibliotekaWeb.Reports;
 using System.Data.SqlClient;
-using DevExpress.Web.Data;
-using DevExpress.Web.ASPxGridView;
 using BibliotekaWeb.BLL;
 using BibliotekaWeb.ObjectModel;
 

@@ -10,9 +10,6 @@ using BibliotekaWeb.DAL;
 using DevExpress.Web.Data;
 using DevExpress.Web.ASPxGridView;
 using DevExpress.Data.Linq;
-using DevExpress.XtraCharts;
-using DevExpress.XtraCharts.Web;
-using DevExpress.XtraCharts.Native;
 
 namespace BibliotekaWeb.Administration
 {

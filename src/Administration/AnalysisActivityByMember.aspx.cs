@@ -5,9 +5,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 
 using System.Data.Sql;
-using DevExpress.Web.Data;
-using DevExpress.Data.Linq;
-using DevExpress.Data.Linq.Helpers;
 
 using BibliotekaWeb.DAL;
 using BibliotekaWeb.ObjectModel;

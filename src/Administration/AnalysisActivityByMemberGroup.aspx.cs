@@ -16,6 +16,7 @@ namespace BibliotekaWeb.Administration
 {
     public partial class AnalysisActivityByMemberGroup : BasePage
     {
+        BibliotekaWeb.DAL.BibliotekaModelContainer model = new BibliotekaWeb.DAL.BibliotekaModelContainer();
         protected void Page_Load(object sender, EventArgs e)
         {
             ASPxWebControl.RegisterUtilsScript(Page);

@@ -5,12 +5,9 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using DevExpress.Web.ASPxTabControl;
 using DevExpress.Web.ASPxGridView;
-using DevExpress.Web.ASPxEditors;
 using BibliotekaWeb.BLL;
 using BibliotekaWeb.ObjectModel;
-using DevExpress.Web.ASPxGridView.Export;
 
 namespace BibliotekaWeb.Administration
 {

@@ -10,12 +10,12 @@ using BibliotekaWeb.BLL;
 using BibliotekaWeb.ObjectModel;
 using DevExpress.Data.Linq;
 using DevExpress.Web.Data;
-using DevExpress.Web.ASPxClasses;
 
 namespace BibliotekaWeb.Administration
 {
     public partial class Checkouts : BasePage
     {
+        BibliotekaWeb.DAL.BibliotekaModelContainer biblioteka = new BibliotekaWeb.DAL.BibliotekaModelContainer();
         /// <summary>
         /// Server-mode binding keeps paging and filtering in the database query.
         /// </summary>

@@ -6,8 +6,6 @@ using DevExpress.Web.ASPxClasses;
 using System.Linq;
 using DevExpress.Web.ASPxGridView;
 using DevExpress.Web.Data;
-using DevExpress.Web.ASPxEditors;
-using DevExpress.Data;
 using DevExpress.Web.ASPxMenu;
 
 namespace BibliotekaWeb.Administration

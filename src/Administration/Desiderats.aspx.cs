@@ -6,8 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using DevExpress.Web.Data;
 using DevExpress.Data.Linq;
-using DevExpress.Data.Linq.Helpers;
-using DevExpress.Web.ASPxGridView;
 using BibliotekaWeb.BLL;
 using BibliotekaWeb.ObjectModel;
 
@@ -16,6 +14,7 @@ namespace BibliotekaWeb.Administration
 {
     public partial class Desiderats : BasePage
     {
+        BibliotekaWeb.DAL.BibliotekaModelContainer BazaDB = new BibliotekaWeb.DAL.BibliotekaModelContainer();
         protected void Page_Load(object sender, EventArgs e)
         {
             DevExpress.Web.ASPxClasses.ASPxWebControl.RegisterUtilsScript(this.Page);

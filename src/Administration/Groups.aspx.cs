@@ -8,7 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using DevExpress.Web.Data;
 using BibliotekaWeb.BLL;
 using BibliotekaWeb.ObjectModel;
-using DevExpress.Web.ASPxClasses;
 
 namespace BibliotekaWeb.Administration
 {

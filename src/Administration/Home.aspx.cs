@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using System.Data.OleDb;
 using BibliotekaWeb.ObjectModel;
 using BibliotekaWeb.BLL;
-using DevExpress.Web.ASPxEditors;
 
 namespace BibliotekaWeb.Administration
 {

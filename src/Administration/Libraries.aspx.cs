@@ -3,7 +3,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 
-using DevExpress.Web.Data;
 using DevExpress.Web.ASPxGridView;
 
 using BibliotekaWeb.BLL;

@@ -10,12 +10,12 @@ using BibliotekaWeb.BLL;
 using BibliotekaWeb.ObjectModel;
 using DevExpress.Data.Linq;
 using DevExpress.Web.Data;
-using DevExpress.Web.ASPxClasses;
 
 namespace BibliotekaWeb.Administration
 {
     public partial class LibraryActivityLog : BasePage
     {
+        BibliotekaWeb.DAL.BibliotekaModelContainer biblioteka = new BibliotekaWeb.DAL.BibliotekaModelContainer();
         /// <summary>
         /// Unlike the other server-mode pages, this one also calls DataBind on every load, not only
         /// when the grid asks for data.

@@ -4,7 +4,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 
 using System.Threading;
-using DevExpress.Web.ASPxGridView;
 
 using BibliotekaWeb.BLL;
 using BibliotekaWeb.ObjectModel;

@@ -7,8 +7,6 @@ using DevExpress.Data.Linq;
 using System.Linq;
 using DevExpress.Web.ASPxGridView;
 using DevExpress.Web.Data;
-using DevExpress.Web.ASPxEditors;
-using DevExpress.Data;
 using DevExpress.Web.ASPxMenu;
 
 namespace BibliotekaWeb.Administration

@@ -11,7 +11,6 @@ using DevExpress.Web.ASPxGridView;
 using DevExpress.Web.ASPxHtmlEditor;
 using BibliotekaWeb.BLL;
 using BibliotekaWeb.ObjectModel;
-using DevExpress.Web.ASPxGridView.Export;
 
 namespace BibliotekaWeb.Administration
 {

@@ -10,12 +10,12 @@ using BibliotekaWeb.BLL;
 using BibliotekaWeb.ObjectModel;
 using DevExpress.Data.Linq;
 using DevExpress.Web.Data;
-using DevExpress.Web.ASPxClasses;
 
 namespace BibliotekaWeb.Administration
 {
     public partial class ProcessingHronology : BasePage
     {
+        BibliotekaWeb.DAL.BibliotekaModelContainer biblioteka = new BibliotekaWeb.DAL.BibliotekaModelContainer();
         /// <summary>
         /// Sets the server-mode source on each load so that grid callbacks query the view instead
         /// of holding data in memory.

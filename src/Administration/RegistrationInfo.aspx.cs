@@ -6,17 +6,12 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using DevExpress.Web.ASPxGridView.Export;
-using DevExpress.Web.ASPxClasses;
-using DevExpress.Web.ASPxGridView.Helpers;
 using DevExpress.Web.ASPxGridView;
-using DevExpress.Web.ASPxDataView;
 using BibliotekaWeb.BLL;
 using BibliotekaWeb.ObjectModel;
 using System.ComponentModel;
 //Used For More Localization
 using Resources;
-using DevExpress.Localization;
 namespace BibliotekaWeb.Administration
 {
     public partial class RegistrationInfo : BasePage

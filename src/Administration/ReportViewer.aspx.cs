@@ -4,15 +4,12 @@ using System.Web.Security;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
-using DevExpress.Web.ASPxClasses;
 using DevExpress.XtraReports.Web;
 using System.IO;
 using BibliotekaWeb.Reports;
-using DevExpress.Web.ASPxEditors;
 using BibliotekaWeb.BLL;
 //Used For More Localization
 using Resources;
-using DevExpress.Localization;
 namespace BibliotekaWeb.Administration
 {
     public partial class ReportViewer : BasePage

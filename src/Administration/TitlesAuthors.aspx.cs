@@ -6,19 +6,9 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 
-using DevExpress.Data;
-using DevExpress.Data.Filtering;
-using DevExpress.Data.Linq;
-using DevExpress.Data.Linq.Helpers;
-using DevExpress.ExpressApp;
-using DevExpress.ExpressApp.Filtering;
-using DevExpress.Web.ASPxEditors;
-using DevExpress.Web.ASPxGridView;
 using BibliotekaWeb.BLL;
 using BibliotekaWeb.ObjectModel;
-using DevExpress.Web.ASPxGridView.Export;
 
-using DevExpress.Web.ASPxClasses;
 
 namespace BibliotekaWeb.Administration
 {

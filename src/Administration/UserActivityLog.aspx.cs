@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using BibliotekaWeb.BLL;
 using BibliotekaWeb.ObjectModel;
-using DevExpress.Web.ASPxClasses;
 using DevExpress.Web.Data;
 
 namespace BibliotekaWeb.Administration

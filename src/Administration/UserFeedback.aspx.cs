@@ -10,12 +10,12 @@ using BibliotekaWeb.BLL;
 using BibliotekaWeb.ObjectModel;
 using DevExpress.Data.Linq;
 using DevExpress.Web.Data;
-using DevExpress.Web.ASPxClasses;
 
 namespace BibliotekaWeb.Administration
 {
     public partial class UserFeedback : BasePage
     {
+        BibliotekaWeb.DAL.BibliotekaModelContainer biblioteka = new BibliotekaWeb.DAL.BibliotekaModelContainer();
         /// <summary>
         /// Binds the grid to the server-mode source on every request, so paging, sorting and
         /// filtering run as queries against the view instead of loading all rows.

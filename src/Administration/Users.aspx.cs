@@ -5,8 +5,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Data.SqlClient;
-using DevExpress.Web.Data;
-using DevExpress.Web.ASPxGridView;
 using BibliotekaWeb.BLL;
 using BibliotekaWeb.ObjectModel;
 

@@ -1,0 +1,1 @@
+<%@ Application Codebehind="AdminTraineeReport.aspx.cs" Inherits="BibliotekaWeb.Global" Language="C#" %>

@@ -1,0 +1,829 @@
+// Stand-in for the DevExpress ASPxGridView control: binds DataSource or DataSourceID into a DataTable,
+// filters it with FilterExpression, and renders a plain HTML table with paging, a focused row,
+// selection check boxes, an edit form (editors or the EditForm template) and detail rows. Its
+// callbacks are ordinary postbacks; focus and selection travel in a hidden field.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.ComponentModel;
+using System.Data;
+using System.Globalization;
+using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using DevExpress.Web.ASPxClasses;
+using DevExpress.Web.ASPxEditors;
+using DevExpress.Web.Data;
+
+namespace DevExpress.Web.ASPxGridView
+{
+    [TypeConverter(typeof(ExpandableObjectConverter))]
+    public class ASPxGridViewPagerSettings
+    {
+        public int PageSize { get; set; } = 10;
+    }
+
+    [TypeConverter(typeof(ExpandableObjectConverter))]
+    public class ASPxGridViewBehaviorSettings
+    {
+        public bool AllowFocusedRow { get; set; }
+    }
+
+    [TypeConverter(typeof(ExpandableObjectConverter))]
+    public class ASPxGridViewDetailSettings
+    {
+        public bool ShowDetailRow { get; set; }
+    }
+
+    [TypeConverter(typeof(ExpandableObjectConverter))]
+    public class ASPxGridViewTextSettings
+    {
+        public string UpdateEdit { get; set; } = "Update";
+        public string CancelEdit { get; set; } = "Cancel";
+        public string EmptyDataRow { get; set; } = "No data to display";
+    }
+
+    [ParseChildren(true), PersistChildren(false)]
+    public class ASPxGridView : ASPxWebControl, IPostBackEventHandler, IPostBackDataHandler, INamingContainer
+    {
+        readonly GridViewColumnCollection columns = new GridViewColumnCollection();
+        readonly GridViewTemplates templates = new GridViewTemplates();
+        readonly ASPxGridViewPagerSettings settingsPager = new ASPxGridViewPagerSettings();
+        readonly ASPxGridViewBehaviorSettings settingsBehavior = new ASPxGridViewBehaviorSettings();
+        readonly ASPxGridViewDetailSettings settingsDetail = new ASPxGridViewDetailSettings();
+        readonly ASPxGridViewTextSettings settingsText = new ASPxGridViewTextSettings();
+        readonly WebDataSelection selection;
+
+        object dataSource;
+        string dataSourceID = "";
+        DataTable table;
+        List<DataRow> rows = new List<DataRow>();
+        bool bound, rebindBeforeRender, freshEditForm;
+        GridViewEditFormTemplateContainer editContainer;
+        readonly List<GridViewDetailRowTemplateContainer> detailContainers = new List<GridViewDetailRowTemplateContainer>();
+        Control itemHolder;
+
+        public ASPxGridView()
+        {
+            selection = new WebDataSelection(i => { EnsureData(); return i >= 0 && i < rows.Count ? KeyString(rows[i]) : null; });
+        }
+
+        #region Properties set by markup and code
+
+        [PersistenceMode(PersistenceMode.InnerProperty)]
+        public GridViewColumnCollection Columns { get { return columns; } }
+
+        [PersistenceMode(PersistenceMode.InnerProperty)]
+        public GridViewTemplates Templates { get { return templates; } }
+
+        [PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public ASPxGridViewPagerSettings SettingsPager { get { return settingsPager; } }
+
+        [PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public ASPxGridViewBehaviorSettings SettingsBehavior { get { return settingsBehavior; } }
+
+        [PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public ASPxGridViewDetailSettings SettingsDetail { get { return settingsDetail; } }
+
+        [PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public ASPxGridViewTextSettings SettingsText { get { return settingsText; } }
+
+        /// <summary>Key column; several are separated by ';'.</summary>
+        public string KeyFieldName { get; set; } = "";
+
+        public bool AutoGenerateColumns { get; set; }
+
+        public object DataSource
+        {
+            get { return dataSource; }
+            set { dataSource = value; }
+        }
+
+        public string DataSourceID
+        {
+            get { return dataSourceID; }
+            set { value = value ?? ""; if (value != dataSourceID) { dataSourceID = value; bound = false; } }
+        }
+
+        public string FilterExpression
+        {
+            get { return (string)ViewState["FilterExpression"] ?? ""; }
+            set
+            {
+                if (value == FilterExpression) return;
+                ViewState["FilterExpression"] = value;
+                PageIndex = 0;
+                if (bound) ApplyFilter();
+            }
+        }
+
+        public int PageIndex
+        {
+            get { return (int?)ViewState["PageIndex"] ?? 0; }
+            set { ViewState["PageIndex"] = value; }
+        }
+
+        /// <summary>Visible index of the focused row (over all pages); -1 when no row is focused.</summary>
+        public int FocusedRowIndex
+        {
+            get { return (int?)ViewState["FocusedRowIndex"] ?? (SettingsBehavior.AllowFocusedRow ? 0 : -1); }
+            set { ViewState["FocusedRowIndex"] = value; }
+        }
+
+        public WebDataSelection Selection { get { return selection; } }
+
+        /// <summary>Rows after the filter, over all pages.</summary>
+        public int VisibleRowCount { get { EnsureData(); return rows.Count; } }
+
+        public bool IsEditing { get { return EditMode != null; } }
+        public bool IsNewRowEditing { get { return EditMode == "new"; } }
+
+        string EditMode
+        {
+            get { return (string)ViewState["EditMode"]; }
+            set { ViewState["EditMode"] = value; }
+        }
+
+        object EditKey
+        {
+            get { return ViewState["EditKey"]; }
+            set { ViewState["EditKey"] = value; }
+        }
+
+        ArrayList ExpandedKeys
+        {
+            get { var a = (ArrayList)ViewState["Expanded"]; if (a == null) ViewState["Expanded"] = a = new ArrayList(); return a; }
+        }
+
+        #endregion
+
+        #region Events
+
+        public event ASPxDataInsertingEventHandler RowInserting;
+        public event ASPxDataUpdatingEventHandler RowUpdating;
+        public event ASPxDataDeletingEventHandler RowDeleting;
+        public event ASPxGridViewTableDataCellEventHandler HtmlDataCellPrepared;
+        public event ASPxGridViewTableRowEventHandler HtmlRowPrepared;
+        public event ASPxGridViewEditorEventHandler CellEditorInitialize;
+        public event ASPxGridViewColumnDataEventHandler CustomUnboundColumnData;
+        public event ASPxGridViewCustomCallbackEventHandler CustomCallback;
+        public event EventHandler BeforePerformDataSelect;
+
+        #endregion
+
+        #region Data
+
+        public override void DataBind()
+        {
+            OnDataBinding(EventArgs.Empty);
+            PerformSelect();
+        }
+
+        void EnsureData()
+        {
+            if (!bound) PerformSelect();
+        }
+
+        /// <summary>Reads the data (DataSourceID's view, else DataSource) into a table of its fields.</summary>
+        void PerformSelect()
+        {
+            bound = true;
+            if (BeforePerformDataSelect != null) BeforePerformDataSelect(this, EventArgs.Empty);
+            IEnumerable data = null;
+            if (DataSourceID != "")
+            {
+                IDataSource ds = ComboBoxProperties.FindDataSource(this, DataSourceID);
+                if (ds == null) throw new InvalidOperationException("Data source '" + DataSourceID + "' not found.");
+                ds.GetView("").Select(DataSourceSelectArguments.Empty, d => data = d);
+            }
+            else if (DataSource is DataTable) data = ((DataTable)DataSource).DefaultView;
+            else if (DataSource is DataSet) data = ((DataSet)DataSource).Tables[0].DefaultView;
+            else if (DataSource is IListSource) data = ((IListSource)DataSource).GetList();
+            else data = DataSource as IEnumerable;
+            table = BuildTable(data);
+            AddUnboundColumns();
+            foreach (var c in columns.OfType<GridViewDataComboBoxColumn>()) c.ResetTexts();
+            ApplyFilter();
+        }
+
+        static DataTable BuildTable(IEnumerable data)
+        {
+            var t = new DataTable();
+            var view = data as DataView;
+            if (view != null) return view.ToTable();
+            if (data == null) return t;
+            PropertyDescriptorCollection props = null;
+            if (data is ITypedList) props = ((ITypedList)data).GetItemProperties(null);
+            else
+            {
+                Type itemType = data.GetType().GetInterfaces().Concat(new[] { data.GetType() })
+                    .Where(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IEnumerable<>))
+                    .Select(i => i.GetGenericArguments()[0]).FirstOrDefault();
+                if (itemType != null && itemType != typeof(object)) props = TypeDescriptor.GetProperties(itemType);
+            }
+            var items = data.Cast<object>().ToList();
+            if (props == null) props = items.Count > 0 ? TypeDescriptor.GetProperties(items[0]) : PropertyDescriptorCollection.Empty;
+            foreach (PropertyDescriptor p in props)
+                if (!t.Columns.Contains(p.Name))
+                    t.Columns.Add(p.Name, Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType);
+            foreach (object item in items)
+            {
+                DataRow r = t.NewRow();
+                foreach (PropertyDescriptor p in props)
+                    r[p.Name] = p.GetValue(item) ?? DBNull.Value;
+                t.Rows.Add(r);
+            }
+            return t;
+        }
+
+        void AddUnboundColumns()
+        {
+            foreach (var c in columns.OfType<GridViewDataColumn>())
+            {
+                if (c.UnboundType == DevExpress.Data.UnboundColumnType.Bound || string.IsNullOrEmpty(c.FieldName) || table.Columns.Contains(c.FieldName)) continue;
+                table.Columns.Add(c.FieldName, typeof(object));
+                for (int i = 0; i < table.Rows.Count; i++)
+                {
+                    var e = new ASPxGridViewColumnDataEventArgs(c, table.Rows[i], i);
+                    if (CustomUnboundColumnData != null) CustomUnboundColumnData(this, e);
+                    table.Rows[i][c.FieldName] = e.Value ?? DBNull.Value;
+                }
+            }
+        }
+
+        void ApplyFilter()
+        {
+            if (table == null) { rows = new List<DataRow>(); return; }
+            if (FilterExpression.Trim() == "") { rows = table.Rows.Cast<DataRow>().ToList(); return; }
+            try
+            {
+                var view = new DataView(table) { RowFilter = TranslateCriteria(FilterExpression) };
+                rows = view.Cast<DataRowView>().Select(v => v.Row).ToList();
+            }
+            catch (Exception ex) when (ex is EvaluateException || ex is SyntaxErrorException)
+            {
+                // A criteria the filter cannot evaluate shows no rows.
+                rows = new List<DataRow>();
+            }
+        }
+
+        /// <summary>DevExpress criteria functions that DataView.RowFilter lacks, written as LIKE.</summary>
+        internal static string TranslateCriteria(string criteria)
+        {
+            return Regex.Replace(criteria, @"\b(Contains|StartsWith|EndsWith)\(\s*(\[[^\]]+\]|\w+)\s*,\s*'((?:[^']|'')*)'\s*\)", m =>
+            {
+                string f = m.Groups[1].Value.ToLowerInvariant(), v = m.Groups[3].Value;
+                return m.Groups[2].Value + " LIKE '" + (f == "startswith" ? "" : "%") + v + (f == "endswith" ? "" : "%") + "'";
+            }, RegexOptions.IgnoreCase);
+        }
+
+        internal static object FieldValue(DataRow row, string fieldName)
+        {
+            if (row == null || string.IsNullOrEmpty(fieldName) || !row.Table.Columns.Contains(fieldName)) return null;
+            object v = row[fieldName];
+            return v is DBNull ? null : v;
+        }
+
+        string[] KeyFields { get { return (KeyFieldName ?? "").Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Select(s => s.Trim()).ToArray(); } }
+
+        /// <summary>The row's key value: the key field's value, or the key fields' values joined by '|'.</summary>
+        object KeyValueOf(DataRow row)
+        {
+            var fields = KeyFields;
+            if (fields.Length == 0) return row.Table.Rows.IndexOf(row);
+            if (fields.Length == 1) return FieldValue(row, fields[0]);
+            return string.Join("|", fields.Select(f => Convert.ToString(FieldValue(row, f), CultureInfo.InvariantCulture)));
+        }
+
+        string KeyString(DataRow row) { return Convert.ToString(KeyValueOf(row), CultureInfo.InvariantCulture); }
+
+        DataRow FindRow(object key)
+        {
+            EnsureData();
+            string k = Convert.ToString(key, CultureInfo.InvariantCulture);
+            return table == null ? null : table.Rows.Cast<DataRow>().FirstOrDefault(r => KeyString(r) == k);
+        }
+
+        OrderedDictionary KeysOf(DataRow row)
+        {
+            var d = new OrderedDictionary();
+            foreach (string f in KeyFields) d[f] = FieldValue(row, f);
+            return d;
+        }
+
+        static OrderedDictionary ValuesOf(DataRow row)
+        {
+            var d = new OrderedDictionary();
+            if (row != null) foreach (DataColumn c in row.Table.Columns) d[c.ColumnName] = FieldValue(row, c.ColumnName);
+            return d;
+        }
+
+        public object GetRowValues(int visibleIndex, params string[] fieldNames)
+        {
+            EnsureData();
+            if (visibleIndex < 0 || visibleIndex >= rows.Count) return null;
+            if (fieldNames.Length == 1) return FieldValue(rows[visibleIndex], fieldNames[0]);
+            return fieldNames.Select(f => FieldValue(rows[visibleIndex], f)).ToArray();
+        }
+
+        public int FindVisibleIndexByKeyValue(object keyValue)
+        {
+            EnsureData();
+            string k = Convert.ToString(keyValue, CultureInfo.InvariantCulture);
+            return rows.FindIndex(r => KeyString(r) == k);
+        }
+
+        /// <summary>Values of the selected rows (one value per row, or an array when several fields are named).</summary>
+        public List<object> GetSelectedFieldValues(params string[] fieldNames)
+        {
+            EnsureData();
+            var result = new List<object>();
+            if (table == null) return result;
+            foreach (DataRow r in table.Rows)
+            {
+                if (!selection.Keys.Contains(KeyString(r))) continue;
+                result.Add(fieldNames.Length == 1 ? FieldValue(r, fieldNames[0]) : fieldNames.Select(f => FieldValue(r, f)).ToArray());
+            }
+            return result;
+        }
+
+        /// <summary>Inside a DetailRow template: the key of the master row.</summary>
+        public object GetMasterRowKeyValue()
+        {
+            for (Control c = Parent; c != null; c = c.Parent)
+                if (c is GridViewDetailRowTemplateContainer) return ((GridViewDetailRowTemplateContainer)c).KeyValue;
+            return null;
+        }
+
+        public Control FindEditFormTemplateControl(string id)
+        {
+            EnsureChildControls();
+            return editContainer == null ? null : editContainer.FindControl(id);
+        }
+
+        /// <summary>Visible columns in their visible order.</summary>
+        internal List<GridViewColumn> ShownColumns
+        {
+            get
+            {
+                for (int i = 0; i < columns.Count; i++) { columns[i].Grid = this; columns[i].Position = i; }
+                return columns.Where(c => c.Shown).OrderBy(c => c.VisibleIndex).ThenBy(c => c.Position).ToList();
+            }
+        }
+
+        /// <summary>For the exporter: captions of the data columns and the shown text of every row after the filter.</summary>
+        internal void GetExportData(out List<string> captions, out List<object[]> values, out List<string[]> texts)
+        {
+            EnsureData();
+            var cols = ShownColumns.OfType<GridViewDataColumn>().ToList();
+            captions = cols.Select(c => c.Caption ?? c.FieldName).ToList();
+            values = new List<object[]>();
+            texts = new List<string[]>();
+            foreach (DataRow r in rows)
+            {
+                values.Add(cols.Select(c => c is GridViewDataComboBoxColumn ? null : FieldValue(r, c.FieldName)).ToArray());
+                texts.Add(cols.Select(c => c.FormatValue(FieldValue(r, c.FieldName))).ToArray());
+            }
+        }
+
+        #endregion
+
+        #region Commands
+
+        public void AddNewRow()
+        {
+            EditMode = "new";
+            EditKey = null;
+            freshEditForm = true;
+            ChildControlsCreated = false;
+        }
+
+        public void StartEdit(int visibleIndex)
+        {
+            EnsureData();
+            if (visibleIndex < 0 || visibleIndex >= rows.Count) return;
+            EditMode = "edit";
+            EditKey = KeyValueOf(rows[visibleIndex]);
+            freshEditForm = true;
+            ChildControlsCreated = false;
+        }
+
+        public void CancelEdit()
+        {
+            EditMode = null;
+            EditKey = null;
+            ChildControlsCreated = false;
+        }
+
+        public void UpdateEdit()
+        {
+            if (!IsEditing) return;
+            EnsureChildControls();
+            var newValues = EditorValues();
+            IDataSource ds = DataSourceID == "" ? null : ComboBoxProperties.FindDataSource(this, DataSourceID);
+            bool cancel;
+            if (IsNewRowEditing)
+            {
+                var e = new ASPxDataInsertingEventArgs(newValues);
+                if (RowInserting != null) RowInserting(this, e);
+                cancel = e.Cancel;
+                if (!cancel && ds != null && ds.GetView("").CanInsert) ds.GetView("").Insert(newValues, (n, ex) => ex == null);
+            }
+            else
+            {
+                DataRow row = FindRow(EditKey);
+                var e = new ASPxDataUpdatingEventArgs(KeysOf(row), ValuesOf(row), newValues);
+                if (RowUpdating != null) RowUpdating(this, e);
+                cancel = e.Cancel;
+                if (!cancel && ds != null && ds.GetView("").CanUpdate) ds.GetView("").Update(e.Keys, newValues, e.OldValues, (n, ex) => ex == null);
+            }
+            if (!cancel) CancelEdit();
+            rebindBeforeRender = true;
+        }
+
+        public void DeleteRow(int visibleIndex)
+        {
+            EnsureData();
+            if (visibleIndex < 0 || visibleIndex >= rows.Count) return;
+            DataRow row = rows[visibleIndex];
+            var e = new ASPxDataDeletingEventArgs(KeysOf(row), ValuesOf(row));
+            if (RowDeleting != null) RowDeleting(this, e);
+            rebindBeforeRender = true;
+            if (e.Cancel) return;
+            IDataSource ds = DataSourceID == "" ? null : ComboBoxProperties.FindDataSource(this, DataSourceID);
+            if (ds != null && ds.GetView("").CanDelete) ds.GetView("").Delete(e.Keys, e.Values, (n, ex) => ex == null);
+        }
+
+        void IPostBackEventHandler.RaisePostBackEvent(string eventArgument)
+        {
+            string arg = eventArgument ?? "";
+            if (arg.StartsWith("CB:"))
+            {
+                if (CustomCallback != null) CustomCallback(this, new ASPxGridViewCustomCallbackEventArgs(arg.Substring(3)));
+                return;
+            }
+            int n;
+            int.TryParse(arg.Length > 2 ? arg.Substring(2) : "", out n);
+            switch (arg.Length > 0 ? arg[0] : ' ')
+            {
+                case 'P': PageIndex = n; break;
+                case 'F': FocusedRowIndex = n; break;
+                case 'N': AddNewRow(); break;
+                case 'E': StartEdit(n); break;
+                case 'U': UpdateEdit(); break;
+                case 'C': CancelEdit(); break;
+                case 'X': DeleteRow(n); break;
+                case 'D': ToggleDetailRow(n); break;
+            }
+        }
+
+        void ToggleDetailRow(int visibleIndex)
+        {
+            EnsureData();
+            if (visibleIndex < 0 || visibleIndex >= rows.Count) return;
+            object key = KeyValueOf(rows[visibleIndex]);
+            string k = Convert.ToString(key, CultureInfo.InvariantCulture);
+            int at = ExpandedKeys.Cast<object>().ToList().FindIndex(o => Convert.ToString(o, CultureInfo.InvariantCulture) == k);
+            if (at >= 0) ExpandedKeys.RemoveAt(at); else ExpandedKeys.Add(key);
+            FocusedRowIndex = visibleIndex;
+            ChildControlsCreated = false;
+        }
+
+        #endregion
+
+        #region State
+
+        /// <summary>The hidden field: "focusedIndex|key1,key2" with the keys URI-encoded.</summary>
+        bool IPostBackDataHandler.LoadPostData(string postDataKey, NameValueCollection postCollection)
+        {
+            string state = postCollection[postDataKey];
+            if (state == null) return false;
+            int bar = state.IndexOf('|');
+            int focused;
+            if (bar < 0 || !int.TryParse(state.Substring(0, bar), out focused)) return false;
+            if (SettingsBehavior.AllowFocusedRow) FocusedRowIndex = focused;
+            selection.Keys.Clear();
+            foreach (string k in state.Substring(bar + 1).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+                selection.Keys.Add(Uri.UnescapeDataString(k));
+            return false;
+        }
+
+        void IPostBackDataHandler.RaisePostDataChangedEvent() { }
+
+        protected override void LoadViewState(object savedState)
+        {
+            base.LoadViewState(savedState);
+            var keys = ViewState["Selection"] as string[];
+            selection.Keys.Clear();
+            if (keys != null) selection.Keys.AddRange(keys);
+            // Data bound in Page_Init was read before the saved filter came back.
+            if (bound) ApplyFilter();
+        }
+
+        protected override object SaveViewState()
+        {
+            ViewState["Selection"] = selection.Keys.ToArray();
+            return base.SaveViewState();
+        }
+
+        #endregion
+
+        #region Child controls: edit form and detail rows
+
+        protected override void CreateChildControls()
+        {
+            Controls.Clear();
+            editContainer = null;
+            detailContainers.Clear();
+            if (IsEditing)
+            {
+                editContainer = new GridViewEditFormTemplateContainer(this, null, -1, EditKey) { ID = "ef" };
+                Controls.Add(editContainer);
+                if (Templates.EditForm != null) Templates.EditForm.InstantiateIn(editContainer);
+                else CreateEditors();
+            }
+            if (Templates.DetailRow != null && SettingsDetail.ShowDetailRow)
+            {
+                int i = 0;
+                foreach (object key in ExpandedKeys)
+                {
+                    var c = new GridViewDetailRowTemplateContainer(this, null, -1, key) { ID = "dr" + i++ };
+                    Controls.Add(c);
+                    Templates.DetailRow.InstantiateIn(c);
+                    detailContainers.Add(c);
+                }
+            }
+            itemHolder = new Control { ID = "it" };
+            Controls.Add(itemHolder);
+        }
+
+        void CreateEditors()
+        {
+            DataRow row = bound && !IsNewRowEditing ? FindRow(EditKey) : null;
+            foreach (var c in ShownColumns.OfType<GridViewDataColumn>().Where(c => c.EditFormVisible && c.UnboundType == DevExpress.Data.UnboundColumnType.Bound))
+            {
+                ASPxEditBase editor;
+                if (c is GridViewDataCheckColumn) editor = new ASPxCheckBox();
+                else if (c is GridViewDataDateColumn) editor = new ASPxDateEdit();
+                else if (c is GridViewDataMemoColumn) editor = new ASPxMemo { Rows = 4, Width = Unit.Pixel(300) };
+                else if (c is GridViewDataComboBoxColumn)
+                {
+                    var p = ((GridViewDataComboBoxColumn)c).PropertiesComboBox;
+                    editor = new ASPxComboBox { DataSource = p.DataSource, DataSourceID = p.DataSourceID, ValueField = p.ValueField, TextField = p.TextField, ValueType = p.ValueType };
+                }
+                else editor = new ASPxTextBox { Width = Unit.Pixel(300) };
+                editor.ID = "E" + c.Position;
+                editor.ReadOnly = c.ReadOnly;
+                editContainer.Controls.Add(editor);
+                if (editor is ASPxComboBox && ((ASPxComboBox)editor).Items.Count == 0 && freshEditForm) editor.DataBind();
+                if (CellEditorInitialize != null) CellEditorInitialize(this, new ASPxGridViewEditorEventArgs(c, editor, -1, FieldValue(row, c.FieldName)));
+            }
+        }
+
+        /// <summary>NewValues of the edit form: each editor's value turned into its field's type (empty text is null).</summary>
+        OrderedDictionary EditorValues()
+        {
+            var d = new OrderedDictionary();
+            if (editContainer == null || Templates.EditForm != null) return d;
+            EnsureData();
+            DataRow row = IsNewRowEditing ? null : FindRow(EditKey);
+            foreach (var c in ShownColumns.OfType<GridViewDataColumn>().Where(c => c.EditFormVisible && c.UnboundType == DevExpress.Data.UnboundColumnType.Bound))
+            {
+                var editor = editContainer.FindControl("E" + c.Position) as ASPxEditBase;
+                if (editor == null) continue;
+                object v = c.ReadOnly ? FieldValue(row, c.FieldName) : editor.Value;
+                if (v is string && (string)v == "") v = null;
+                if (v != null && table != null && table.Columns.Contains(c.FieldName))
+                {
+                    Type t = table.Columns[c.FieldName].DataType;
+                    try { if (t != typeof(object) && !t.IsInstanceOfType(v)) v = Convert.ChangeType(v, t, CultureInfo.CurrentCulture); }
+                    catch (Exception ex) when (ex is FormatException || ex is InvalidCastException || ex is OverflowException) { }
+                }
+                d[c.FieldName] = v;
+            }
+            return d;
+        }
+
+        #endregion
+
+        #region Rendering
+
+        protected override void OnPreRender(EventArgs e)
+        {
+            base.OnPreRender(e);
+            if (rebindBeforeRender && DataSourceID != "") PerformSelect();
+            EnsureData();
+            EnsureChildControls();
+            if (Page != null) Page.RegisterRequiresPostBack(this);
+            int pages = PageCount;
+            if (PageIndex >= pages) PageIndex = pages - 1;
+            if (PageIndex < 0) PageIndex = 0;
+            if (FocusedRowIndex >= rows.Count) FocusedRowIndex = rows.Count - 1;
+
+            // A freshly opened edit form shows the row's values.
+            if (editContainer != null && freshEditForm && !IsNewRowEditing)
+            {
+                DataRow row = FindRow(EditKey);
+                if (row != null)
+                {
+                    editContainer.DataItem = new DataView(table)[table.Rows.IndexOf(row)];
+                    if (Templates.EditForm != null) editContainer.DataBind();
+                    else
+                        foreach (var c in ShownColumns.OfType<GridViewDataColumn>())
+                        {
+                            var editor = editContainer.FindControl("E" + c.Position) as ASPxEditBase;
+                            if (editor != null) editor.Value = FieldValue(row, c.FieldName);
+                        }
+                }
+            }
+            // Detail rows get their master row and are bound (a nested grid selects its data then).
+            foreach (var c in detailContainers)
+            {
+                DataRow row = FindRow(c.KeyValue);
+                if (row == null) { c.Visible = false; continue; }
+                c.DataItem = new DataView(table)[table.Rows.IndexOf(row)];
+                c.DataBind();
+            }
+            // Data item templates of the rows on the shown page.
+            itemHolder.Controls.Clear();
+            foreach (var col in ShownColumns.OfType<GridViewDataColumn>().Where(c => c.DataItemTemplate != null))
+                for (int i = FirstRowOnPage; i < LastRowOnPage; i++)
+                {
+                    var item = new GridViewDataItemTemplateContainer(this, new DataView(table)[table.Rows.IndexOf(rows[i])], i, KeyValueOf(rows[i]),
+                        col, col.FormatValue(FieldValue(rows[i], col.FieldName))) { ID = "c" + col.Position + "_" + i };
+                    itemHolder.Controls.Add(item);
+                    col.DataItemTemplate.InstantiateIn(item);
+                    item.DataBind();
+                }
+        }
+
+        int PageSize { get { return SettingsPager.PageSize > 0 ? SettingsPager.PageSize : 10; } }
+        int PageCount { get { return Math.Max(1, (rows.Count + PageSize - 1) / PageSize); } }
+        int FirstRowOnPage { get { return Math.Min(rows.Count, PageIndex * PageSize); } }
+        int LastRowOnPage { get { return Math.Min(rows.Count, FirstRowOnPage + PageSize); } }
+
+        bool HasDetail { get { return Templates.DetailRow != null && SettingsDetail.ShowDetailRow; } }
+
+        internal string CommandLink(string arg, string text)
+        {
+            return "<a href=\"javascript:void(0)\" onclick=\"" + HttpUtility.HtmlAttributeEncode(PostBackScript(JsString(arg))) + "return false;\">"
+                + HttpUtility.HtmlEncode(text) + "</a>";
+        }
+
+        protected override void RenderContents(HtmlTextWriter writer)
+        {
+            var cols = ShownColumns;
+            int span = cols.Count + (HasDetail ? 1 : 0);
+            writer.Write("<input type=\"hidden\" name=\"" + UniqueID + "\" id=\"" + ClientID + "_S\" value=\"" + HttpUtility.HtmlAttributeEncode(ClientState()) + "\" />");
+            writer.Write("<table class=\"dxgvTable\" cellspacing=\"0\" cellpadding=\"3\" border=\"1\" style=\"border-collapse:collapse;width:100%\">");
+
+            writer.Write("<tr class=\"dxgvHeader\">");
+            if (HasDetail) writer.Write("<th></th>");
+            foreach (var c in cols)
+            {
+                var cmd = c as GridViewCommandColumn;
+                writer.Write("<th>");
+                if (cmd != null && cmd.ShowNewButton) writer.Write(CommandLink("N", cmd.NewButtonText));
+                else if (cmd != null && cmd.ShowSelectCheckbox && c.Caption == null) writer.Write("");
+                else writer.WriteEncodedText(c.Caption ?? (c is GridViewDataColumn ? ((GridViewDataColumn)c).FieldName : ""));
+                writer.Write("</th>");
+            }
+            writer.Write("</tr>");
+
+            if (IsNewRowEditing) RenderEditForm(writer, span);
+            string editKey = IsNewRowEditing || !IsEditing ? null : Convert.ToString(EditKey, CultureInfo.InvariantCulture);
+            for (int i = FirstRowOnPage; i < LastRowOnPage; i++)
+            {
+                DataRow row = rows[i];
+                string key = KeyString(row);
+                if (editKey != null && key == editKey) { RenderEditForm(writer, span); continue; }
+                RenderDataRow(writer, cols, row, i, key);
+                var detail = detailContainers.FirstOrDefault(d => d.Visible && Convert.ToString(d.KeyValue, CultureInfo.InvariantCulture) == key);
+                if (detail != null)
+                {
+                    writer.Write("<tr class=\"dxgvDetailRow\"><td></td><td colspan=\"" + (span - 1) + "\">");
+                    detail.RenderControl(writer);
+                    writer.Write("</td></tr>");
+                }
+            }
+            if (rows.Count == 0)
+                writer.Write("<tr class=\"dxgvEmptyDataRow\"><td colspan=\"" + span + "\">" + HttpUtility.HtmlEncode(SettingsText.EmptyDataRow) + "</td></tr>");
+            if (PageCount > 1)
+            {
+                writer.Write("<tr class=\"dxgvPagerRow\"><td colspan=\"" + span + "\">");
+                for (int p = 0; p < PageCount; p++)
+                    writer.Write(p == PageIndex ? "<b>[" + (p + 1) + "]</b> " : CommandLink("P:" + p, (p + 1).ToString()) + " ");
+                writer.Write("</td></tr>");
+            }
+            writer.Write("</table>");
+        }
+
+        void RenderDataRow(HtmlTextWriter writer, List<GridViewColumn> cols, DataRow row, int index, string key)
+        {
+            object keyValue = KeyValueOf(row);
+            var tr = new TableRow { ID = null };
+            tr.Attributes["id"] = ClientID + "_R" + index;
+            tr.CssClass = "dxgvDataRow";
+            tr.Attributes["onclick"] = "var o=window[" + JsString(ClientObjectName) + "];if(o)o.RowClick(" + index + ",event);";
+            if (SettingsBehavior.AllowFocusedRow && index == FocusedRowIndex) tr.Attributes["style"] = "background-color:#b7d3f5";
+            if (HasDetail)
+            {
+                bool open = detailContainers.Any(d => Convert.ToString(d.KeyValue, CultureInfo.InvariantCulture) == key);
+                tr.Cells.Add(new TableCell { Text = CommandLink("D:" + index, open ? "-" : "+") });
+            }
+            foreach (var c in cols)
+            {
+                var cell = new TableCell();
+                var cmd = c as GridViewCommandColumn;
+                if (cmd != null)
+                {
+                    var sb = new StringBuilder();
+                    if (cmd.ShowSelectCheckbox)
+                        sb.Append("<input type=\"checkbox\" id=\"" + ClientID + "_C" + index + "\"" + (selection.Keys.Contains(key) ? " checked=\"checked\"" : "")
+                            + " onclick=\"var o=window[" + HttpUtility.HtmlAttributeEncode(JsString(ClientObjectName)) + "];if(o)o.SelectRowChanged(" + index + ",this.checked);\" /> ");
+                    if (cmd.ShowEditButton) sb.Append(CommandLink("E:" + index, cmd.EditButtonText) + " ");
+                    if (cmd.ShowDeleteButton) sb.Append(CommandLink("X:" + index, cmd.DeleteButtonText));
+                    cell.Text = sb.ToString();
+                    tr.Cells.Add(cell);
+                    continue;
+                }
+                var dc = (GridViewDataColumn)c;
+                object value = FieldValue(row, dc.FieldName);
+                if (dc.DataItemTemplate != null)
+                {
+                    var item = itemHolder.FindControl("c" + dc.Position + "_" + index);
+                    if (item != null) { var sw = new System.IO.StringWriter(); item.RenderControl(new HtmlTextWriter(sw)); cell.Text = sw.ToString(); }
+                }
+                else if (dc is GridViewDataCheckColumn)
+                    cell.Text = "<input type=\"checkbox\" disabled=\"disabled\"" + (value != null && Convert.ToBoolean(value) ? " checked=\"checked\"" : "") + " />";
+                else cell.Text = HttpUtility.HtmlEncode(dc.FormatValue(value));
+                tr.Cells.Add(cell);
+                if (HtmlDataCellPrepared != null) HtmlDataCellPrepared(this, new ASPxGridViewTableDataCellEventArgs(cell, dc, index, value, keyValue));
+            }
+            if (HtmlRowPrepared != null) HtmlRowPrepared(this, new ASPxGridViewTableRowEventArgs(tr, row, index, keyValue));
+            tr.RenderControl(writer);
+        }
+
+        void RenderEditForm(HtmlTextWriter writer, int span)
+        {
+            if (editContainer == null) return;
+            writer.Write("<tr class=\"dxgvEditFormRow\"><td colspan=\"" + span + "\">");
+            if (Templates.EditForm != null) editContainer.RenderControl(writer);
+            else
+            {
+                writer.Write("<table class=\"dxgvEditForm\">");
+                foreach (var c in ShownColumns.OfType<GridViewDataColumn>().Where(c => c.EditFormVisible && c.UnboundType == DevExpress.Data.UnboundColumnType.Bound))
+                {
+                    var editor = editContainer.FindControl("E" + c.Position);
+                    if (editor == null) continue;
+                    writer.Write("<tr><td>" + HttpUtility.HtmlEncode(c.Caption ?? c.FieldName) + ":</td><td>");
+                    editor.RenderControl(writer);
+                    writer.Write("</td></tr>");
+                }
+                writer.Write("<tr><td></td><td>" + CommandLink("U", SettingsText.UpdateEdit) + " " + CommandLink("C", SettingsText.CancelEdit) + "</td></tr></table>");
+            }
+            writer.Write("</td></tr>");
+        }
+
+        string ClientState()
+        {
+            return FocusedRowIndex + "|" + string.Join(",", selection.Keys.Select(Uri.EscapeDataString));
+        }
+
+        protected override string ClientObjectMembers()
+        {
+            var keys = new StringBuilder("{");
+            for (int i = FirstRowOnPage; i < LastRowOnPage; i++)
+                keys.Append(i == FirstRowOnPage ? "" : ",").Append(i).Append(":").Append(JsString(KeyString(rows[i])));
+            keys.Append("}");
+            bool selectable = columns.OfType<GridViewCommandColumn>().Any(c => c.ShowSelectCheckbox);
+            string all = selectable ? "[" + string.Join(",", rows.Select(r => JsString(KeyString(r)))) + "]" : "[]";
+            string id = ClientID;
+            return "o.keys=" + keys + ";o.allKeys=" + all + ";o.focused=" + FocusedRowIndex + ";o.allowFocus=" + (SettingsBehavior.AllowFocusedRow ? "true" : "false")
+                + ";o.sel=" + "[" + string.Join(",", selection.Keys.Select(JsString)) + "];"
+                + "o._post=function(a){window.__dxPosting=1;" + PostBackScript("a") + "};"
+                + "o.PerformCallback=function(a){this._post('CB:'+(a==null?'':a));};"
+                + "o.UpdateEdit=function(){this._post('U');};o.CancelEdit=function(){this._post('C');};o.AddNewRow=function(){this._post('N');};"
+                + "o.GetFocusedRowIndex=function(){return this.focused;};"
+                + "o.GetRowKey=function(i){var k=this.keys[i];return k===undefined?null:k;};"
+                + "o.GetVisibleRowsOnPage=function(){return Object.keys(this.keys).length;};"
+                + "o.GetSelectedRowCount=function(){return this.sel.length;};"
+                + "o._save=function(){document.getElementById(" + JsString(id + "_S") + ").value=this.focused+'|'+this.sel.map(encodeURIComponent).join(',');"
+                + "for(var i in this.keys){var c=document.getElementById(" + JsString(id + "_C") + "+i);if(c)c.checked=this.sel.indexOf(this.keys[i])>=0;}};"
+                + "o.SelectRowChanged=function(i,on){var k=this.keys[i],at=this.sel.indexOf(k);if(on&&at<0)this.sel.push(k);if(!on&&at>=0)this.sel.splice(at,1);"
+                + "this._save();this.RaiseEvent('SelectionChanged',{visibleIndex:i,isSelected:on});};"
+                + "o.SelectRows=function(){this.sel=this.allKeys.slice();this._save();};o.UnselectRows=function(){this.sel=[];this._save();};"
+                + "o.RowClick=function(i,ev){var t=ev&&(ev.target||ev.srcElement);if(t&&/^(A|INPUT|SELECT|TEXTAREA|IMG)$/.test(t.tagName))return;"
+                + "if(!this.allowFocus||i==this.focused)return;var r=document.getElementById(" + JsString(id + "_R") + "+this.focused);if(r)r.style.backgroundColor='';"
+                + "r=document.getElementById(" + JsString(id + "_R") + "+i);if(r)r.style.backgroundColor='#b7d3f5';this.focused=i;this._save();"
+                + "window.__dxPosting=0;this.RaiseEvent('FocusedRowChanged',{});var et=document.getElementsByName('__EVENTTARGET')[0];"
+                + "if(!window.__dxPosting&&!(et&&et.value))this._post('F:'+i);};";
+        }
+
+        #endregion
+    }
+}
