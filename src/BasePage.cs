@@ -83,8 +83,8 @@ public class BasePage : System.Web.UI.Page
         HttpCookie cookie = Request.Cookies.Get("culture");
         if (cookie != null)
         {
-            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(cookie.Value);
-            System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(cookie.Value);
+            System.Threading.Thread.CurrentThread.CurrentCulture = new BibliotekaWeb.LegacyCultureInfo(cookie.Value);
+            System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(BibliotekaWeb.LegacyCultureInfo.DataName(cookie.Value));
         }
         else
         {

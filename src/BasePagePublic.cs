@@ -33,10 +33,22 @@ namespace BibliotekaWeb
             HttpCookie cookie = Request.Cookies.Get("culture");
             if (cookie != null)
             {
-                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(cookie.Value);
-                System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(cookie.Value);
+                System.Threading.Thread.CurrentThread.CurrentCulture = new BibliotekaWeb.LegacyCultureInfo(cookie.Value);
+                System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(BibliotekaWeb.LegacyCultureInfo.DataName(cookie.Value));
             }
             base.InitializeCulture();
         }
+    }
+
+    /// <summary>
+    /// The culture of a cookie's name. Mono lacks the old Serbian name sr-Cyrl-CS that the cookie and the
+    /// pages use, so that culture takes the data of sr-Cyrl-RS and keeps its old name (the UI culture,
+    /// which names resource assemblies, takes DataName).
+    /// </summary>
+    public class LegacyCultureInfo : System.Globalization.CultureInfo
+    {
+        public static string DataName(string name) { return name == "sr-Cyrl-CS" ? "sr-Cyrl-RS" : name; }
+        public LegacyCultureInfo(string name) : base(DataName(name)) { }
+        public override string Name { get { return base.Name == "sr-Cyrl-RS" ? "sr-Cyrl-CS" : base.Name; } }
     }
 }

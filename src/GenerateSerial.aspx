@@ -30,7 +30,7 @@
                     <tr>
                         <td></td>
                         <td>
-                            <dx:ASPxButton ID="btGenerateSerial" runat="server" Text="Generiši serijski broj" AutoPostBack="false">
+                            <dx:ASPxButton ID="btGenerateSerial" runat="server" ClientInstanceName="btGenerateSerial" Text="Generiši serijski broj" AutoPostBack="false">
                                 <ClientSideEvents Click="function(s, e) { cbpSerial.PerformCallback(''); }" />
                             </dx:ASPxButton>
                         </td>

@@ -54,7 +54,7 @@
                     <tr>
                         <td></td>
                         <td>
-                            <dx:ASPxHyperLink ID="hlSendRequest" runat="server" Text="<%$ Resources:RC_Global, hlSendRequest_Text %>">
+                            <dx:ASPxHyperLink ID="hlSendRequest" runat="server" ClientInstanceName="hlSendRequest" Text="<%$ Resources:RC_Global, hlSendRequest_Text %>">
                                 <ClientSideEvents Click="function(s, e) { cbpSendRequest.PerformCallback(''); }" />
                             </dx:ASPxHyperLink>
                         </td>

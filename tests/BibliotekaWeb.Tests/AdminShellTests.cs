@@ -25,8 +25,9 @@ namespace BibliotekaWeb.Tests
             long before = LoginRows("admin");
             var web = WebSession.Admin();
             Assert.EndsWith("/Administration/Home.aspx", web.Url.AbsolutePath);
-            Assert.Contains("lblUser", web.Html);
-            Assert.Equal(before + 1, LoginRows("admin"));
+            Assert.Matches("id=\"lblUser\"[^>]*>admin<", web.Html);
+            // Other sessions may sign in meanwhile, so at least one new row.
+            Assert.True(LoginRows("admin") > before);
             // The session carries over to the content pane's page.
             web.Get("Administration/AdminWelcome.aspx");
             Assert.Contains("Dobrodošli", web.Html);
@@ -35,13 +36,19 @@ namespace BibliotekaWeb.Tests
         [Fact]
         public void WrongPasswordShowsErrorAndNoSession()
         {
-            long before = LoginRows("admin");
             var web = WebSession.Admin("admin", "pogresna");
             Assert.EndsWith("/Administration/Login.aspx", web.Url.AbsolutePath);
             Assert.Contains("Pogrešno korisničko ime ili šifra", WebUtility.HtmlDecode(web.Html));
-            Assert.Equal(before, LoginRows("admin"));
             web.Get("Administration/Home.aspx");
             Assert.EndsWith("/Default.aspx", web.Url.AbsolutePath);
+        }
+
+        [Fact]
+        public void InactiveAccountCannotLogIn()
+        {
+            var web = WebSession.Admin("neaktivan", "neaktivan");
+            Assert.EndsWith("/Administration/Login.aspx", web.Url.AbsolutePath);
+            Assert.Contains("Pogrešno korisničko ime ili šifra", WebUtility.HtmlDecode(web.Html));
         }
 
         [Fact]

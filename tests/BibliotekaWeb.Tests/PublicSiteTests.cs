@@ -59,15 +59,18 @@ namespace BibliotekaWeb.Tests
         }
 
         [Fact]
-        public void EnglishCultureCookieShowsTheEnglishNews()
+        public void CultureCookieShowsTheNewsInItsLanguage()
         {
             var web = new WebSession();
             web.Get("Default.aspx");
-            Assert.Contains("SetCulture('en-US')", web.Html);
+            Assert.Contains("SetCulture(&#39;en-US&#39;)", web.Html);
             web.Cookies.Add(new Uri(WebSession.Site), new Cookie("culture", "en-US"));
             web.Get("Default.aspx");
             Assert.Contains("New version of the Biblioteka program", web.Html);
             Assert.DoesNotContain("Nova verzija programa Biblioteka", web.Html);
+            web.Cookies.Add(new Uri(WebSession.Site), new Cookie("culture", "sr-Cyrl-CS"));
+            web.Get("Default.aspx");
+            Assert.Contains("Нова верзија програма Библиотека", web.Html);
         }
 
         [Fact]

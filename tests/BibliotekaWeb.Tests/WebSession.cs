@@ -53,8 +53,8 @@ namespace BibliotekaWeb.Tests
         public string Name(string id)
         {
             if (id.Contains("$")) return id;
-            var names = Regex.Matches(Html, "(?:name=\"|__doPostBack\\(')([^\"']+)").Cast<Match>().Select(m => m.Groups[1].Value);
-            return names.FirstOrDefault(n => n == id || n.EndsWith("$" + id)) ?? id;
+            var m = Regex.Match(Html, "[\"']([\\w$]+\\$" + Regex.Escape(id) + ")[\"']");
+            return m.Success ? m.Groups[1].Value : id;
         }
 
         /// <summary>What a browser would post from the current page's form.</summary>

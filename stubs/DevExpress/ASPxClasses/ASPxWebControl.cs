@@ -1,7 +1,8 @@
-// Stand-in for the DevExpress ASPxWebControl base class: client name, client visibility and the JSProperties script object shared by every stand-in control.
+// Stand-in for the DevExpress ASPxWebControl base class: client name, client visibility, client events and the JSProperties script object shared by every stand-in control.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Runtime.CompilerServices;
 using System.Text;
 using System.Web;
 using System.Web.UI;
@@ -9,15 +10,11 @@ using System.Web.UI.WebControls;
 
 namespace DevExpress.Web.ASPxClasses
 {
-    /// <summary>Border settings of a control (only the style is used).</summary>
     public class BorderSettings
     {
         public BorderStyle BorderStyle { get; set; }
-        public Unit BorderWidth { get; set; }
-        public System.Drawing.Color BorderColor { get; set; }
     }
 
-    /// <summary>Argument of a callback (an ordinary postback here).</summary>
     public class CallbackEventArgsBase : EventArgs
     {
         public CallbackEventArgsBase(string parameter) { Parameter = parameter; }
@@ -26,10 +23,34 @@ namespace DevExpress.Web.ASPxClasses
 
     public delegate void CallbackEventHandlerBase(object source, CallbackEventArgsBase e);
 
-    /// <summary>
-    /// Base of the stand-in controls. JSProperties are written after the control as
-    /// <c>window.&lt;ClientInstanceName or ClientID&gt; = {...}</c> merged into any object the name already holds.
-    /// </summary>
+    // Client handlers set in markup (<ClientSideEvents Click="function(s, e) {...}" />), called as handler(s, e).
+    public class ClientSideEvents
+    {
+        private readonly Dictionary<string, string> handlers = new Dictionary<string, string>();
+        private string Get([CallerMemberName] string n = "") { string v; return handlers.TryGetValue(n, out v) ? v : ""; }
+        private void Set(string v, [CallerMemberName] string n = "") { handlers[n] = v; }
+
+        public string Init { get { return Get(); } set { Set(value); } }
+        public string Click { get { return Get(); } set { Set(value); } }
+        public string ValueChanged { get { return Get(); } set { Set(value); } }
+        public string SelectedIndexChanged { get { return Get(); } set { Set(value); } }
+        public string CheckedChanged { get { return Get(); } set { Set(value); } }
+        public string BeginCallback { get { return Get(); } set { Set(value); } }
+        public string EndCallback { get { return Get(); } set { Set(value); } }
+        public string ItemClick { get { return Get(); } set { Set(value); } }
+        public string FocusedRowChanged { get { return Get(); } set { Set(value); } }
+        public string SelectionChanged { get { return Get(); } set { Set(value); } }
+
+        public string ToScript()
+        {
+            var sb = new StringBuilder();
+            foreach (var h in handlers)
+                if (!string.IsNullOrWhiteSpace(h.Value))
+                    sb.Append(sb.Length > 0 ? "," : "").Append(h.Key).Append(":function(s,e){return (").Append(h.Value).Append(")(s,e);}");
+            return "{" + sb + "}";
+        }
+    }
+
     [ParseChildren(true), PersistChildren(false)]
     public class ASPxWebControl : WebControl
     {
@@ -40,68 +61,39 @@ namespace DevExpress.Web.ASPxClasses
         public ASPxWebControl() : base(HtmlTextWriterTag.Div) { }
         protected ASPxWebControl(HtmlTextWriterTag tag) : base(tag) { }
 
-        public string ClientInstanceName
-        {
-            get { return (string)ViewState["ClientInstanceName"] ?? ""; }
-            set { ViewState["ClientInstanceName"] = value; }
-        }
+        public string ClientInstanceName { get { return (string)ViewState["CIN"] ?? ""; } set { ViewState["CIN"] = value; } }
+        public bool ClientVisible { get { return (bool?)ViewState["CV"] ?? true; } set { ViewState["CV"] = value; } }
+        public Dictionary<string, object> JSProperties { get { return jsProperties ?? (jsProperties = new Dictionary<string, object>()); } }
+        public BorderSettings Border { get { return border ?? (border = new BorderSettings()); } }
 
-        public bool ClientVisible
-        {
-            get { return (bool?)ViewState["ClientVisible"] ?? true; }
-            set { ViewState["ClientVisible"] = value; }
-        }
-
-        public Dictionary<string, object> JSProperties
-        {
-            get { return jsProperties ?? (jsProperties = new Dictionary<string, object>()); }
-        }
-
-        public BorderSettings Border
-        {
-            get { return border ?? (border = new BorderSettings()); }
-        }
-
-        /// <summary>Client event handlers (markup: &lt;ClientSideEvents Click="..." /&gt;).</summary>
         [PersistenceMode(PersistenceMode.InnerProperty)]
-        public ClientSideEvents ClientSideEvents
-        {
-            get { return clientSideEvents ?? (clientSideEvents = new ClientSideEvents()); }
-        }
+        public ClientSideEvents ClientSideEvents { get { return clientSideEvents ?? (clientSideEvents = new ClientSideEvents()); } }
 
-        /// <summary>True when this request was a callback (postback) of this control; EndCallback then runs on load.</summary>
+        // Set when this request was this control's callback: the client EndCallback event then runs on load.
         protected bool CallbackRaised { get; set; }
 
-        /// <summary>Name of the client object: ClientInstanceName, else ClientID.</summary>
-        public string ClientObjectName
-        {
-            get { return string.IsNullOrEmpty(ClientInstanceName) ? ClientID : ClientInstanceName; }
-        }
+        public string ClientObjectName { get { return ClientInstanceName == "" ? ClientID : ClientInstanceName; } }
 
         public static void RegisterUtilsScript(Page page)
         {
-            RegisterSharedScript(page);
+            page.ClientScript.RegisterClientScriptBlock(typeof(ASPxWebControl), "dx", SharedScript, true);
+            page.ClientScript.GetPostBackEventReference(new PostBackOptions(page), false);
         }
 
-        public static void RedirectOnCallback(string url)
-        {
-            HttpContext.Current.Response.Redirect(url);
-        }
+        public static void RedirectOnCallback(string url) { HttpContext.Current.Response.Redirect(url); }
 
         protected override void OnPreRender(EventArgs e)
         {
             base.OnPreRender(e);
-            RegisterSharedScript(Page);
+            RegisterUtilsScript(Page);
         }
 
-        /// <summary>CSS display of the visible main element (null: the element's own).</summary>
         protected virtual string DisplayStyle { get { return null; } }
 
         protected override void AddAttributesToRender(HtmlTextWriter writer)
         {
             base.AddAttributesToRender(writer);
-            if (!ClientVisible) writer.AddStyleAttribute(HtmlTextWriterStyle.Display, "none");
-            else if (DisplayStyle != null) writer.AddStyleAttribute(HtmlTextWriterStyle.Display, DisplayStyle);
+            if (!ClientVisible || DisplayStyle != null) writer.AddStyleAttribute(HtmlTextWriterStyle.Display, ClientVisible ? DisplayStyle : "none");
             if (border != null && border.BorderStyle != BorderStyle.NotSet)
                 writer.AddStyleAttribute(HtmlTextWriterStyle.BorderStyle, border.BorderStyle.ToString().ToLowerInvariant());
         }
@@ -109,78 +101,65 @@ namespace DevExpress.Web.ASPxClasses
         protected override void Render(HtmlTextWriter writer)
         {
             base.Render(writer);
-            RenderClientObject(writer);
+            writer.Write("<script type=\"text/javascript\">(function(){var o=dxStandIn(" + JsString(ClientObjectName) + "," + JsString(UniqueID) + ","
+                + JsString(ClientID) + "," + ClientSideEvents.ToScript() + ");");
+            foreach (var p in JSProperties) writer.Write("o[" + JsString(p.Key) + "]=" + JsValue(p.Value) + ";");
+            writer.Write(ClientObjectMembers() + "o.RaiseEvent('Init');"
+                + (CallbackRaised ? "dxAfterLoad(function(){o.RaiseEvent('EndCallback');});" : "") + "})();</script>");
         }
 
-        /// <summary>Script shared by all stand-ins, registered once per page.</summary>
         private const string SharedScript =
-            "window.dxStandIn=function(n,u,id,ev){var o=window[n];if(!o||o.nodeType)o=window[n]={};o.name=n;o.uniqueID=u;o.elementID=id;o._ev=ev;"
+            "window.dxStandIn=function(n,u,id,ev){var o=window[n];if(!o||o.nodeType)o=window[n]={};o.uniqueID=u;o.elementID=id;o._ev=ev;"
             + "o.GetMainElement=function(){return document.getElementById(this.elementID);};"
             + "o.SetVisible=function(v){var e=this.GetMainElement();if(e)e.style.display=v?'':'none';};"
             + "o.GetVisible=function(){var e=this.GetMainElement();return !!e&&e.style.display!='none';};"
-            + "o.RaiseEvent=function(x,a){var h=this._ev[x];a=a||{};if(typeof h=='string')h=window[h];if(h)h(this,a);return a;};return o;};\n"
+            + "o.RaiseEvent=function(x,a){var h=this._ev[x];a=a||{};if(h)h(this,a);return a;};return o;};\n"
             + "window.dxAfterLoad=function(f){if(document.readyState=='loading')document.addEventListener('DOMContentLoaded',f);else f();};\n"
             + "window.dxInputMembers=function(o){o.GetInputElement=function(){return document.getElementById(this.elementID+'_I');};"
             + "o.GetText=function(){var i=this.GetInputElement();return i?i.value:'';};"
             + "o.SetText=function(t){var i=this.GetInputElement();if(i)i.value=(t==null?'':t);};"
-            + "o.GetValue=function(){var t=this.GetText();return t===''?null:t;};"
-            + "o.SetValue=function(v){this.SetText(v);};"
-            + "o.Focus=function(){var i=this.GetInputElement();if(i)i.focus();};"
-            + "o.SetEnabled=function(b){var i=this.GetInputElement();if(i)i.disabled=!b;};"
-            + "o.GetEnabled=function(){var i=this.GetInputElement();return !!i&&!i.disabled;};};\n"
+            + "o.GetValue=function(){var t=this.GetText();return t===''?null:t;};o.SetValue=o.SetText;};\n"
             + "window.dxRaise=function(n,x,a){var o=window[n];return o&&o.RaiseEvent?o.RaiseEvent(x,a):(a||{});};\n";
 
-        /// <summary>Registers the shared client script (and __doPostBack) on the page.</summary>
-        public static void RegisterSharedScript(Page page)
-        {
-            if (page == null) return;
-            page.ClientScript.RegisterClientScriptBlock(typeof(ASPxWebControl), "dxStandIn", SharedScript, true);
-            page.ClientScript.GetPostBackEventReference(new PostBackOptions(page), false);
-        }
+        // Extra client members: script statements on the object "o".
+        protected virtual string ClientObjectMembers() { return ""; }
 
-        /// <summary>Writes the client object with its JSProperties, client events and members.</summary>
-        protected void RenderClientObject(HtmlTextWriter writer)
-        {
-            var sb = new StringBuilder("<script type=\"text/javascript\">(function(){var o=dxStandIn(");
-            sb.Append(JsString(ClientObjectName)).Append(",").Append(JsString(UniqueID)).Append(",")
-              .Append(JsString(ClientID)).Append(",").Append(ClientSideEvents.ToScript()).Append(");");
-            foreach (var p in JSProperties)
-                sb.Append("o[").Append(JsString(p.Key)).Append("]=").Append(JsValue(p.Value)).Append(";");
-            sb.Append(ClientObjectMembers());
-            sb.Append("o.RaiseEvent('Init');");
-            if (CallbackRaised) sb.Append("dxAfterLoad(function(){o.RaiseEvent('EndCallback');});");
-            sb.Append("})();</script>");
-            writer.Write(sb.ToString());
-        }
-
-        /// <summary>Script raising a client event of this control: dxRaise(name, event, args).</summary>
+        // Script raising a client event of this control; returns the event args.
         protected string RaiseScript(string eventName, string args)
         {
             return "dxRaise(" + JsString(ClientObjectName) + ",'" + eventName + "'," + (args ?? "null") + ")";
         }
 
-        /// <summary>Extra client members (script statements on the object "o").</summary>
-        protected virtual string ClientObjectMembers() { return ""; }
+        protected string PostBackScript(string argExpr) { return "__doPostBack(" + JsString(UniqueID) + "," + argExpr + ");"; }
 
-        /// <summary>Script that posts the control back with an argument held in the script variable <paramref name="argExpr"/>.</summary>
-        protected string PostBackScript(string argExpr)
-        {
-            return "__doPostBack(" + JsString(UniqueID) + "," + argExpr + ");";
-        }
-
-        public static string JsString(string s)
-        {
-            return HttpUtility.JavaScriptStringEncode(s ?? "", true);
-        }
+        public static string JsString(string s) { return HttpUtility.JavaScriptStringEncode(s ?? "", true); }
 
         public static string JsValue(object v)
         {
             if (v == null || v is DBNull) return "null";
             if (v is bool) return (bool)v ? "true" : "false";
-            if (v is int || v is long || v is short || v is decimal || v is double || v is float)
-                return Convert.ToString(v, CultureInfo.InvariantCulture);
-            if (v is DateTime) return "new Date(" + JsString(((DateTime)v).ToString("s")) + ")";
-            return JsString(v.ToString());
+            if (v is int || v is long || v is decimal || v is double) return Convert.ToString(v, CultureInfo.InvariantCulture);
+            return JsString(v is DateTime ? ((DateTime)v).ToString("s") : v.ToString());
+        }
+
+        // Adds "name:value;..." as style attributes.
+        public static void AddStyles(HtmlTextWriter writer, string css)
+        {
+            foreach (string s in css.Split(';'))
+            {
+                int i = s.IndexOf(':');
+                if (i > 0) writer.AddStyleAttribute(s.Substring(0, i), s.Substring(i + 1));
+            }
+        }
+
+        // Renders <tag attr=value ...>text</tag> (text encoded; null: no content).
+        public static void Tag(HtmlTextWriter writer, HtmlTextWriterTag tag, string text, params string[] attributes)
+        {
+            for (int i = 0; i + 1 < attributes.Length; i += 2)
+                if (attributes[i + 1] != null) writer.AddAttribute(attributes[i], attributes[i + 1]);
+            writer.RenderBeginTag(tag);
+            if (text != null) writer.WriteEncodedText(text);
+            writer.RenderEndTag();
         }
     }
 }
