@@ -27,7 +27,9 @@ PGPASSWORD=biblioteka psql -q -h 127.0.0.1 -U biblioteka -d biblioteka -v ON_ERR
 rm -f "$ROOT/src/App_Data/aspnetdb.sqlite"
 sqlite3 "$ROOT/src/App_Data/aspnetdb.sqlite" < "$ROOT/src/App_Data/aspnetdb.sql"
 
-dotnet build "$ROOT/src/BibliotekaWeb.csproj" -nologo -v q
+# The tests project builds the site too; the site is built before it starts.
+TESTS="$ROOT/tests/BibliotekaWeb.Tests/BibliotekaWeb.Tests.csproj"
+if [ "$MODE" = test ]; then dotnet build "$TESTS" -nologo -v q; else dotnet build "$ROOT/src/BibliotekaWeb.csproj" -nologo -v q; fi
 
 stop() { kill $(jobs -p) 2>/dev/null || true; nginx -c $RUN/nginx.conf -s stop 2>/dev/null || true; }
 trap stop EXIT
@@ -70,7 +72,7 @@ for i in $(seq 1 120); do
 done
 
 if [ "$MODE" = test ]; then
-    MAIL_LOG=$RUN/mail.log dotnet test "$ROOT/tests/BibliotekaWeb.Tests/BibliotekaWeb.Tests.csproj" -nologo
+    MAIL_LOG=$RUN/mail.log dotnet test "$TESTS" --no-build -nologo
 else
     echo "BibliotekaWeb runs on http://127.0.0.1:8080/ (Ctrl+C stops it)"
     wait

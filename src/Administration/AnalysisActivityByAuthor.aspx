@@ -6,7 +6,7 @@
 <form id="form1" runat="server">
 <dx:LinqServerModeDataSource ID="LinqServerModeDataSource1" runat="server" OnSelecting="LinqServerModeDataSource1_Selecting" />
 <dx:ASPxPopupMenu ID="ppmExport" runat="server" OnItemClick="ppmExport_ItemClick"><Items><dx:MenuItem Name="Pdf" Text="PDF" /><dx:MenuItem Name="Xls" Text="XLS" /><dx:MenuItem Name="Rtf" Text="RTF" /></Items></dx:ASPxPopupMenu>
-<dx:ASPxGridView ID="GV_AnalysisActivityByAuthor" runat="server" KeyFieldName="RowKey" AutoGenerateColumns="False" OnRowInserting="GV_AnalysisActivityByAuthor_RowInserting" OnRowUpdating="GV_AnalysisActivityByAuthor_RowUpdating" OnRowDeleting="GV_AnalysisActivityByAuthor_RowDeleting" OnHtmlDataCellPrepared="GV_AnalysisActivityByAuthor_HtmlDataCellPrepared" OnCellEditorInitialize="GV_AnalysisActivityByAuthor_CellEditorInitialize">
+<dx:ASPxGridView ID="GV_AnalysisActivityByAuthor" runat="server" KeyFieldName="RowKey" OnRowInserting="GV_AnalysisActivityByAuthor_RowInserting" OnRowUpdating="GV_AnalysisActivityByAuthor_RowUpdating" OnRowDeleting="GV_AnalysisActivityByAuthor_RowDeleting" OnHtmlDataCellPrepared="GV_AnalysisActivityByAuthor_HtmlDataCellPrepared" OnCellEditorInitialize="GV_AnalysisActivityByAuthor_CellEditorInitialize">
 <Columns>
 <dx:GridViewDataTextColumn FieldName="AUTORI" Caption="Autori" />
 <dx:GridViewDataTextColumn FieldName="BROJ_POSUDBI" Caption="Broj posudbi" />

@@ -6,10 +6,9 @@
 <form id="form1" runat="server">
 <dx:LinqServerModeDataSource ID="LinqServerModeDataSource1" runat="server" OnSelecting="LinqServerModeDataSource1_Selecting" />
 <dx:ASPxPopupMenu ID="ppmExport" runat="server" OnItemClick="ppmExport_ItemClick"><Items><dx:MenuItem Name="Pdf" Text="PDF" /><dx:MenuItem Name="Xls" Text="XLS" /><dx:MenuItem Name="Rtf" Text="RTF" /></Items></dx:ASPxPopupMenu>
-<dx:ASPxGridView ID="GV_AnalysisActivityByMember" runat="server" KeyFieldName="RowKey" AutoGenerateColumns="False" OnRowInserting="GV_AnalysisActivityByMember_RowInserting" OnRowUpdating="GV_AnalysisActivityByMember_RowUpdating" OnRowDeleting="GV_AnalysisActivityByMember_RowDeleting" OnHtmlDataCellPrepared="GV_AnalysisActivityByMember_HtmlDataCellPrepared" OnCellEditorInitialize="GV_AnalysisActivityByMember_CellEditorInitialize">
+<dx:ASPxGridView ID="GV_AnalysisActivityByMember" runat="server" KeyFieldName="RowKey" OnRowInserting="GV_AnalysisActivityByMember_RowInserting" OnRowUpdating="GV_AnalysisActivityByMember_RowUpdating" OnRowDeleting="GV_AnalysisActivityByMember_RowDeleting" OnHtmlDataCellPrepared="GV_AnalysisActivityByMember_HtmlDataCellPrepared" OnCellEditorInitialize="GV_AnalysisActivityByMember_CellEditorInitialize">
 <Columns>
 <dx:GridViewDataTextColumn FieldName="NAZIV_BIBLIOTEKE" Caption="Naziv" />
-<dx:GridViewDataTextColumn FieldName="ID_CLANA" Caption="Šifra člana" />
 <dx:GridViewDataTextColumn FieldName="CLAN" Caption="Član" />
 <dx:GridViewDataTextColumn FieldName="BROJ_POSUDBI" Caption="Broj posudbi" />
 </Columns>

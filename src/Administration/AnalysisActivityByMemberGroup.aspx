@@ -6,7 +6,7 @@
 <form id="form1" runat="server">
 <dx:LinqServerModeDataSource ID="LinqServerModeDataSource1" runat="server" OnSelecting="LinqServerModeDataSource1_Selecting" />
 <dx:ASPxPopupMenu ID="ppmExport" runat="server" OnItemClick="ppmExport_ItemClick"><Items><dx:MenuItem Name="Pdf" Text="PDF" /><dx:MenuItem Name="Xls" Text="XLS" /><dx:MenuItem Name="Rtf" Text="RTF" /></Items></dx:ASPxPopupMenu>
-<dx:ASPxGridView ID="GV_AnalysisActivityByMemberGroup" runat="server" KeyFieldName="RowKey" AutoGenerateColumns="False" OnRowInserting="GV_AnalysisActivityByMemberGroup_RowInserting" OnRowUpdating="GV_AnalysisActivityByMemberGroup_RowUpdating" OnRowDeleting="GV_AnalysisActivityByMemberGroup_RowDeleting" OnHtmlDataCellPrepared="GV_AnalysisActivityByMemberGroup_HtmlDataCellPrepared" OnCellEditorInitialize="GV_AnalysisActivityByMemberGroup_CellEditorInitialize">
+<dx:ASPxGridView ID="GV_AnalysisActivityByMemberGroup" runat="server" KeyFieldName="RowKey" OnRowInserting="GV_AnalysisActivityByMemberGroup_RowInserting" OnRowUpdating="GV_AnalysisActivityByMemberGroup_RowUpdating" OnRowDeleting="GV_AnalysisActivityByMemberGroup_RowDeleting" OnHtmlDataCellPrepared="GV_AnalysisActivityByMemberGroup_HtmlDataCellPrepared" OnCellEditorInitialize="GV_AnalysisActivityByMemberGroup_CellEditorInitialize">
 <Columns>
 <dx:GridViewDataTextColumn FieldName="GRUPA_CLANOVA" Caption="Grupa članova" />
 <dx:GridViewDataTextColumn FieldName="BROJ_POSUDBI" Caption="Broj posudbi" />

@@ -6,7 +6,7 @@
 <form id="form1" runat="server">
 <dx:LinqServerModeDataSource ID="LinqServerModeDataSource1" runat="server" OnSelecting="LinqServerModeDataSource1_Selecting" />
 <dx:ASPxPopupMenu ID="ppmExport" runat="server" OnItemClick="ppmExport_ItemClick"><Items><dx:MenuItem Name="Pdf" Text="PDF" /><dx:MenuItem Name="Xls" Text="XLS" /><dx:MenuItem Name="Rtf" Text="RTF" /></Items></dx:ASPxPopupMenu>
-<dx:ASPxGridView ID="GV_AnalysisActivityByTitle" runat="server" KeyFieldName="RowKey" AutoGenerateColumns="False" OnRowInserting="GV_AnalysisActivityByTitle_RowInserting" OnRowUpdating="GV_AnalysisActivityByTitle_RowUpdating" OnRowDeleting="GV_AnalysisActivityByTitle_RowDeleting" OnHtmlDataCellPrepared="GV_AnalysisActivityByTitle_HtmlDataCellPrepared" OnCellEditorInitialize="GV_AnalysisActivityByTitle_CellEditorInitialize">
+<dx:ASPxGridView ID="GV_AnalysisActivityByTitle" runat="server" KeyFieldName="RowKey" OnRowInserting="GV_AnalysisActivityByTitle_RowInserting" OnRowUpdating="GV_AnalysisActivityByTitle_RowUpdating" OnRowDeleting="GV_AnalysisActivityByTitle_RowDeleting" OnHtmlDataCellPrepared="GV_AnalysisActivityByTitle_HtmlDataCellPrepared" OnCellEditorInitialize="GV_AnalysisActivityByTitle_CellEditorInitialize">
 <Columns>
 <dx:GridViewDataTextColumn FieldName="NASLOV" Caption="Naslov" />
 <dx:GridViewDataTextColumn FieldName="BROJ_POSUDBI" Caption="Broj posudbi" />

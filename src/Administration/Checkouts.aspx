@@ -6,7 +6,7 @@
 <form id="form1" runat="server">
 <dx:LinqServerModeDataSource ID="LinqServerModeDataSource1" runat="server" OnSelecting="LinqServerModeDataSource1_Selecting" />
 <dx:ASPxPopupMenu ID="ppmExport" runat="server" OnItemClick="ppmExport_ItemClick"><Items><dx:MenuItem Name="Pdf" Text="PDF" /><dx:MenuItem Name="Xls" Text="XLS" /><dx:MenuItem Name="Rtf" Text="RTF" /></Items></dx:ASPxPopupMenu>
-<dx:ASPxGridView ID="gv_checkouts" runat="server" KeyFieldName="RowKey" AutoGenerateColumns="False" OnRowInserting="gv_checkouts_RowInserting" OnRowUpdating="gv_checkouts_RowUpdating" OnRowDeleting="gv_checkouts_RowDeleting" OnHtmlDataCellPrepared="gv_checkouts_HtmlDataCellPrepared" OnCellEditorInitialize="gv_checkouts_CellEditorInitialize">
+<dx:ASPxGridView ID="gv_checkouts" runat="server" KeyFieldName="RowKey" OnRowInserting="gv_checkouts_RowInserting" OnRowUpdating="gv_checkouts_RowUpdating" OnRowDeleting="gv_checkouts_RowDeleting" OnHtmlDataCellPrepared="gv_checkouts_HtmlDataCellPrepared" OnCellEditorInitialize="gv_checkouts_CellEditorInitialize">
 <Columns>
 <dx:GridViewCommandColumn ShowDeleteButton="True" DeleteButtonText="Obriši" />
 <dx:GridViewDataTextColumn FieldName="ID_BIBLIOTEKE" Caption="Biblioteka" />

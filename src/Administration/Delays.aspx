@@ -6,7 +6,7 @@
 <form id="form1" runat="server">
 <dx:LinqServerModeDataSource ID="LinqServerModeDataSource1" runat="server" OnSelecting="LinqServerModeDataSource1_Selecting" />
 <dx:ASPxPopupMenu ID="ppmExport" runat="server" OnItemClick="ppmExport_ItemClick"><Items><dx:MenuItem Name="Pdf" Text="PDF" /><dx:MenuItem Name="Xls" Text="XLS" /><dx:MenuItem Name="Rtf" Text="RTF" /></Items></dx:ASPxPopupMenu>
-<dx:ASPxGridView ID="gv_delays" runat="server" KeyFieldName="RowKey" AutoGenerateColumns="False" OnRowInserting="gv_delays_RowInserting" OnRowUpdating="gv_delays_RowUpdating" OnRowDeleting="gv_delays_RowDeleting" OnHtmlDataCellPrepared="gv_delays_HtmlDataCellPrepared" OnCellEditorInitialize="gv_delays_CellEditorInitialize">
+<dx:ASPxGridView ID="gv_delays" runat="server" KeyFieldName="RowKey" OnRowInserting="gv_delays_RowInserting" OnRowUpdating="gv_delays_RowUpdating" OnRowDeleting="gv_delays_RowDeleting" OnHtmlDataCellPrepared="gv_delays_HtmlDataCellPrepared" OnCellEditorInitialize="gv_delays_CellEditorInitialize">
 <Columns>
 <dx:GridViewDataTextColumn FieldName="NAZIV_BIBLIOTEKE" Caption="Naziv" />
 <dx:GridViewDataTextColumn FieldName="ID_BIBLIOTECKE_GRADJE" Caption="Šifra građe" />

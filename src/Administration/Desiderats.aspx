@@ -6,7 +6,7 @@
 <form id="form1" runat="server">
 <dx:LinqServerModeDataSource ID="LinqServerModeDataSource1" runat="server" OnSelecting="LinqServerModeDataSource1_Selecting" />
 <dx:ASPxPopupMenu ID="ppmExport" runat="server" OnItemClick="ppmExport_ItemClick"><Items><dx:MenuItem Name="Pdf" Text="PDF" /><dx:MenuItem Name="Xls" Text="XLS" /><dx:MenuItem Name="Rtf" Text="RTF" /></Items></dx:ASPxPopupMenu>
-<dx:ASPxGridView ID="gv_desiderats" runat="server" KeyFieldName="ID" AutoGenerateColumns="False" OnRowInserting="gv_desiderats_RowInserting" OnRowUpdating="gv_desiderats_RowUpdating" OnRowDeleting="gv_desiderats_RowDeleting" OnHtmlDataCellPrepared="gv_desiderats_HtmlDataCellPrepared" OnCellEditorInitialize="gv_desiderats_CellEditorInitialize">
+<dx:ASPxGridView ID="gv_desiderats" runat="server" KeyFieldName="ID" OnRowInserting="gv_desiderats_RowInserting" OnRowUpdating="gv_desiderats_RowUpdating" OnRowDeleting="gv_desiderats_RowDeleting" OnHtmlDataCellPrepared="gv_desiderats_HtmlDataCellPrepared" OnCellEditorInitialize="gv_desiderats_CellEditorInitialize">
 <Columns>
 <dx:GridViewCommandColumn ShowNewButton="True" NewButtonText="Novi" ShowDeleteButton="True" DeleteButtonText="Obriši" />
 <dx:GridViewDataTextColumn FieldName="ID_DEZIDERATA" Caption="Šifra" />
@@ -21,9 +21,8 @@
 <dx:GridViewDataTextColumn FieldName="GODINA_IZDAVANJA" Caption="Godina" />
 <dx:GridViewDataTextColumn FieldName="NAPOMENA" Caption="Napomena" />
 <dx:GridViewDataCheckColumn FieldName="OBRADJEN" Caption="Obrađen" />
-<dx:GridViewDataTextColumn FieldName="ID_OPERATERA" Caption="Šifra operatera" />
+<dx:GridViewDataTextColumn FieldName="ID_OPERATERA" Caption="Operater" />
 </Columns>
-<SettingsText UpdateEdit="Snimi" CancelEdit="Odustani" />
 </dx:ASPxGridView>
 <dx:ASPxGridViewExporter ID="gridExport" runat="server" GridViewID="gv_desiderats" />
 <uc:TimeoutControl ID="TimeoutControl1" runat="server" />

@@ -6,7 +6,7 @@
 <form id="form1" runat="server">
 <dx:LinqServerModeDataSource ID="LinqServerModeDataSource1" runat="server" OnSelecting="LinqServerModeDataSource1_Selecting" />
 <dx:ASPxPopupMenu ID="ppmExport" runat="server" OnItemClick="ppmExport_ItemClick"><Items><dx:MenuItem Name="Pdf" Text="PDF" /><dx:MenuItem Name="Xls" Text="XLS" /><dx:MenuItem Name="Rtf" Text="RTF" /></Items></dx:ASPxPopupMenu>
-<dx:ASPxGridView ID="gv_librarymaterial" runat="server" KeyFieldName="RowKey" AutoGenerateColumns="False" OnRowInserting="gv_librarymaterial_RowInserting" OnRowUpdating="gv_librarymaterial_RowUpdating" OnRowDeleting="gv_librarymaterial_RowDeleting" OnHtmlDataCellPrepared="gv_librarymaterial_HtmlDataCellPrepared" OnCellEditorInitialize="gv_librarymaterial_CellEditorInitialize">
+<dx:ASPxGridView ID="gv_librarymaterial" runat="server" KeyFieldName="RowKey" OnRowInserting="gv_librarymaterial_RowInserting" OnRowUpdating="gv_librarymaterial_RowUpdating" OnRowDeleting="gv_librarymaterial_RowDeleting" OnHtmlDataCellPrepared="gv_librarymaterial_HtmlDataCellPrepared" OnCellEditorInitialize="gv_librarymaterial_CellEditorInitialize">
 <Columns>
 <dx:GridViewCommandColumn ShowDeleteButton="True" DeleteButtonText="Obriši" />
 <dx:GridViewDataTextColumn FieldName="ID_BIBLIOTEKE" Caption="Biblioteka" />
@@ -17,10 +17,8 @@
 <dx:GridViewDataTextColumn FieldName="NASLOV" Caption="Naslov" />
 <dx:GridViewDataTextColumn FieldName="AUTORI" Caption="Autori" />
 <dx:GridViewDataTextColumn FieldName="IZDAVAC" Caption="Izdavač" />
-<dx:GridViewDataTextColumn FieldName="MJESTO_IZDAVANJA" Caption="Mjesto" />
 <dx:GridViewDataTextColumn FieldName="GODINA_IZDAVANJA" Caption="Godina" />
 <dx:GridViewDataTextColumn FieldName="ISBN" />
-<dx:GridViewDataDateColumn FieldName="DATUM_UNOSA" Caption="Uneseno" />
 </Columns>
 </dx:ASPxGridView>
 <dx:ASPxGridViewExporter ID="gridExport" runat="server" GridViewID="gv_librarymaterial" />

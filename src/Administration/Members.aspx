@@ -6,7 +6,7 @@
 <form id="form1" runat="server">
 <dx:LinqServerModeDataSource ID="LinqServerModeDataSource1" runat="server" OnSelecting="LinqServerModeDataSource1_Selecting" />
 <dx:ASPxPopupMenu ID="ppmExport" runat="server" OnItemClick="ppmExport_ItemClick"><Items><dx:MenuItem Name="Pdf" Text="PDF" /><dx:MenuItem Name="Xls" Text="XLS" /><dx:MenuItem Name="Rtf" Text="RTF" /></Items></dx:ASPxPopupMenu>
-<dx:ASPxGridView ID="GV_Members" runat="server" KeyFieldName="RowKey" AutoGenerateColumns="False" OnRowInserting="GV_Members_RowInserting" OnRowUpdating="GV_Members_RowUpdating" OnRowDeleting="GV_Members_RowDeleting" OnHtmlDataCellPrepared="GV_Members_HtmlDataCellPrepared" OnCellEditorInitialize="GV_Members_CellEditorInitialize">
+<dx:ASPxGridView ID="GV_Members" runat="server" KeyFieldName="RowKey" OnRowInserting="GV_Members_RowInserting" OnRowUpdating="GV_Members_RowUpdating" OnRowDeleting="GV_Members_RowDeleting" OnHtmlDataCellPrepared="GV_Members_HtmlDataCellPrepared" OnCellEditorInitialize="GV_Members_CellEditorInitialize">
 <Columns>
 <dx:GridViewCommandColumn ShowDeleteButton="True" DeleteButtonText="Obriši" />
 <dx:GridViewDataTextColumn FieldName="ID_BIBLIOTEKE" Caption="Biblioteka" />
@@ -17,14 +17,13 @@
 <dx:GridViewDataTextColumn FieldName="TELEFON" Caption="Telefon" />
 <dx:GridViewDataTextColumn FieldName="E_MAIL" Caption="E-mail" />
 <dx:GridViewDataTextColumn FieldName="GRUPA_CLANOVA" Caption="Grupa" />
-<dx:GridViewDataDateColumn FieldName="DATUM_UPISA" Caption="Upisan" />
 </Columns>
 <SettingsBehavior AllowFocusedRow="True" />
 <SettingsDetail ShowDetailRow="True" />
 <Templates><DetailRow>
-<dx:ASPxGridView ID="GV_Memberships" runat="server" AutoGenerateColumns="False" OnBeforePerformDataSelect="GV_Memberships_DataSelect">
+<dx:ASPxGridView ID="GV_Memberships" runat="server" OnBeforePerformDataSelect="GV_Memberships_DataSelect">
 <Columns>
-<dx:GridViewDataTextColumn FieldName="ID_CLANARINE" Caption="Članarina" />
+<dx:GridViewDataTextColumn FieldName="ID_CLANARINE" Caption="Broj" />
 <dx:GridViewDataDateColumn FieldName="DATUM_UPLATE" Caption="Uplaćeno" />
 <dx:GridViewDataDateColumn FieldName="VAZI_DO" Caption="Važi do" />
 <dx:GridViewDataTextColumn FieldName="IZNOS" Caption="Iznos" />

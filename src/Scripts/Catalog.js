@@ -5,7 +5,7 @@ function CatalogLink(kind, link) {
 
 function ClearSearch() {
     txtSearchItem.SetText('');
-    FilterControl.Reset();
+    FilterControl.SetText('');
     GV_Catalog.PerformCallback('');
 }
 
@@ -21,5 +21,7 @@ function SelectAllLibraries(on) {
 
 // The select-all box is checked while every library is selected.
 function SyncAllLibraries(s) {
-    document.getElementById('cbAllLibraries').checked = s.GetSelectedRowCount() == s.GetVisibleRowsOnPage();
+    var n = 0;
+    while (s.GetRowKey(n) != null) n++;
+    document.getElementById('cbAllLibraries').checked = s.GetSelectedRowCount() == n;
 }

@@ -33,7 +33,7 @@ namespace BibliotekaWeb.Tests
         [InlineData("AnalysisActivityByAuthor", "vwAnalysisActivityByAuthors", "AUTORI", 0)]
         [InlineData("AnalysisActivityByTitle", "vwAnalysisActivityByTitles", "NASLOV", 0)]
         [InlineData("AnalysisActivityByMemberGroup", "vwAnalysisActivityByMemberGroups", "GRUPA_CLANOVA", 0)]
-        [InlineData("AnalysisActivityByMember", "vwAnalysisActivityByMembers", "CLAN", 2)]
+        [InlineData("AnalysisActivityByMember", "vwAnalysisActivityByMembers", "CLAN", 1)]
         public void AnalysisListsTheUsersCountsInGridAndChart(string page, string view, string argument, int column)
         {
             foreach (var user in new[] { "admin", "korisnik" })

@@ -3,12 +3,11 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using System.Web.UI;
-using System.Web.UI.WebControls;
 
 namespace DevExpress.Web.ASPxEditors
 {
-    /// <summary>One item of a list editor.</summary>
     public class ListEditItem
     {
         public ListEditItem() { Text = ""; }
@@ -16,152 +15,84 @@ namespace DevExpress.Web.ASPxEditors
 
         public string Text { get; set; }
         public object Value { get; set; }
-        public int Index { get; internal set; }
-
-        public override string ToString() { return Text; }
     }
 
-    /// <summary>Items of a list editor; FindByValue compares values as text.</summary>
+    // FindByValue compares values as text.
     public class ListEditItemCollection : List<ListEditItem>
     {
-        public ListEditItem Add(string text, object value)
-        {
-            var item = new ListEditItem(text, value);
-            Add(item);
-            return item;
-        }
+        public ListEditItem FindByValue(object value) { int i = IndexOfValue(value); return i < 0 ? null : this[i]; }
+        public int IndexOfValue(object value) { return FindIndex(i => ValueText(i.Value) == ValueText(value)); }
 
-        public ListEditItem FindByValue(object value)
-        {
-            string v = ValueText(value);
-            return Find(i => ValueText(i.Value) == v);
-        }
-
-        public ListEditItem FindByText(string text)
-        {
-            return Find(i => i.Text == text);
-        }
-
-        public int IndexOfValue(object value)
-        {
-            string v = ValueText(value);
-            return FindIndex(i => ValueText(i.Value) == v);
-        }
-
-        internal static string ValueText(object value)
-        {
-            return value == null || value is DBNull ? "" : Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture);
-        }
+        internal static string ValueText(object value) { return value is DBNull ? "" : Convert.ToString(value, CultureInfo.InvariantCulture); }
     }
 
-    /// <summary>Settings shared by editors and grid columns (e.g. DisplayFormatString).</summary>
-    public class EditPropertiesBase
-    {
-        public string DisplayFormatString { get; set; }
-    }
-
-    /// <summary>
-    /// Settings of a combo box: Items, or DataSource / DataSourceID with ValueField and TextField
-    /// (used by ASPxComboBox and by the grid's combo-box column).
-    /// </summary>
-    public class ComboBoxProperties : EditPropertiesBase
+    // Items, or DataSource / DataSourceID with ValueField and TextField (combo box and the grid's combo-box column).
+    public class ComboBoxProperties
     {
         private readonly ListEditItemCollection items = new ListEditItemCollection();
 
-        public ComboBoxProperties() { DataSourceID = ""; ValueField = ""; TextField = ""; }
+        public ComboBoxProperties() { DataSourceID = ""; }
 
         public object DataSource { get; set; }
         public string DataSourceID { get; set; }
         public string ValueField { get; set; }
         public string TextField { get; set; }
-        /// <summary>Type name of the values, e.g. "System.Int32" (markup gives it as text).</summary>
         public string ValueType { get; set; }
-
-        /// <summary>The type ValueType names (null when not set or unknown).</summary>
-        public Type ResolvedValueType
-        {
-            get
-            {
-                if (string.IsNullOrEmpty(ValueType)) return null;
-                return Type.GetType(ValueType, false, true) ?? Type.GetType("System." + ValueType, false, true);
-            }
-        }
 
         [PersistenceMode(PersistenceMode.InnerProperty)]
         public ListEditItemCollection Items { get { return items; } }
 
-        /// <summary>True when the items come from a data source.</summary>
-        public bool HasDataSource { get { return DataSource != null || !string.IsNullOrEmpty(DataSourceID); } }
+        public bool HasDataSource { get { return DataSource != null || DataSourceID != ""; } }
 
-        /// <summary>Turns a value into ValueType (when set).</summary>
         public object ConvertValue(object value)
         {
-            Type type = ResolvedValueType;
+            Type type = string.IsNullOrEmpty(ValueType) ? null : Type.GetType(ValueType, false, true);
             if (value == null || value is DBNull || type == null || type.IsInstanceOfType(value)) return value;
-            if (value is string && (string)value == "") return null;
-            try { return Convert.ChangeType(value, Nullable.GetUnderlyingType(type) ?? type, System.Globalization.CultureInfo.InvariantCulture); }
+            if ("".Equals(value)) return null;
+            try { return Convert.ChangeType(value, type, CultureInfo.InvariantCulture); }
             catch (Exception) { return value; }
         }
 
-        /// <summary>
-        /// The items: the declared Items, else the rows of DataSource or of the data source control
-        /// DataSourceID (looked up from <paramref name="owner"/> outwards), read through ValueField and TextField.
-        /// </summary>
+        // The declared Items, else the rows of the data source read through ValueField and TextField.
         public ListEditItemCollection GetItems(Control owner)
         {
             if (!HasDataSource) return items;
+            IEnumerable rows = DataSource as IEnumerable;
+            if (DataSource is IListSource) rows = ((IListSource)DataSource).GetList();
+            if (DataSource == null)
+            {
+                IDataSource ds = FindDataSource(owner, DataSourceID);
+                if (ds == null) throw new InvalidOperationException("Data source '" + DataSourceID + "' not found.");
+                ds.GetView("").Select(DataSourceSelectArguments.Empty, data => rows = data);
+            }
             var result = new ListEditItemCollection();
-            foreach (object row in SelectRows(owner))
+            foreach (object row in rows ?? new object[0])
             {
                 object value = string.IsNullOrEmpty(ValueField) ? row : DataBinder.GetPropertyValue(row, ValueField);
-                object text = string.IsNullOrEmpty(TextField)
-                    ? (string.IsNullOrEmpty(ValueField) ? row : value)
-                    : DataBinder.GetPropertyValue(row, TextField);
-                result.Add(new ListEditItem(ListEditItemCollection.ValueText(text), ConvertValue(value)) { Index = result.Count });
+                object text = string.IsNullOrEmpty(TextField) ? value : DataBinder.GetPropertyValue(row, TextField);
+                result.Add(new ListEditItem(ListEditItemCollection.ValueText(text), ConvertValue(value)));
             }
             return result;
         }
 
-        private IEnumerable SelectRows(Control owner)
-        {
-            if (DataSource != null)
-            {
-                var list = DataSource as IListSource;
-                if (list != null) return list.GetList();
-                return DataSource as IEnumerable ?? new object[0];
-            }
-            IDataSource ds = FindDataSource(owner, DataSourceID);
-            if (ds == null) throw new InvalidOperationException("Data source '" + DataSourceID + "' not found.");
-            IEnumerable rows = null;
-            ds.GetView("").Select(DataSourceSelectArguments.Empty, data => rows = data);
-            return rows ?? new object[0];
-        }
-
-        /// <summary>Finds a data source control by ID in the naming containers of <paramref name="owner"/>, then in the page.</summary>
+        // Finds a data source control by ID in the naming containers of owner, outwards.
         public static IDataSource FindDataSource(Control owner, string id)
         {
             for (Control c = owner; c != null; c = c.NamingContainer)
             {
                 var found = c.FindControl(id) as IDataSource;
-                if (found != null) return found;
-                if (c.NamingContainer == c) break;
+                if (found != null || c.NamingContainer == c) return found;
             }
-            return owner != null && owner.Page != null ? owner.Page.FindControl(id) as IDataSource : null;
+            return null;
         }
     }
 
-    /// <summary>
-    /// A drop-down list (select). Items persist in ViewState; with DataSourceID it binds itself once
-    /// before rendering (DataBound is raised after the items are filled). The posted value selects the item.
-    /// </summary>
+    // A select; items persist in ViewState; with a data source it binds itself once (then DataBound).
     public class ASPxComboBox : ASPxEdit
     {
-        private ComboBoxProperties properties = new ComboBoxProperties();
-        private bool bound;
+        private readonly ComboBoxProperties properties = new ComboBoxProperties();
 
         public ASPxComboBox() : base(HtmlTextWriterTag.Select) { }
-
-        public ComboBoxProperties Properties { get { return properties; } }
 
         [PersistenceMode(PersistenceMode.InnerProperty)]
         public ListEditItemCollection Items { get { return properties.Items; } }
@@ -173,18 +104,17 @@ namespace DevExpress.Web.ASPxEditors
         public string ValueType { get { return properties.ValueType; } set { properties.ValueType = value; } }
 
         public event EventHandler DataBound;
-        public event EventHandler SelectedIndexChanged;
 
         public int SelectedIndex
         {
             get { return (int?)ViewState["SelectedIndex"] ?? -1; }
-            set { ViewState["SelectedIndex"] = value < -1 || value >= Items.Count ? -1 : value; }
+            set { ViewState["SelectedIndex"] = value; }
         }
 
         public ListEditItem SelectedItem
         {
             get { int i = SelectedIndex; return i >= 0 && i < Items.Count ? Items[i] : null; }
-            set { SelectedIndex = value == null ? -1 : Items.IndexOf(value); }
+            set { SelectedIndex = Items.IndexOf(value); }
         }
 
         public override object Value
@@ -193,30 +123,22 @@ namespace DevExpress.Web.ASPxEditors
             set { SelectedIndex = value == null ? -1 : Items.IndexOfValue(value); }
         }
 
-        public string Text
-        {
-            get { var item = SelectedItem; return item == null ? "" : item.Text; }
-        }
+        public string Text { get { var item = SelectedItem; return item == null ? "" : item.Text; } }
 
         public override void DataBind()
         {
             OnDataBinding(EventArgs.Empty);
             object selected = Value;
             var items = properties.GetItems(this);
-            if (!ReferenceEquals(items, Items))
-            {
-                Items.Clear();
-                Items.AddRange(items);
-            }
-            SelectedIndex = selected == null ? -1 : Items.IndexOfValue(selected);
-            bound = true;
+            if (items != Items) { Items.Clear(); Items.AddRange(items); }
+            Value = selected;
             ViewState["Bound"] = true;
             if (DataBound != null) DataBound(this, EventArgs.Empty);
         }
 
         protected override void OnPreRender(EventArgs e)
         {
-            if (!bound && ViewState["Bound"] == null && properties.HasDataSource) DataBind();
+            if (ViewState["Bound"] == null && properties.HasDataSource) DataBind();
             base.OnPreRender(e);
         }
 
@@ -229,27 +151,19 @@ namespace DevExpress.Web.ASPxEditors
 
         protected override void LoadViewState(object savedState)
         {
-            var pair = savedState as Pair;
-            if (pair == null) { base.LoadViewState(savedState); return; }
+            var pair = (Pair)savedState;
             base.LoadViewState(pair.First);
-            var list = pair.Second as object[];
-            if (list == null) return;
+            var list = (object[])pair.Second;
             Items.Clear();
-            for (int i = 0; i + 1 < list.Length; i += 2) Items.Add(new ListEditItem((string)list[i], list[i + 1]) { Index = Items.Count });
+            for (int i = 0; i + 1 < list.Length; i += 2) Items.Add(new ListEditItem((string)list[i], list[i + 1]));
         }
 
         protected override bool LoadPostedText(string text)
         {
-            int index = text == "" ? -1 : Items.FindIndex(i => ListEditItemCollection.ValueText(i.Value) == text);
+            int index = text == "" ? -1 : Items.IndexOfValue(text);
             if (index == SelectedIndex) return false;
             SelectedIndex = index;
             return true;
-        }
-
-        protected override void OnValueChanged(EventArgs e)
-        {
-            base.OnValueChanged(e);
-            if (SelectedIndexChanged != null) SelectedIndexChanged(this, e);
         }
 
         protected override void AddAttributesToRender(HtmlTextWriter writer)
@@ -260,32 +174,16 @@ namespace DevExpress.Web.ASPxEditors
 
         protected override void RenderContents(HtmlTextWriter writer)
         {
-            if (SelectedIndex < 0)
-            {
-                writer.AddAttribute(HtmlTextWriterAttribute.Value, "");
-                writer.AddAttribute(HtmlTextWriterAttribute.Selected, "selected");
-                writer.RenderBeginTag(HtmlTextWriterTag.Option);
-                writer.RenderEndTag();
-            }
+            if (SelectedIndex < 0) Tag(writer, HtmlTextWriterTag.Option, null, "value", "", "selected", "selected");
             for (int i = 0; i < Items.Count; i++)
-            {
-                writer.AddAttribute(HtmlTextWriterAttribute.Value, ListEditItemCollection.ValueText(Items[i].Value));
-                if (i == SelectedIndex) writer.AddAttribute(HtmlTextWriterAttribute.Selected, "selected");
-                writer.RenderBeginTag(HtmlTextWriterTag.Option);
-                writer.WriteEncodedText(Items[i].Text);
-                writer.RenderEndTag();
-            }
+                Tag(writer, HtmlTextWriterTag.Option, Items[i].Text, "value", ListEditItemCollection.ValueText(Items[i].Value), "selected", i == SelectedIndex ? "selected" : null);
         }
 
         protected override string ClientObjectMembers()
         {
-            return "o.GetSelectElement=function(){return this.GetMainElement();};"
-                + "o.GetValue=function(){var s=this.GetMainElement();return s&&s.value!==''?s.value:null;};"
-                + "o.SetValue=function(v){var s=this.GetMainElement();if(s)s.value=(v==null?'':v);};"
-                + "o.GetText=function(){var s=this.GetMainElement();return s&&s.selectedIndex>=0?s.options[s.selectedIndex].text:'';};"
-                + "o.GetSelectedIndex=function(){var s=this.GetMainElement();if(!s)return -1;var i=s.selectedIndex;return s.options.length&&s.options[0].value===''&&s.options[0].text===''?i-1:i;};"
-                + "o.GetSelectedItem=function(){var s=this.GetMainElement();if(!s||s.selectedIndex<0||s.value==='')return null;var op=s.options[s.selectedIndex];return {text:op.text,value:op.value,index:this.GetSelectedIndex()};};"
-                + "o.SetEnabled=function(b){var s=this.GetMainElement();if(s)s.disabled=!b;};";
+            return "o.GetValue=function(){var s=this.GetMainElement();return s.value!==''?s.value:null;};"
+                + "o.SetValue=function(v){this.GetMainElement().value=(v==null?'':v);};"
+                + "o.GetText=function(){var s=this.GetMainElement();return s.selectedIndex>=0?s.options[s.selectedIndex].text:'';};";
         }
     }
 }

@@ -1,7 +1,4 @@
-// Stand-in for the DevExpress ASPxGridView control: binds DataSource or DataSourceID into a DataTable,
-// filters it with FilterExpression, and renders a plain HTML table with paging, a focused row,
-// selection check boxes, an edit form (editors or the EditForm template) and detail rows. Its
-// callbacks are ordinary postbacks; focus and selection travel in a hidden field.
+// Stand-in for the DevExpress ASPxGridView control: a plain HTML table of its data with paging, focused row, selection, edit form and detail rows; callbacks are ordinary postbacks.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -10,8 +7,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Globalization;
 using System.Linq;
-using System.Text;
-using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -21,25 +16,10 @@ using DevExpress.Web.Data;
 
 namespace DevExpress.Web.ASPxGridView
 {
-    [TypeConverter(typeof(ExpandableObjectConverter))]
-    public class ASPxGridViewPagerSettings
-    {
-        public int PageSize { get; set; } = 10;
-    }
+    public class ASPxGridViewPagerSettings { public int PageSize { get; set; } = 10; }
+    public class ASPxGridViewBehaviorSettings { public bool AllowFocusedRow { get; set; } }
+    public class ASPxGridViewDetailSettings { public bool ShowDetailRow { get; set; } }
 
-    [TypeConverter(typeof(ExpandableObjectConverter))]
-    public class ASPxGridViewBehaviorSettings
-    {
-        public bool AllowFocusedRow { get; set; }
-    }
-
-    [TypeConverter(typeof(ExpandableObjectConverter))]
-    public class ASPxGridViewDetailSettings
-    {
-        public bool ShowDetailRow { get; set; }
-    }
-
-    [TypeConverter(typeof(ExpandableObjectConverter))]
     public class ASPxGridViewTextSettings
     {
         public string UpdateEdit { get; set; } = "Update";
@@ -50,16 +30,7 @@ namespace DevExpress.Web.ASPxGridView
     [ParseChildren(true), PersistChildren(false)]
     public class ASPxGridView : ASPxWebControl, IPostBackEventHandler, IPostBackDataHandler, INamingContainer
     {
-        readonly GridViewColumnCollection columns = new GridViewColumnCollection();
-        readonly GridViewTemplates templates = new GridViewTemplates();
-        readonly ASPxGridViewPagerSettings settingsPager = new ASPxGridViewPagerSettings();
-        readonly ASPxGridViewBehaviorSettings settingsBehavior = new ASPxGridViewBehaviorSettings();
-        readonly ASPxGridViewDetailSettings settingsDetail = new ASPxGridViewDetailSettings();
-        readonly ASPxGridViewTextSettings settingsText = new ASPxGridViewTextSettings();
         readonly WebDataSelection selection;
-
-        object dataSource;
-        string dataSourceID = "";
         DataTable table;
         List<DataRow> rows = new List<DataRow>();
         bool bound, rebindBeforeRender, freshEditForm;
@@ -72,42 +43,19 @@ namespace DevExpress.Web.ASPxGridView
             selection = new WebDataSelection(i => { EnsureData(); return i >= 0 && i < rows.Count ? KeyString(rows[i]) : null; });
         }
 
-        #region Properties set by markup and code
+        [PersistenceMode(PersistenceMode.InnerProperty)] public GridViewColumnCollection Columns { get; } = new GridViewColumnCollection();
+        [PersistenceMode(PersistenceMode.InnerProperty)] public GridViewTemplates Templates { get; } = new GridViewTemplates();
+        [PersistenceMode(PersistenceMode.InnerProperty)] public ASPxGridViewPagerSettings SettingsPager { get; } = new ASPxGridViewPagerSettings();
+        [PersistenceMode(PersistenceMode.InnerProperty)] public ASPxGridViewBehaviorSettings SettingsBehavior { get; } = new ASPxGridViewBehaviorSettings();
+        [PersistenceMode(PersistenceMode.InnerProperty)] public ASPxGridViewDetailSettings SettingsDetail { get; } = new ASPxGridViewDetailSettings();
+        [PersistenceMode(PersistenceMode.InnerProperty)] public ASPxGridViewTextSettings SettingsText { get; } = new ASPxGridViewTextSettings();
 
-        [PersistenceMode(PersistenceMode.InnerProperty)]
-        public GridViewColumnCollection Columns { get { return columns; } }
-
-        [PersistenceMode(PersistenceMode.InnerProperty)]
-        public GridViewTemplates Templates { get { return templates; } }
-
-        [PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-        public ASPxGridViewPagerSettings SettingsPager { get { return settingsPager; } }
-
-        [PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-        public ASPxGridViewBehaviorSettings SettingsBehavior { get { return settingsBehavior; } }
-
-        [PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-        public ASPxGridViewDetailSettings SettingsDetail { get { return settingsDetail; } }
-
-        [PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-        public ASPxGridViewTextSettings SettingsText { get { return settingsText; } }
-
-        /// <summary>Key column; several are separated by ';'.</summary>
         public string KeyFieldName { get; set; } = "";
 
         public bool AutoGenerateColumns { get; set; }
 
-        public object DataSource
-        {
-            get { return dataSource; }
-            set { dataSource = value; }
-        }
-
-        public string DataSourceID
-        {
-            get { return dataSourceID; }
-            set { value = value ?? ""; if (value != dataSourceID) { dataSourceID = value; bound = false; } }
-        }
+        public object DataSource { get; set; }
+        public string DataSourceID { get; set; } = "";
 
         public string FilterExpression
         {
@@ -121,47 +69,18 @@ namespace DevExpress.Web.ASPxGridView
             }
         }
 
-        public int PageIndex
-        {
-            get { return (int?)ViewState["PageIndex"] ?? 0; }
-            set { ViewState["PageIndex"] = value; }
-        }
-
-        /// <summary>Visible index of the focused row (over all pages); -1 when no row is focused.</summary>
-        public int FocusedRowIndex
-        {
-            get { return (int?)ViewState["FocusedRowIndex"] ?? (SettingsBehavior.AllowFocusedRow ? 0 : -1); }
-            set { ViewState["FocusedRowIndex"] = value; }
-        }
+        public int PageIndex { get { return (int?)ViewState["PI"] ?? 0; } set { ViewState["PI"] = value; } }
+        public int FocusedRowIndex { get { return (int?)ViewState["FRI"] ?? (SettingsBehavior.AllowFocusedRow ? 0 : -1); } set { ViewState["FRI"] = value; } }
 
         public WebDataSelection Selection { get { return selection; } }
 
-        /// <summary>Rows after the filter, over all pages.</summary>
         public int VisibleRowCount { get { EnsureData(); return rows.Count; } }
 
-        public bool IsEditing { get { return EditMode != null; } }
-        public bool IsNewRowEditing { get { return EditMode == "new"; } }
-
-        string EditMode
-        {
-            get { return (string)ViewState["EditMode"]; }
-            set { ViewState["EditMode"] = value; }
-        }
-
-        object EditKey
-        {
-            get { return ViewState["EditKey"]; }
-            set { ViewState["EditKey"] = value; }
-        }
-
-        ArrayList ExpandedKeys
-        {
-            get { var a = (ArrayList)ViewState["Expanded"]; if (a == null) ViewState["Expanded"] = a = new ArrayList(); return a; }
-        }
-
-        #endregion
-
-        #region Events
+        bool IsEditing { get { return EditMode != null; } }
+        bool IsNewRowEditing { get { return EditMode == "new"; } }
+        string EditMode { get { return (string)ViewState["EM"]; } set { ViewState["EM"] = value; } }
+        object EditKey { get { return ViewState["EK"]; } set { ViewState["EK"] = value; } }
+        ArrayList ExpandedKeys { get { return (ArrayList)(ViewState["EXP"] ?? (ViewState["EXP"] = new ArrayList())); } }
 
         public event ASPxDataInsertingEventHandler RowInserting;
         public event ASPxDataUpdatingEventHandler RowUpdating;
@@ -172,10 +91,6 @@ namespace DevExpress.Web.ASPxGridView
         public event ASPxGridViewColumnDataEventHandler CustomUnboundColumnData;
         public event ASPxGridViewCustomCallbackEventHandler CustomCallback;
         public event EventHandler BeforePerformDataSelect;
-
-        #endregion
-
-        #region Data
 
         public override void DataBind()
         {
@@ -188,7 +103,6 @@ namespace DevExpress.Web.ASPxGridView
             if (!bound) PerformSelect();
         }
 
-        /// <summary>Reads the data (DataSourceID's view, else DataSource) into a table of its fields.</summary>
         void PerformSelect()
         {
             bound = true;
@@ -201,12 +115,10 @@ namespace DevExpress.Web.ASPxGridView
                 ds.GetView("").Select(DataSourceSelectArguments.Empty, d => data = d);
             }
             else if (DataSource is DataTable) data = ((DataTable)DataSource).DefaultView;
-            else if (DataSource is DataSet) data = ((DataSet)DataSource).Tables[0].DefaultView;
-            else if (DataSource is IListSource) data = ((IListSource)DataSource).GetList();
             else data = DataSource as IEnumerable;
             table = BuildTable(data);
             AddUnboundColumns();
-            foreach (var c in columns.OfType<GridViewDataComboBoxColumn>()) c.ResetTexts();
+            foreach (var c in Columns.OfType<GridViewDataComboBoxColumn>()) c.Items = null;
             ApplyFilter();
         }
 
@@ -216,15 +128,10 @@ namespace DevExpress.Web.ASPxGridView
             var view = data as DataView;
             if (view != null) return view.ToTable();
             if (data == null) return t;
-            PropertyDescriptorCollection props = null;
-            if (data is ITypedList) props = ((ITypedList)data).GetItemProperties(null);
-            else
-            {
-                Type itemType = data.GetType().GetInterfaces().Concat(new[] { data.GetType() })
-                    .Where(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IEnumerable<>))
-                    .Select(i => i.GetGenericArguments()[0]).FirstOrDefault();
-                if (itemType != null && itemType != typeof(object)) props = TypeDescriptor.GetProperties(itemType);
-            }
+            // The element type gives the columns even when no row comes back.
+            Type itemType = data.GetType().GetInterfaces().Concat(new[] { data.GetType() })
+                .Where(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IEnumerable<>)).Select(i => i.GetGenericArguments()[0]).FirstOrDefault();
+            PropertyDescriptorCollection props = itemType != null && itemType != typeof(object) ? TypeDescriptor.GetProperties(itemType) : null;
             var items = data.Cast<object>().ToList();
             if (props == null) props = items.Count > 0 ? TypeDescriptor.GetProperties(items[0]) : PropertyDescriptorCollection.Empty;
             foreach (PropertyDescriptor p in props)
@@ -242,13 +149,13 @@ namespace DevExpress.Web.ASPxGridView
 
         void AddUnboundColumns()
         {
-            foreach (var c in columns.OfType<GridViewDataColumn>())
+            foreach (var c in Columns.OfType<GridViewDataColumn>())
             {
                 if (c.UnboundType == DevExpress.Data.UnboundColumnType.Bound || string.IsNullOrEmpty(c.FieldName) || table.Columns.Contains(c.FieldName)) continue;
                 table.Columns.Add(c.FieldName, typeof(object));
                 for (int i = 0; i < table.Rows.Count; i++)
                 {
-                    var e = new ASPxGridViewColumnDataEventArgs(c, table.Rows[i], i);
+                    var e = new ASPxGridViewColumnDataEventArgs(c, table.Rows[i]);
                     if (CustomUnboundColumnData != null) CustomUnboundColumnData(this, e);
                     table.Rows[i][c.FieldName] = e.Value ?? DBNull.Value;
                 }
@@ -259,26 +166,9 @@ namespace DevExpress.Web.ASPxGridView
         {
             if (table == null) { rows = new List<DataRow>(); return; }
             if (FilterExpression.Trim() == "") { rows = table.Rows.Cast<DataRow>().ToList(); return; }
-            try
-            {
-                var view = new DataView(table) { RowFilter = TranslateCriteria(FilterExpression) };
-                rows = view.Cast<DataRowView>().Select(v => v.Row).ToList();
-            }
-            catch (Exception ex) when (ex is EvaluateException || ex is SyntaxErrorException)
-            {
-                // A criteria the filter cannot evaluate shows no rows.
-                rows = new List<DataRow>();
-            }
-        }
-
-        /// <summary>DevExpress criteria functions that DataView.RowFilter lacks, written as LIKE.</summary>
-        internal static string TranslateCriteria(string criteria)
-        {
-            return Regex.Replace(criteria, @"\b(Contains|StartsWith|EndsWith)\(\s*(\[[^\]]+\]|\w+)\s*,\s*'((?:[^']|'')*)'\s*\)", m =>
-            {
-                string f = m.Groups[1].Value.ToLowerInvariant(), v = m.Groups[3].Value;
-                return m.Groups[2].Value + " LIKE '" + (f == "startswith" ? "" : "%") + v + (f == "endswith" ? "" : "%") + "'";
-            }, RegexOptions.IgnoreCase);
+            // A criteria the filter cannot evaluate shows no rows.
+            try { rows = new DataView(table) { RowFilter = FilterExpression }.Cast<DataRowView>().Select(v => v.Row).ToList(); }
+            catch (Exception ex) when (ex is EvaluateException || ex is SyntaxErrorException) { rows = new List<DataRow>(); }
         }
 
         internal static object FieldValue(DataRow row, string fieldName)
@@ -288,15 +178,14 @@ namespace DevExpress.Web.ASPxGridView
             return v is DBNull ? null : v;
         }
 
-        string[] KeyFields { get { return (KeyFieldName ?? "").Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Select(s => s.Trim()).ToArray(); } }
+        // Several key fields are separated by ';'; their values are then joined by '|'.
+        string[] KeyFields { get { return KeyFieldName.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries); } }
 
-        /// <summary>The row's key value: the key field's value, or the key fields' values joined by '|'.</summary>
         object KeyValueOf(DataRow row)
         {
             var fields = KeyFields;
             if (fields.Length == 0) return row.Table.Rows.IndexOf(row);
-            if (fields.Length == 1) return FieldValue(row, fields[0]);
-            return string.Join("|", fields.Select(f => Convert.ToString(FieldValue(row, f), CultureInfo.InvariantCulture)));
+            return fields.Length == 1 ? FieldValue(row, fields[0]) : string.Join("|", fields.Select(f => Convert.ToString(FieldValue(row, f), CultureInfo.InvariantCulture)));
         }
 
         string KeyString(DataRow row) { return Convert.ToString(KeyValueOf(row), CultureInfo.InvariantCulture); }
@@ -326,8 +215,7 @@ namespace DevExpress.Web.ASPxGridView
         {
             EnsureData();
             if (visibleIndex < 0 || visibleIndex >= rows.Count) return null;
-            if (fieldNames.Length == 1) return FieldValue(rows[visibleIndex], fieldNames[0]);
-            return fieldNames.Select(f => FieldValue(rows[visibleIndex], f)).ToArray();
+            return fieldNames.Length == 1 ? FieldValue(rows[visibleIndex], fieldNames[0]) : fieldNames.Select(f => FieldValue(rows[visibleIndex], f)).ToArray();
         }
 
         public int FindVisibleIndexByKeyValue(object keyValue)
@@ -337,21 +225,13 @@ namespace DevExpress.Web.ASPxGridView
             return rows.FindIndex(r => KeyString(r) == k);
         }
 
-        /// <summary>Values of the selected rows (one value per row, or an array when several fields are named).</summary>
         public List<object> GetSelectedFieldValues(params string[] fieldNames)
         {
             EnsureData();
-            var result = new List<object>();
-            if (table == null) return result;
-            foreach (DataRow r in table.Rows)
-            {
-                if (!selection.Keys.Contains(KeyString(r))) continue;
-                result.Add(fieldNames.Length == 1 ? FieldValue(r, fieldNames[0]) : fieldNames.Select(f => FieldValue(r, f)).ToArray());
-            }
-            return result;
+            return table.Rows.Cast<DataRow>().Where(r => selection.Keys.Contains(KeyString(r)))
+                .Select(r => fieldNames.Length == 1 ? FieldValue(r, fieldNames[0]) : fieldNames.Select(f => FieldValue(r, f)).ToArray()).ToList();
         }
 
-        /// <summary>Inside a DetailRow template: the key of the master row.</summary>
         public object GetMasterRowKeyValue()
         {
             for (Control c = Parent; c != null; c = c.Parent)
@@ -365,49 +245,31 @@ namespace DevExpress.Web.ASPxGridView
             return editContainer == null ? null : editContainer.FindControl(id);
         }
 
-        /// <summary>Visible columns in their visible order.</summary>
+        IEnumerable<GridViewDataColumn> EditColumns { get { return ShownColumns.OfType<GridViewDataColumn>().Where(c => c.EditFormVisible && c.UnboundType == DevExpress.Data.UnboundColumnType.Bound); } }
+
         internal List<GridViewColumn> ShownColumns
         {
             get
             {
-                for (int i = 0; i < columns.Count; i++) { columns[i].Grid = this; columns[i].Position = i; }
-                return columns.Where(c => c.Shown).OrderBy(c => c.VisibleIndex).ThenBy(c => c.Position).ToList();
+                for (int i = 0; i < Columns.Count; i++) { Columns[i].Grid = this; Columns[i].Position = i; }
+                return Columns.Where(c => c.Visible && c.VisibleIndex >= 0).OrderBy(c => c.VisibleIndex).ThenBy(c => c.Position).ToList();
             }
         }
 
-        /// <summary>For the exporter: captions of the data columns and the shown text of every row after the filter.</summary>
-        internal void GetExportData(out List<string> captions, out List<object[]> values, out List<string[]> texts)
+        // For the exporter: captions of the shown data columns, then the shown text of every row after the filter.
+        internal List<string[]> ExportRows()
         {
             EnsureData();
             var cols = ShownColumns.OfType<GridViewDataColumn>().ToList();
-            captions = cols.Select(c => c.Caption ?? c.FieldName).ToList();
-            values = new List<object[]>();
-            texts = new List<string[]>();
-            foreach (DataRow r in rows)
-            {
-                values.Add(cols.Select(c => c is GridViewDataComboBoxColumn ? null : FieldValue(r, c.FieldName)).ToArray());
-                texts.Add(cols.Select(c => c.FormatValue(FieldValue(r, c.FieldName))).ToArray());
-            }
+            var lines = new List<string[]> { cols.Select(c => c.Caption ?? c.FieldName).ToArray() };
+            lines.AddRange(rows.Select(r => cols.Select(c => c.FormatValue(FieldValue(r, c.FieldName))).ToArray()));
+            return lines;
         }
 
-        #endregion
-
-        #region Commands
-
-        public void AddNewRow()
+        void StartEdit(string mode, object key)
         {
-            EditMode = "new";
-            EditKey = null;
-            freshEditForm = true;
-            ChildControlsCreated = false;
-        }
-
-        public void StartEdit(int visibleIndex)
-        {
-            EnsureData();
-            if (visibleIndex < 0 || visibleIndex >= rows.Count) return;
-            EditMode = "edit";
-            EditKey = KeyValueOf(rows[visibleIndex]);
+            EditMode = mode;
+            EditKey = key;
             freshEditForm = true;
             ChildControlsCreated = false;
         }
@@ -419,7 +281,7 @@ namespace DevExpress.Web.ASPxGridView
             ChildControlsCreated = false;
         }
 
-        public void UpdateEdit()
+        void UpdateEdit()
         {
             if (!IsEditing) return;
             EnsureChildControls();
@@ -445,7 +307,7 @@ namespace DevExpress.Web.ASPxGridView
             rebindBeforeRender = true;
         }
 
-        public void DeleteRow(int visibleIndex)
+        void DeleteRow(int visibleIndex)
         {
             EnsureData();
             if (visibleIndex < 0 || visibleIndex >= rows.Count) return;
@@ -472,8 +334,8 @@ namespace DevExpress.Web.ASPxGridView
             {
                 case 'P': PageIndex = n; break;
                 case 'F': FocusedRowIndex = n; break;
-                case 'N': AddNewRow(); break;
-                case 'E': StartEdit(n); break;
+                case 'N': StartEdit("new", null); break;
+                case 'E': if (n < VisibleRowCount) StartEdit("edit", KeyValueOf(rows[n])); break;
                 case 'U': UpdateEdit(); break;
                 case 'C': CancelEdit(); break;
                 case 'X': DeleteRow(n); break;
@@ -493,11 +355,6 @@ namespace DevExpress.Web.ASPxGridView
             ChildControlsCreated = false;
         }
 
-        #endregion
-
-        #region State
-
-        /// <summary>The hidden field: "focusedIndex|key1,key2" with the keys URI-encoded.</summary>
         bool IPostBackDataHandler.LoadPostData(string postDataKey, NameValueCollection postCollection)
         {
             string state = postCollection[postDataKey];
@@ -514,26 +371,6 @@ namespace DevExpress.Web.ASPxGridView
 
         void IPostBackDataHandler.RaisePostDataChangedEvent() { }
 
-        protected override void LoadViewState(object savedState)
-        {
-            base.LoadViewState(savedState);
-            var keys = ViewState["Selection"] as string[];
-            selection.Keys.Clear();
-            if (keys != null) selection.Keys.AddRange(keys);
-            // Data bound in Page_Init was read before the saved filter came back.
-            if (bound) ApplyFilter();
-        }
-
-        protected override object SaveViewState()
-        {
-            ViewState["Selection"] = selection.Keys.ToArray();
-            return base.SaveViewState();
-        }
-
-        #endregion
-
-        #region Child controls: edit form and detail rows
-
         protected override void CreateChildControls()
         {
             Controls.Clear();
@@ -541,7 +378,7 @@ namespace DevExpress.Web.ASPxGridView
             detailContainers.Clear();
             if (IsEditing)
             {
-                editContainer = new GridViewEditFormTemplateContainer(this, null, -1, EditKey) { ID = "ef" };
+                editContainer = new GridViewEditFormTemplateContainer(EditKey) { ID = "ef" };
                 Controls.Add(editContainer);
                 if (Templates.EditForm != null) Templates.EditForm.InstantiateIn(editContainer);
                 else CreateEditors();
@@ -551,7 +388,7 @@ namespace DevExpress.Web.ASPxGridView
                 int i = 0;
                 foreach (object key in ExpandedKeys)
                 {
-                    var c = new GridViewDetailRowTemplateContainer(this, null, -1, key) { ID = "dr" + i++ };
+                    var c = new GridViewDetailRowTemplateContainer(key) { ID = "dr" + i++ };
                     Controls.Add(c);
                     Templates.DetailRow.InstantiateIn(c);
                     detailContainers.Add(c);
@@ -564,7 +401,7 @@ namespace DevExpress.Web.ASPxGridView
         void CreateEditors()
         {
             DataRow row = bound && !IsNewRowEditing ? FindRow(EditKey) : null;
-            foreach (var c in ShownColumns.OfType<GridViewDataColumn>().Where(c => c.EditFormVisible && c.UnboundType == DevExpress.Data.UnboundColumnType.Bound))
+            foreach (var c in EditColumns)
             {
                 ASPxEditBase editor;
                 if (c is GridViewDataCheckColumn) editor = new ASPxCheckBox();
@@ -578,20 +415,22 @@ namespace DevExpress.Web.ASPxGridView
                 else editor = new ASPxTextBox { Width = Unit.Pixel(300) };
                 editor.ID = "E" + c.Position;
                 editor.ReadOnly = c.ReadOnly;
+                editContainer.Controls.Add(new LiteralControl("<div>" + HttpUtility.HtmlEncode(c.Caption ?? c.FieldName) + ": "));
                 editContainer.Controls.Add(editor);
+                editContainer.Controls.Add(new LiteralControl("</div>"));
                 if (editor is ASPxComboBox && ((ASPxComboBox)editor).Items.Count == 0 && freshEditForm) editor.DataBind();
-                if (CellEditorInitialize != null) CellEditorInitialize(this, new ASPxGridViewEditorEventArgs(c, editor, -1, FieldValue(row, c.FieldName)));
+                if (CellEditorInitialize != null) CellEditorInitialize(this, new ASPxGridViewEditorEventArgs(c, editor, FieldValue(row, c.FieldName)));
             }
+            editContainer.Controls.Add(new LiteralControl(CommandLink("U", SettingsText.UpdateEdit) + " " + CommandLink("C", SettingsText.CancelEdit)));
         }
 
-        /// <summary>NewValues of the edit form: each editor's value turned into its field's type (empty text is null).</summary>
         OrderedDictionary EditorValues()
         {
             var d = new OrderedDictionary();
             if (editContainer == null || Templates.EditForm != null) return d;
             EnsureData();
             DataRow row = IsNewRowEditing ? null : FindRow(EditKey);
-            foreach (var c in ShownColumns.OfType<GridViewDataColumn>().Where(c => c.EditFormVisible && c.UnboundType == DevExpress.Data.UnboundColumnType.Bound))
+            foreach (var c in EditColumns)
             {
                 var editor = editContainer.FindControl("E" + c.Position) as ASPxEditBase;
                 if (editor == null) continue;
@@ -607,10 +446,6 @@ namespace DevExpress.Web.ASPxGridView
             }
             return d;
         }
-
-        #endregion
-
-        #region Rendering
 
         protected override void OnPreRender(EventArgs e)
         {
@@ -630,7 +465,7 @@ namespace DevExpress.Web.ASPxGridView
                 DataRow row = FindRow(EditKey);
                 if (row != null)
                 {
-                    editContainer.DataItem = new DataView(table)[table.Rows.IndexOf(row)];
+                    editContainer.DataItem = ViewOf(row);
                     if (Templates.EditForm != null) editContainer.DataBind();
                     else
                         foreach (var c in ShownColumns.OfType<GridViewDataColumn>())
@@ -645,7 +480,7 @@ namespace DevExpress.Web.ASPxGridView
             {
                 DataRow row = FindRow(c.KeyValue);
                 if (row == null) { c.Visible = false; continue; }
-                c.DataItem = new DataView(table)[table.Rows.IndexOf(row)];
+                c.DataItem = ViewOf(row);
                 c.DataBind();
             }
             // Data item templates of the rows on the shown page.
@@ -653,13 +488,14 @@ namespace DevExpress.Web.ASPxGridView
             foreach (var col in ShownColumns.OfType<GridViewDataColumn>().Where(c => c.DataItemTemplate != null))
                 for (int i = FirstRowOnPage; i < LastRowOnPage; i++)
                 {
-                    var item = new GridViewDataItemTemplateContainer(this, new DataView(table)[table.Rows.IndexOf(rows[i])], i, KeyValueOf(rows[i]),
-                        col, col.FormatValue(FieldValue(rows[i], col.FieldName))) { ID = "c" + col.Position + "_" + i };
+                    var item = new GridViewDataItemTemplateContainer(KeyValueOf(rows[i]), i, col.FormatValue(FieldValue(rows[i], col.FieldName))) { DataItem = ViewOf(rows[i]), ID = "c" + col.Position + "_" + i };
                     itemHolder.Controls.Add(item);
                     col.DataItemTemplate.InstantiateIn(item);
                     item.DataBind();
                 }
         }
+
+        DataRowView ViewOf(DataRow row) { return new DataView(table)[table.Rows.IndexOf(row)]; }
 
         int PageSize { get { return SettingsPager.PageSize > 0 ? SettingsPager.PageSize : 10; } }
         int PageCount { get { return Math.Max(1, (rows.Count + PageSize - 1) / PageSize); } }
@@ -679,18 +515,12 @@ namespace DevExpress.Web.ASPxGridView
             var cols = ShownColumns;
             int span = cols.Count + (HasDetail ? 1 : 0);
             writer.Write("<input type=\"hidden\" name=\"" + UniqueID + "\" id=\"" + ClientID + "_S\" value=\"" + HttpUtility.HtmlAttributeEncode(ClientState()) + "\" />");
-            writer.Write("<table class=\"dxgvTable\" cellspacing=\"0\" cellpadding=\"3\" border=\"1\" style=\"border-collapse:collapse;width:100%\">");
-
-            writer.Write("<tr class=\"dxgvHeader\">");
-            if (HasDetail) writer.Write("<th></th>");
+            writer.Write("<table cellpadding=\"3\" border=\"1\" style=\"border-collapse:collapse;width:100%\"><tr>" + (HasDetail ? "<th></th>" : ""));
             foreach (var c in cols)
             {
                 var cmd = c as GridViewCommandColumn;
-                writer.Write("<th>");
-                if (cmd != null && cmd.ShowNewButton) writer.Write(CommandLink("N", cmd.NewButtonText));
-                else if (cmd != null && cmd.ShowSelectCheckbox && c.Caption == null) writer.Write("");
-                else writer.WriteEncodedText(c.Caption ?? (c is GridViewDataColumn ? ((GridViewDataColumn)c).FieldName : ""));
-                writer.Write("</th>");
+                writer.Write("<th>" + (cmd != null && cmd.ShowNewButton ? CommandLink("N", cmd.NewButtonText)
+                    : HttpUtility.HtmlEncode(c.Caption ?? (c is GridViewDataColumn ? ((GridViewDataColumn)c).FieldName : ""))) + "</th>");
             }
             writer.Write("</tr>");
 
@@ -703,31 +533,26 @@ namespace DevExpress.Web.ASPxGridView
                 if (editKey != null && key == editKey) { RenderEditForm(writer, span); continue; }
                 RenderDataRow(writer, cols, row, i, key);
                 var detail = detailContainers.FirstOrDefault(d => d.Visible && Convert.ToString(d.KeyValue, CultureInfo.InvariantCulture) == key);
-                if (detail != null)
-                {
-                    writer.Write("<tr class=\"dxgvDetailRow\"><td></td><td colspan=\"" + (span - 1) + "\">");
-                    detail.RenderControl(writer);
-                    writer.Write("</td></tr>");
-                }
+                if (detail != null) RenderSpan(writer, span, detail);
             }
-            if (rows.Count == 0)
-                writer.Write("<tr class=\"dxgvEmptyDataRow\"><td colspan=\"" + span + "\">" + HttpUtility.HtmlEncode(SettingsText.EmptyDataRow) + "</td></tr>");
+            if (rows.Count == 0) RenderSpan(writer, span, new LiteralControl(HttpUtility.HtmlEncode(SettingsText.EmptyDataRow)));
             if (PageCount > 1)
-            {
-                writer.Write("<tr class=\"dxgvPagerRow\"><td colspan=\"" + span + "\">");
-                for (int p = 0; p < PageCount; p++)
-                    writer.Write(p == PageIndex ? "<b>[" + (p + 1) + "]</b> " : CommandLink("P:" + p, (p + 1).ToString()) + " ");
-                writer.Write("</td></tr>");
-            }
+                RenderSpan(writer, span, new LiteralControl(string.Concat(Enumerable.Range(0, PageCount).Select(p => p == PageIndex ? "<b>[" + (p + 1) + "]</b> " : CommandLink("P:" + p, (p + 1).ToString()) + " "))));
             writer.Write("</table>");
+        }
+
+        // A row of one cell over all columns.
+        static void RenderSpan(HtmlTextWriter writer, int span, Control content)
+        {
+            writer.Write("<tr><td colspan=\"" + span + "\">");
+            content.RenderControl(writer);
+            writer.Write("</td></tr>");
         }
 
         void RenderDataRow(HtmlTextWriter writer, List<GridViewColumn> cols, DataRow row, int index, string key)
         {
-            object keyValue = KeyValueOf(row);
             var tr = new TableRow { ID = null };
             tr.Attributes["id"] = ClientID + "_R" + index;
-            tr.CssClass = "dxgvDataRow";
             tr.Attributes["onclick"] = "var o=window[" + JsString(ClientObjectName) + "];if(o)o.RowClick(" + index + ",event);";
             if (SettingsBehavior.AllowFocusedRow && index == FocusedRowIndex) tr.Attributes["style"] = "background-color:#b7d3f5";
             if (HasDetail)
@@ -762,68 +587,42 @@ namespace DevExpress.Web.ASPxGridView
                     cell.Text = "<input type=\"checkbox\" disabled=\"disabled\"" + (value != null && Convert.ToBoolean(value) ? " checked=\"checked\"" : "") + " />";
                 else cell.Text = HttpUtility.HtmlEncode(dc.FormatValue(value));
                 tr.Cells.Add(cell);
-                if (HtmlDataCellPrepared != null) HtmlDataCellPrepared(this, new ASPxGridViewTableDataCellEventArgs(cell, dc, index, value, keyValue));
+                if (HtmlDataCellPrepared != null) HtmlDataCellPrepared(this, new ASPxGridViewTableDataCellEventArgs(cell, dc, value));
             }
-            if (HtmlRowPrepared != null) HtmlRowPrepared(this, new ASPxGridViewTableRowEventArgs(tr, row, index, keyValue));
+            if (HtmlRowPrepared != null) HtmlRowPrepared(this, new ASPxGridViewTableRowEventArgs(tr, row));
             tr.RenderControl(writer);
         }
 
         void RenderEditForm(HtmlTextWriter writer, int span)
         {
-            if (editContainer == null) return;
-            writer.Write("<tr class=\"dxgvEditFormRow\"><td colspan=\"" + span + "\">");
-            if (Templates.EditForm != null) editContainer.RenderControl(writer);
-            else
-            {
-                writer.Write("<table class=\"dxgvEditForm\">");
-                foreach (var c in ShownColumns.OfType<GridViewDataColumn>().Where(c => c.EditFormVisible && c.UnboundType == DevExpress.Data.UnboundColumnType.Bound))
-                {
-                    var editor = editContainer.FindControl("E" + c.Position);
-                    if (editor == null) continue;
-                    writer.Write("<tr><td>" + HttpUtility.HtmlEncode(c.Caption ?? c.FieldName) + ":</td><td>");
-                    editor.RenderControl(writer);
-                    writer.Write("</td></tr>");
-                }
-                writer.Write("<tr><td></td><td>" + CommandLink("U", SettingsText.UpdateEdit) + " " + CommandLink("C", SettingsText.CancelEdit) + "</td></tr></table>");
-            }
-            writer.Write("</td></tr>");
+            if (editContainer != null) RenderSpan(writer, span, editContainer);
         }
 
-        string ClientState()
-        {
-            return FocusedRowIndex + "|" + string.Join(",", selection.Keys.Select(Uri.EscapeDataString));
-        }
+        string ClientState() { return FocusedRowIndex + "|" + string.Join(",", selection.Keys.Select(Uri.EscapeDataString)); }
 
         protected override string ClientObjectMembers()
         {
-            var keys = new StringBuilder("{");
-            for (int i = FirstRowOnPage; i < LastRowOnPage; i++)
-                keys.Append(i == FirstRowOnPage ? "" : ",").Append(i).Append(":").Append(JsString(KeyString(rows[i])));
-            keys.Append("}");
-            bool selectable = columns.OfType<GridViewCommandColumn>().Any(c => c.ShowSelectCheckbox);
-            string all = selectable ? "[" + string.Join(",", rows.Select(r => JsString(KeyString(r)))) + "]" : "[]";
-            string id = ClientID;
-            return "o.keys=" + keys + ";o.allKeys=" + all + ";o.focused=" + FocusedRowIndex + ";o.allowFocus=" + (SettingsBehavior.AllowFocusedRow ? "true" : "false")
-                + ";o.sel=" + "[" + string.Join(",", selection.Keys.Select(JsString)) + "];"
+            Func<IEnumerable<string>, string> list = k => "[" + string.Join(",", k.Select(JsString)) + "]";
+            bool selectable = Columns.OfType<GridViewCommandColumn>().Any(c => c.ShowSelectCheckbox);
+            return "o.first=" + FirstRowOnPage + ";o.keys=" + list(rows.Skip(FirstRowOnPage).Take(LastRowOnPage - FirstRowOnPage).Select(KeyString))
+                + ";o.allKeys=" + list(selectable ? rows.Select(KeyString) : new string[0]) + ";o.sel=" + list(selection.Keys)
+                + ";o.focused=" + FocusedRowIndex + ";o.allowFocus=" + (SettingsBehavior.AllowFocusedRow ? "true" : "false") + ";"
+                + "o.El=function(x,i){return document.getElementById(this.elementID+x+(i==null?'':i));};"
                 + "o._post=function(a){window.__dxPosting=1;" + PostBackScript("a") + "};"
                 + "o.PerformCallback=function(a){this._post('CB:'+(a==null?'':a));};"
                 + "o.UpdateEdit=function(){this._post('U');};o.CancelEdit=function(){this._post('C');};o.AddNewRow=function(){this._post('N');};"
-                + "o.GetFocusedRowIndex=function(){return this.focused;};"
-                + "o.GetRowKey=function(i){var k=this.keys[i];return k===undefined?null:k;};"
-                + "o.GetVisibleRowsOnPage=function(){return Object.keys(this.keys).length;};"
-                + "o.GetSelectedRowCount=function(){return this.sel.length;};"
-                + "o._save=function(){document.getElementById(" + JsString(id + "_S") + ").value=this.focused+'|'+this.sel.map(encodeURIComponent).join(',');"
-                + "for(var i in this.keys){var c=document.getElementById(" + JsString(id + "_C") + "+i);if(c)c.checked=this.sel.indexOf(this.keys[i])>=0;}};"
-                + "o.SelectRowChanged=function(i,on){var k=this.keys[i],at=this.sel.indexOf(k);if(on&&at<0)this.sel.push(k);if(!on&&at>=0)this.sel.splice(at,1);"
+                + "o.GetFocusedRowIndex=function(){return this.focused;};o.GetSelectedRowCount=function(){return this.sel.length;};"
+                + "o.GetRowKey=function(i){var k=this.keys[i-this.first];return k===undefined?null:k;};"
+                + "o._save=function(){this.El('_S').value=this.focused+'|'+this.sel.map(encodeURIComponent).join(',');"
+                + "for(var i=0;i<this.keys.length;i++){var c=this.El('_C',i+this.first);if(c)c.checked=this.sel.indexOf(this.keys[i])>=0;}};"
+                + "o.SelectRowChanged=function(i,on){var k=this.GetRowKey(i),at=this.sel.indexOf(k);if(on&&at<0)this.sel.push(k);if(!on&&at>=0)this.sel.splice(at,1);"
                 + "this._save();this.RaiseEvent('SelectionChanged',{visibleIndex:i,isSelected:on});};"
                 + "o.SelectRows=function(){this.sel=this.allKeys.slice();this._save();};o.UnselectRows=function(){this.sel=[];this._save();};"
-                + "o.RowClick=function(i,ev){var t=ev&&(ev.target||ev.srcElement);if(t&&/^(A|INPUT|SELECT|TEXTAREA|IMG)$/.test(t.tagName))return;"
-                + "if(!this.allowFocus||i==this.focused)return;var r=document.getElementById(" + JsString(id + "_R") + "+this.focused);if(r)r.style.backgroundColor='';"
-                + "r=document.getElementById(" + JsString(id + "_R") + "+i);if(r)r.style.backgroundColor='#b7d3f5';this.focused=i;this._save();"
+                // A click focuses the row and posts back, unless the FocusedRowChanged handler already started a postback.
+                + "o.RowClick=function(i,ev){if(/^(A|INPUT|SELECT|TEXTAREA|IMG)$/.test(ev.target.tagName)||!this.allowFocus||i==this.focused)return;"
+                + "var r=this.El('_R',this.focused);if(r)r.style.backgroundColor='';this.El('_R',i).style.backgroundColor='#b7d3f5';this.focused=i;this._save();"
                 + "window.__dxPosting=0;this.RaiseEvent('FocusedRowChanged',{});var et=document.getElementsByName('__EVENTTARGET')[0];"
                 + "if(!window.__dxPosting&&!(et&&et.value))this._post('F:'+i);};";
         }
-
-        #endregion
     }
 }

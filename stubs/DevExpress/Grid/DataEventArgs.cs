@@ -1,5 +1,4 @@
-// Stand-in for the DevExpress data event arguments (DevExpress.Web.Data): the Keys, Values and NewValues
-// the grid passes to RowInserting, RowUpdating and RowDeleting, and the grid's row selection.
+// Stand-in for the DevExpress data event arguments (DevExpress.Web.Data): the Keys, Values and NewValues the grid passes to RowInserting, RowUpdating and RowDeleting, and the grid's row selection.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -15,10 +14,7 @@ namespace DevExpress.Web.Data
 
     public class ASPxDataUpdatingEventArgs : CancelEventArgs
     {
-        public ASPxDataUpdatingEventArgs(OrderedDictionary keys, OrderedDictionary oldValues, OrderedDictionary newValues)
-        {
-            Keys = keys; OldValues = oldValues; NewValues = newValues;
-        }
+        public ASPxDataUpdatingEventArgs(OrderedDictionary keys, OrderedDictionary oldValues, OrderedDictionary newValues) { Keys = keys; OldValues = oldValues; NewValues = newValues; }
         public OrderedDictionary Keys { get; private set; }
         public OrderedDictionary OldValues { get; private set; }
         public OrderedDictionary NewValues { get; private set; }
@@ -35,10 +31,7 @@ namespace DevExpress.Web.Data
     public delegate void ASPxDataUpdatingEventHandler(object sender, ASPxDataUpdatingEventArgs e);
     public delegate void ASPxDataDeletingEventHandler(object sender, ASPxDataDeletingEventArgs e);
 
-    /// <summary>
-    /// The selected rows of a grid, kept as row keys so a selection survives paging and rebinding.
-    /// Rows are addressed by visible index; the owner maps an index to its key.
-    /// </summary>
+    // Selected rows kept as row keys (so the selection survives paging); rows are addressed by visible index.
     public class WebDataSelection
     {
         readonly Func<int, string> keyOfRow;
@@ -46,23 +39,12 @@ namespace DevExpress.Web.Data
 
         internal WebDataSelection(Func<int, string> keyOfRow) { this.keyOfRow = keyOfRow; }
 
-        public int Count { get { return Keys.Count; } }
-
-        public void SelectRow(int visibleIndex) { SetSelection(visibleIndex, true); }
-        public void UnselectRow(int visibleIndex) { SetSelection(visibleIndex, false); }
         public void UnselectAll() { Keys.Clear(); }
-        public bool IsRowSelected(int visibleIndex)
-        {
-            string key = keyOfRow(visibleIndex);
-            return key != null && Keys.Contains(key);
-        }
 
-        public void SetSelection(int visibleIndex, bool selected)
+        public void SelectRow(int visibleIndex)
         {
             string key = keyOfRow(visibleIndex);
-            if (key == null) return;
-            if (selected && !Keys.Contains(key)) Keys.Add(key);
-            if (!selected) Keys.Remove(key);
+            if (key != null && !Keys.Contains(key)) Keys.Add(key);
         }
     }
 }

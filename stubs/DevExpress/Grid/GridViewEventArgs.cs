@@ -1,6 +1,4 @@
-// Stand-in for the DevExpress ASPxGridView event arguments and template containers: cell, row, editor,
-// unbound column and custom callback events, and the containers of the edit form, detail row and
-// data item templates.
+// Stand-in for the DevExpress ASPxGridView event arguments and template containers: cell, row, editor, unbound column and custom callback events, and the containers of the edit form, detail row and data item templates.
 using System;
 using System.Data;
 using System.Web.UI;
@@ -11,51 +9,33 @@ namespace DevExpress.Web.ASPxGridView
 {
     public class ASPxGridViewTableDataCellEventArgs : EventArgs
     {
-        internal ASPxGridViewTableDataCellEventArgs(TableCell cell, GridViewDataColumn column, int visibleIndex, object cellValue, object keyValue)
-        {
-            Cell = cell; DataColumn = column; VisibleIndex = visibleIndex; CellValue = cellValue; KeyValue = keyValue;
-        }
+        internal ASPxGridViewTableDataCellEventArgs(TableCell cell, GridViewDataColumn column, object cellValue) { Cell = cell; DataColumn = column; CellValue = cellValue; }
         public TableCell Cell { get; private set; }
         public GridViewDataColumn DataColumn { get; private set; }
-        public int VisibleIndex { get; private set; }
         public object CellValue { get; private set; }
-        public object KeyValue { get; private set; }
     }
 
     public class ASPxGridViewTableRowEventArgs : EventArgs
     {
         readonly DataRow row;
-        internal ASPxGridViewTableRowEventArgs(TableRow tableRow, DataRow row, int visibleIndex, object keyValue)
-        {
-            Row = tableRow; this.row = row; VisibleIndex = visibleIndex; KeyValue = keyValue;
-        }
+        internal ASPxGridViewTableRowEventArgs(TableRow tableRow, DataRow row) { Row = tableRow; this.row = row; }
         public TableRow Row { get; private set; }
-        public int VisibleIndex { get; private set; }
-        public object KeyValue { get; private set; }
         public object GetValue(string fieldName) { return ASPxGridView.FieldValue(row, fieldName); }
     }
 
     public class ASPxGridViewEditorEventArgs : EventArgs
     {
-        internal ASPxGridViewEditorEventArgs(GridViewDataColumn column, ASPxEditBase editor, int visibleIndex, object value)
-        {
-            Column = column; Editor = editor; VisibleIndex = visibleIndex; Value = value;
-        }
+        internal ASPxGridViewEditorEventArgs(GridViewDataColumn column, ASPxEditBase editor, object value) { Column = column; Editor = editor; Value = value; }
         public GridViewDataColumn Column { get; private set; }
         public ASPxEditBase Editor { get; private set; }
-        public int VisibleIndex { get; private set; }
         public object Value { get; private set; }
     }
 
     public class ASPxGridViewColumnDataEventArgs : EventArgs
     {
         readonly DataRow row;
-        internal ASPxGridViewColumnDataEventArgs(GridViewDataColumn column, DataRow row, int listSourceRowIndex)
-        {
-            Column = column; this.row = row; ListSourceRowIndex = listSourceRowIndex;
-        }
+        internal ASPxGridViewColumnDataEventArgs(GridViewDataColumn column, DataRow row) { Column = column; this.row = row; }
         public GridViewDataColumn Column { get; private set; }
-        public int ListSourceRowIndex { get; private set; }
         public bool IsGetData { get { return true; } }
         public object Value { get; set; }
         public object GetListSourceFieldValue(string fieldName) { return ASPxGridView.FieldValue(row, fieldName); }
@@ -73,14 +53,10 @@ namespace DevExpress.Web.ASPxGridView
     public delegate void ASPxGridViewColumnDataEventHandler(object sender, ASPxGridViewColumnDataEventArgs e);
     public delegate void ASPxGridViewCustomCallbackEventHandler(object sender, ASPxGridViewCustomCallbackEventArgs e);
 
-    /// <summary>Container of a template of one row: DataItem is the row (DataRowView), Eval works on it.</summary>
+    // Container of a template of one row: DataItem is the row (DataRowView), so Eval works on it.
     public class GridViewBaseRowTemplateContainer : Control, INamingContainer, IDataItemContainer
     {
-        internal GridViewBaseRowTemplateContainer(ASPxGridView grid, DataRowView dataItem, int visibleIndex, object keyValue)
-        {
-            Grid = grid; DataItem = dataItem; VisibleIndex = visibleIndex; KeyValue = keyValue;
-        }
-        public ASPxGridView Grid { get; private set; }
+        internal GridViewBaseRowTemplateContainer(object keyValue, int visibleIndex = -1) { KeyValue = keyValue; VisibleIndex = visibleIndex; }
         public object DataItem { get; internal set; }
         public int VisibleIndex { get; private set; }
         public object KeyValue { get; private set; }
@@ -90,27 +66,23 @@ namespace DevExpress.Web.ASPxGridView
 
     public class GridViewEditFormTemplateContainer : GridViewBaseRowTemplateContainer
     {
-        internal GridViewEditFormTemplateContainer(ASPxGridView grid, DataRowView dataItem, int visibleIndex, object keyValue)
-            : base(grid, dataItem, visibleIndex, keyValue) { }
+        internal GridViewEditFormTemplateContainer(object keyValue) : base(keyValue) { }
     }
 
     public class GridViewDetailRowTemplateContainer : GridViewBaseRowTemplateContainer
     {
-        internal GridViewDetailRowTemplateContainer(ASPxGridView grid, DataRowView dataItem, int visibleIndex, object keyValue)
-            : base(grid, dataItem, visibleIndex, keyValue) { }
+        internal GridViewDetailRowTemplateContainer(object keyValue) : base(keyValue) { }
     }
 
     public class GridViewDataItemTemplateContainer : GridViewBaseRowTemplateContainer
     {
-        internal GridViewDataItemTemplateContainer(ASPxGridView grid, DataRowView dataItem, int visibleIndex, object keyValue, GridViewDataColumn column, string text)
-            : base(grid, dataItem, visibleIndex, keyValue) { Column = column; Text = text; }
-        public GridViewDataColumn Column { get; private set; }
+        internal GridViewDataItemTemplateContainer(object keyValue, int visibleIndex, string text) : base(keyValue, visibleIndex) { Text = text; }
         public string Text { get; private set; }
     }
 
     public enum GridViewTemplateReplacementType { EditFormUpdateButton, EditFormCancelButton }
 
-    /// <summary>Inside an EditForm template: the Update or Cancel link of the grid's edit form.</summary>
+    // Inside an EditForm template: the Update or Cancel link of the grid's edit form.
     public class ASPxGridViewTemplateReplacement : Control
     {
         public GridViewTemplateReplacementType ReplacementType { get; set; }
@@ -118,15 +90,13 @@ namespace DevExpress.Web.ASPxGridView
         protected override void Render(HtmlTextWriter writer)
         {
             Control c = Parent;
-            while (c != null && !(c is ASPxGridView)) c = c.Parent;
-            var grid = c as ASPxGridView;
-            if (grid == null) return;
+            while (!(c is ASPxGridView)) c = c.Parent;
+            var grid = (ASPxGridView)c;
             bool update = ReplacementType == GridViewTemplateReplacementType.EditFormUpdateButton;
             writer.Write(grid.CommandLink(update ? "U" : "C", update ? grid.SettingsText.UpdateEdit : grid.SettingsText.CancelEdit));
         }
     }
 
-    /// <summary>The templates markup can give the grid.</summary>
     [ParseChildren(true), PersistChildren(false)]
     public class GridViewTemplates
     {

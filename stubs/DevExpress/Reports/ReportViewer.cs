@@ -1,52 +1,51 @@
-// Stand-in for the DevExpress ReportViewer report engine viewer: a plain stand-in that renders the report's title and rows as an HTML table and saves or restores that document through the cache events.
+// Stand-in for the DevExpress XtraReports engine (XtraReport, ReportViewer, ReportToolbar): a plain stand-in that renders a report's title and data table as HTML and saves or restores that document through the cache events.
 using System;
+using System.Collections.Generic;
+using System.Data;
 using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Web;
-using System.Data;
+using System.Web.UI;
 using DevExpress.Web.ASPxClasses;
 using DevExpress.XtraReports.UI;
+
+namespace DevExpress.XtraReports.UI
+{
+    // DisplayName is the title, DataSource a DataTable whose column names are the headings.
+    public class XtraReport
+    {
+        public string DisplayName { get; set; }
+        public object DataSource { get; set; }
+    }
+}
 
 namespace DevExpress.XtraReports.Web
 {
     public class CacheReportDocumentEventArgs : EventArgs
     {
         private readonly string document;
-
         public CacheReportDocumentEventArgs(string document) { this.document = document; }
-
-        /// <summary>The rendered document (UTF-8 HTML) in a new stream positioned at its start.</summary>
-        public MemoryStream SaveDocumentToMemoryStream()
-        {
-            return new MemoryStream(Encoding.UTF8.GetBytes(document));
-        }
+        public MemoryStream SaveDocumentToMemoryStream() { return new MemoryStream(Encoding.UTF8.GetBytes(document)); }
     }
 
     public class RestoreReportDocumentFromCacheEventArgs : EventArgs
     {
         internal string Document { get; private set; }
 
-        /// <summary>Gives the viewer a document saved by SaveDocumentToMemoryStream.</summary>
         public void RestoreDocumentFromStream(Stream stream)
         {
             if (stream == null) return;
-            if (stream.CanSeek) stream.Position = 0;
-            var copy = new MemoryStream();
-            stream.CopyTo(copy);
-            Document = Encoding.UTF8.GetString(copy.ToArray());
-            if (stream.CanSeek) stream.Position = 0;
+            stream.Position = 0;
+            Document = new StreamReader(stream, Encoding.UTF8).ReadToEnd();
+            stream.Position = 0;
         }
     }
 
     public delegate void CacheReportDocumentEventHandler(object sender, CacheReportDocumentEventArgs e);
     public delegate void RestoreReportDocumentFromCacheEventHandler(object sender, RestoreReportDocumentFromCacheEventArgs e);
 
-    /// <summary>
-    /// Shows Report: its DisplayName as a heading and its DataTable as a table. When a Report is
-    /// assigned it is rendered and CacheReportDocument is raised with that document; when none is
-    /// assigned RestoreReportDocumentFromCache is raised and the restored document is shown.
-    /// </summary>
+    // With a Report it renders it and raises CacheReportDocument; without one it shows the document RestoreReportDocumentFromCache gives.
     public class ReportViewer : ASPxWebControl
     {
         private string document;
@@ -55,9 +54,6 @@ namespace DevExpress.XtraReports.Web
 
         public event CacheReportDocumentEventHandler CacheReportDocument;
         public event RestoreReportDocumentFromCacheEventHandler RestoreReportDocumentFromCache;
-
-        /// <summary>The HTML of the document shown (after PreRender).</summary>
-        public string DocumentHtml { get { return document ?? ""; } }
 
         protected override void OnPreRender(EventArgs e)
         {
@@ -75,35 +71,49 @@ namespace DevExpress.XtraReports.Web
             }
         }
 
-        /// <summary>The report as HTML: heading, then a table with a header row of the column names.</summary>
-        public static string RenderReport(XtraReport report)
+        private static string RenderReport(XtraReport report)
         {
-            var sb = new StringBuilder();
-            sb.Append("<h2 class=\"dxrvTitle\">").Append(HttpUtility.HtmlEncode(report.DisplayName)).Append("</h2>");
-            DataTable table = report.GetTable();
+            var sb = new StringBuilder("<h2>" + HttpUtility.HtmlEncode(report.DisplayName) + "</h2>");
+            var table = report.DataSource as DataTable;
             if (table == null) return sb.ToString();
-            sb.Append("<table class=\"dxrvTable\" border=\"1\" cellspacing=\"0\" cellpadding=\"4\" style=\"border-collapse:collapse\"><thead><tr>");
+            sb.Append("<table border=\"1\" cellspacing=\"0\" cellpadding=\"4\"><tr>");
             foreach (DataColumn c in table.Columns) sb.Append("<th>").Append(HttpUtility.HtmlEncode(c.ColumnName)).Append("</th>");
-            sb.Append("</tr></thead><tbody>");
+            sb.Append("</tr>");
             foreach (DataRow row in table.Rows)
             {
                 sb.Append("<tr>");
-                foreach (DataColumn c in table.Columns)
-                {
-                    object v = row[c];
-                    bool number = v is int || v is long || v is short || v is decimal || v is double || v is float;
-                    string text = v is DateTime ? ((DateTime)v).ToString("d", CultureInfo.CurrentCulture) : Convert.ToString(v, CultureInfo.CurrentCulture);
-                    sb.Append(number ? "<td style=\"text-align:right\">" : "<td>").Append(HttpUtility.HtmlEncode(text)).Append("</td>");
-                }
+                foreach (var v in row.ItemArray)
+                    sb.Append("<td>").Append(HttpUtility.HtmlEncode(v is DateTime ? ((DateTime)v).ToString("d") : Convert.ToString(v, CultureInfo.CurrentCulture))).Append("</td>");
                 sb.Append("</tr>");
             }
-            sb.Append("</tbody></table>");
-            return sb.ToString();
+            return sb.Append("</table>").ToString();
         }
 
-        protected override void RenderContents(System.Web.UI.HtmlTextWriter writer)
+        protected override void RenderContents(HtmlTextWriter writer) { writer.Write(document); }
+    }
+
+    // The toolbar of a ReportViewer: a list of item texts (18 by default; the last is search); print prints the page.
+    public class ReportToolbar : ASPxWebControl
+    {
+        private List<string> items;
+
+        public ReportViewer ReportViewer { get; set; }
+        public bool ShowDefaultButtons { get { return (bool?)ViewState["SDB"] ?? true; } set { ViewState["SDB"] = value; } }
+
+        public List<string> Items
         {
-            writer.Write(DocumentHtml);
+            get
+            {
+                return items ?? (items = ShowDefaultButtons ? new List<string> { "|<", "<", "Stranica", "1", "od", "1", ">", ">|", "|",
+                    "Štampaj", "Štampaj stranicu", "|", "HTML", "Sačuvaj", "Otvori u prozoru", "|", "|", "Traži" } : new List<string>());
+            }
+        }
+
+        protected override void RenderContents(HtmlTextWriter writer)
+        {
+            foreach (string item in Items)
+                if (item.StartsWith("Štampaj")) Tag(writer, HtmlTextWriterTag.A, item + " ", "href", "javascript:window.print();");
+                else writer.WriteEncodedText(item + " ");
         }
     }
 }
