@@ -7,7 +7,7 @@
 <dx:ASPxPopupMenu ID="ppmExport" runat="server" OnItemClick="ppmExport_ItemClick">
 <Items><dx:MenuItem Name="Pdf" Text="PDF" /><dx:MenuItem Name="Xls" Text="XLS" /><dx:MenuItem Name="Rtf" Text="RTF" /></Items>
 </dx:ASPxPopupMenu>
-<dx:ASPxGridView ID="GV_ErrorLog" runat="server" KeyFieldName="ID" ClientInstanceName="GV_ErrorLog"
+<dx:ASPxGridView ID="GV_ErrorLog" runat="server" KeyFieldName="ID"
  OnRowInserting="GV_ErrorLog_RowInserting" OnRowUpdating="GV_ErrorLog_RowUpdating" OnRowDeleting="GV_ErrorLog_RowDeleting" OnHtmlDataCellPrepared="GV_ErrorLog_HtmlDataCellPrepared" OnCellEditorInitialize="GV_ErrorLog_CellEditorInitialize">
 <Columns>
 <dx:GridViewCommandColumn ShowDeleteButton="True" />

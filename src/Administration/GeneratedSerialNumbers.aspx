@@ -7,7 +7,7 @@
 <dx:ASPxPopupMenu ID="ppmExport" runat="server" OnItemClick="ppmExport_ItemClick">
 <Items><dx:MenuItem Name="Pdf" Text="PDF" /><dx:MenuItem Name="Xls" Text="XLS" /><dx:MenuItem Name="Rtf" Text="RTF" /></Items>
 </dx:ASPxPopupMenu>
-<dx:ASPxGridView ID="gv_serials" runat="server" KeyFieldName="id" ClientInstanceName="gv_serials"
+<dx:ASPxGridView ID="gv_serials" runat="server" KeyFieldName="id"
  OnRowDeleting="gv_serials_RowDeleting" OnHtmlDataCellPrepared="gv_serials_HtmlDataCellPrepared" OnCellEditorInitialize="gv_serials_CellEditorInitialize">
 <Columns>
 <dx:GridViewCommandColumn ShowDeleteButton="True" />

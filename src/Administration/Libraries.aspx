@@ -7,7 +7,7 @@
 <dx:ASPxPopupMenu ID="ppmExport" runat="server" OnItemClick="ppmExport_ItemClick">
 <Items><dx:MenuItem Name="Pdf" Text="PDF" /><dx:MenuItem Name="Xls" Text="XLS" /><dx:MenuItem Name="Rtf" Text="RTF" /></Items>
 </dx:ASPxPopupMenu>
-<dx:ASPxGridView ID="gv_libraries" runat="server" KeyFieldName="ID_BIBLIOTEKE" ClientInstanceName="gv_libraries"
+<dx:ASPxGridView ID="gv_libraries" runat="server" KeyFieldName="ID_BIBLIOTEKE"
  OnRowInserting="gv_libraries_RowInserting" OnRowUpdating="gv_libraries_RowUpdating" OnRowDeleting="gv_libraries_RowDeleting"
  OnHtmlDataCellPrepared="gv_libraries_HtmlDataCellPrepared" OnCellEditorInitialize="gv_libraries_CellEditorInitialize">
 <Columns>
@@ -34,14 +34,13 @@
 <SettingsDetail ShowDetailRow="True" />
 <SettingsText UpdateEdit="Snimi" CancelEdit="Odustani" EmptyDataRow="Nema podataka" />
 <Templates><DetailRow>
-<dx:ASPxGridView ID="gvDetail" runat="server" KeyFieldName="ID_KORISNIKA;DATUM_REGISTRACIJE" OnBeforePerformDataSelect="GV_RegistrationInfo_OnPerformDataSelect">
+<dx:ASPxGridView ID="gvDetail" runat="server" OnBeforePerformDataSelect="GV_RegistrationInfo_OnPerformDataSelect">
 <Columns>
 <dx:GridViewDataTextColumn FieldName="DATUM_REGISTRACIJE" Caption="Registrovano" />
 <dx:GridViewDataTextColumn FieldName="RADNA_STANICA" Caption="Radna stanica" />
 <dx:GridViewDataTextColumn FieldName="MODUL" Caption="Modul" />
 <dx:GridViewDataDateColumn FieldName="VALID_UNTIL" Caption="Važi do" DisplayFormatString="dd.MM.yyyy" />
 </Columns>
-<SettingsText EmptyDataRow="Nema registracija" />
 </dx:ASPxGridView>
 </DetailRow></Templates>
 </dx:ASPxGridView>

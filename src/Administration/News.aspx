@@ -7,7 +7,7 @@
 <dx:ASPxPopupMenu ID="ppmExport" runat="server" OnItemClick="ppmExport_ItemClick">
 <Items><dx:MenuItem Name="Pdf" Text="PDF" /><dx:MenuItem Name="Xls" Text="XLS" /><dx:MenuItem Name="Rtf" Text="RTF" /></Items>
 </dx:ASPxPopupMenu>
-<dx:ASPxGridView ID="GV_News" runat="server" KeyFieldName="ID_VIJESTI" ClientInstanceName="GV_News"
+<dx:ASPxGridView ID="GV_News" runat="server" KeyFieldName="ID_VIJESTI"
  OnRowInserting="GV_News_RowInserting" OnRowUpdating="GV_News_RowUpdating" OnRowDeleting="GV_News_RowDeleting"
  OnHtmlDataCellPrepared="GV_News_HtmlDataCellPrepared" OnCellEditorInitialize="GV_News_CellEditorInitialize">
 <Columns>

@@ -7,7 +7,7 @@
 <dx:ASPxPopupMenu ID="ppmExport" runat="server" OnItemClick="ppmExport_ItemClick">
 <Items><dx:MenuItem Name="Pdf" Text="PDF" /><dx:MenuItem Name="Xls" Text="XLS" /><dx:MenuItem Name="Rtf" Text="RTF" /></Items>
 </dx:ASPxPopupMenu>
-<dx:ASPxGridView ID="GV_RegistrationExceeded" runat="server" KeyFieldName="ID" ClientInstanceName="GV_RegistrationExceeded"
+<dx:ASPxGridView ID="GV_RegistrationExceeded" runat="server" KeyFieldName="ID"
  OnRowInserting="GV_RegistrationExceeded_RowInserting" OnRowUpdating="GV_RegistrationExceeded_RowUpdating" OnRowDeleting="GV_RegistrationExceeded_RowDeleting" OnHtmlDataCellPrepared="GV_RegistrationExceeded_HtmlDataCellPrepared" OnCellEditorInitialize="GV_RegistrationExceeded_CellEditorInitialize">
 <Columns>
 <dx:GridViewCommandColumn ShowDeleteButton="True" />

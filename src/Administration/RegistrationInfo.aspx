@@ -7,7 +7,7 @@
 <dx:ASPxPopupMenu ID="ppmExport" runat="server" OnItemClick="ppmExport_ItemClick">
 <Items><dx:MenuItem Name="Pdf" Text="PDF" /><dx:MenuItem Name="Xls" Text="XLS" /><dx:MenuItem Name="Rtf" Text="RTF" /></Items>
 </dx:ASPxPopupMenu>
-<dx:ASPxGridView ID="GV_RegistrationInfo" runat="server" KeyFieldName="ID_KORISNIKA;DATUM_REGISTRACIJE" ClientInstanceName="GV_RegistrationInfo"
+<dx:ASPxGridView ID="GV_RegistrationInfo" runat="server" KeyFieldName="ID_KORISNIKA;DATUM_REGISTRACIJE"
  OnRowInserting="GV_RegistrationInfo_RowInserting" OnRowUpdating="GV_RegistrationInfo_RowUpdating" OnRowDeleting="GV_RegistrationInfo_RowDeleting" OnHtmlDataCellPrepared="GV_RegistrationInfo_HtmlDataCellPrepared" OnCellEditorInitialize="GV_RegistrationInfo_CellEditorInitialize" OnHtmlRowPrepared="GV_RegistrationInfo_OnHtmlRowPrepared" OnCustomUnboundColumnData="GV_RegistrationInfo_CustomUnboundColumnData">
 <Columns>
 <dx:GridViewCommandColumn ShowEditButton="True" ShowDeleteButton="True" />

@@ -7,7 +7,7 @@
 <dx:ASPxPopupMenu ID="ppmExport" runat="server" OnItemClick="ppmExport_ItemClick">
 <Items><dx:MenuItem Name="Pdf" Text="PDF" /><dx:MenuItem Name="Xls" Text="XLS" /><dx:MenuItem Name="Rtf" Text="RTF" /></Items>
 </dx:ASPxPopupMenu>
-<dx:ASPxGridView ID="gv_serialrequest" runat="server" KeyFieldName="id" ClientInstanceName="gv_serialrequest"
+<dx:ASPxGridView ID="gv_serialrequest" runat="server" KeyFieldName="id"
  OnRowInserting="gv_serialrequest_RowInserting" OnRowUpdating="gv_serialrequest_RowUpdating" OnRowDeleting="gv_serialrequest_RowDeleting" OnHtmlDataCellPrepared="gv_serialrequest_HtmlDataCellPrepared" OnCellEditorInitialize="gv_serialrequest_CellEditorInitialize">
 <Columns>
 <dx:GridViewCommandColumn ShowEditButton="True" ShowDeleteButton="True" />

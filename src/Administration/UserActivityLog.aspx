@@ -7,7 +7,7 @@
 <dx:ASPxPopupMenu ID="ppmExport" runat="server" OnItemClick="ppmExport_ItemClick">
 <Items><dx:MenuItem Name="Pdf" Text="PDF" /><dx:MenuItem Name="Xls" Text="XLS" /><dx:MenuItem Name="Rtf" Text="RTF" /></Items>
 </dx:ASPxPopupMenu>
-<dx:ASPxGridView ID="GV_UserActivityLog" runat="server" KeyFieldName="user_activity_log_id" ClientInstanceName="GV_UserActivityLog"
+<dx:ASPxGridView ID="GV_UserActivityLog" runat="server" KeyFieldName="user_activity_log_id"
  OnRowInserting="GV_UserActivityLog_RowInserting" OnRowUpdating="GV_UserActivityLog_RowUpdating" OnRowDeleting="GV_UserActivityLog_RowDeleting" OnHtmlDataCellPrepared="GV_UserActivityLog_HtmlDataCellPrepared" OnCellEditorInitialize="GV_UserActivityLog_CellEditorInitialize">
 <Columns>
 <dx:GridViewCommandColumn ShowDeleteButton="True" />

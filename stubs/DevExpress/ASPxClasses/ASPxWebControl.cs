@@ -1,4 +1,4 @@
-// Stand-in for the DevExpress ASPxWebControl base class: client name, client visibility, client events and the JSProperties script object shared by every stand-in control.
+// Stand-in for the DevExpress ASPxWebControl base class: client object, client events and JSProperties.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -35,7 +35,6 @@ namespace DevExpress.Web.ASPxClasses
         public string ValueChanged { get { return Get(); } set { Set(value); } }
         public string SelectedIndexChanged { get { return Get(); } set { Set(value); } }
         public string CheckedChanged { get { return Get(); } set { Set(value); } }
-        public string BeginCallback { get { return Get(); } set { Set(value); } }
         public string EndCallback { get { return Get(); } set { Set(value); } }
         public string ItemClick { get { return Get(); } set { Set(value); } }
         public string FocusedRowChanged { get { return Get(); } set { Set(value); } }
@@ -69,7 +68,7 @@ namespace DevExpress.Web.ASPxClasses
         [PersistenceMode(PersistenceMode.InnerProperty)]
         public ClientSideEvents ClientSideEvents { get { return clientSideEvents ?? (clientSideEvents = new ClientSideEvents()); } }
 
-        // Set when this request was this control's callback: the client EndCallback event then runs on load.
+        // This control's callback ran: the client EndCallback runs on load.
         protected bool CallbackRaised { get; set; }
 
         public string ClientObjectName { get { return ClientInstanceName == "" ? ClientID : ClientInstanceName; } }

@@ -1,4 +1,4 @@
-// Stand-in for the DevExpress ContentControl and its collections (PanelCollection, ContentCollection): containers of the child controls of a panel, pane, popup or tab page.
+// Stand-in for the DevExpress ContentControl and content collections of panels, panes, popups and tabs.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -10,7 +10,6 @@ namespace DevExpress.Web.ASPxClasses
     {
     }
 
-    // Markup collection of content controls; each control added is handed to the owner.
     public class ContentControlCollection : ArrayList
     {
         private readonly Action<Control> added;
@@ -18,7 +17,7 @@ namespace DevExpress.Web.ASPxClasses
         public override int Add(object value) { added((Control)value); return base.Add(value); }
     }
 
-    // A markup item that is not a control (splitter pane, tab page); its content becomes children of the owner.
+    // A markup item (splitter pane, tab page) whose content becomes children of the owner.
     public class ContentItemBase
     {
         private readonly List<Control> content = new List<Control>();

@@ -1,4 +1,4 @@
-// Stand-in for the DevExpress ASPxButton control: a button whose client Click runs first (e.processOnServer = AutoPostBack) and then posts back, raising Click.
+// Stand-in for the DevExpress ASPxButton control: a button posting back to raise Click.
 using System;
 using System.Web.UI;
 using DevExpress.Web.ASPxClasses;

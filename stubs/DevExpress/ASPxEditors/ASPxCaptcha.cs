@@ -1,4 +1,4 @@
-// Stand-in for the DevExpress ASPxCaptcha bot check: a plain stand-in that shows a random code as text with a text box; IsValid compares what was typed with the code kept in the session.
+// Stand-in for the DevExpress ASPxCaptcha bot check: a plain stand-in showing a code kept in the session.
 using System;
 using System.Collections.Specialized;
 using System.Web;

@@ -1,4 +1,4 @@
-// Stand-in for the DevExpress ASPxCheckBox and ASPxDateEdit editors: a check box and a date input whose posted values are kept across postbacks.
+// Stand-in for the DevExpress ASPxCheckBox and ASPxDateEdit editors.
 using System;
 using System.Globalization;
 using System.Web.UI;

@@ -1,8 +1,7 @@
-// Stand-in for the DevExpress ASPxComboBox editor and its ListEditItem / ComboBoxProperties: a select list filled from Items or a data source, the posted choice kept across postbacks.
+// Stand-in for the DevExpress ASPxComboBox control and its items and properties: a select list.
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Globalization;
 using System.Web.UI;
 
@@ -57,22 +56,22 @@ namespace DevExpress.Web.ASPxEditors
         public ListEditItemCollection GetItems(Control owner)
         {
             if (!HasDataSource) return items;
-            IEnumerable rows = DataSource as IEnumerable;
-            if (DataSource is IListSource) rows = ((IListSource)DataSource).GetList();
-            if (DataSource == null)
-            {
-                IDataSource ds = FindDataSource(owner, DataSourceID);
-                if (ds == null) throw new InvalidOperationException("Data source '" + DataSourceID + "' not found.");
-                ds.GetView("").Select(DataSourceSelectArguments.Empty, data => rows = data);
-            }
             var result = new ListEditItemCollection();
-            foreach (object row in rows ?? new object[0])
+            foreach (object row in Select(owner, DataSourceID, DataSource))
             {
                 object value = string.IsNullOrEmpty(ValueField) ? row : DataBinder.GetPropertyValue(row, ValueField);
                 object text = string.IsNullOrEmpty(TextField) ? value : DataBinder.GetPropertyValue(row, TextField);
                 result.Add(new ListEditItem(ListEditItemCollection.ValueText(text), ConvertValue(value)));
             }
             return result;
+        }
+
+        // The rows of the data source control dataSourceID (when set), else of dataSource.
+        public static IEnumerable Select(Control owner, string dataSourceID, object dataSource)
+        {
+            IEnumerable rows = dataSource as IEnumerable;
+            if (dataSourceID != "") FindDataSource(owner, dataSourceID).GetView("").Select(DataSourceSelectArguments.Empty, data => rows = data);
+            return rows ?? new object[0];
         }
 
         // Finds a data source control by ID in the naming containers of owner, outwards.

@@ -1,4 +1,4 @@
-// Stand-in for the DevExpress editors ASPxEditBase, ASPxEdit, ASPxTextBox, ASPxMemo, ASPxLabel, ASPxHyperLink and ASPxImage: inputs whose posted value is kept across postbacks, a span, a link and an image.
+// Stand-in for the DevExpress ASPxEdit, ASPxTextBox, ASPxMemo, ASPxLabel, ASPxHyperLink and ASPxImage controls.
 using System;
 using System.Collections.Specialized;
 using System.Web.UI;
@@ -15,7 +15,7 @@ namespace DevExpress.Web.ASPxEditors
         public bool ReadOnly { get { return (bool?)ViewState["ReadOnly"] ?? false; } set { ViewState["ReadOnly"] = value; } }
     }
 
-    // An editor whose input is named by UniqueID; the posted text is taken back in LoadPostData.
+    // An editor whose input is named by UniqueID.
     public class ASPxEdit : ASPxEditBase, IPostBackDataHandler
     {
         public ASPxEdit() { }
@@ -25,7 +25,6 @@ namespace DevExpress.Web.ASPxEditors
 
         public event EventHandler ValueChanged;
 
-        // Takes the posted text; true when the value changed.
         protected virtual bool LoadPostedText(string text) { return false; }
 
         bool IPostBackDataHandler.LoadPostData(string postDataKey, NameValueCollection postCollection)
@@ -86,7 +85,6 @@ namespace DevExpress.Web.ASPxEditors
         }
     }
 
-    // Password renders a password input (its text is not sent back to the browser).
     public class ASPxTextBox : ASPxTextEdit
     {
         public bool Password { get { return (bool?)ViewState["Password"] ?? false; } set { ViewState["Password"] = value; } }
@@ -106,7 +104,7 @@ namespace DevExpress.Web.ASPxEditors
         protected override void RenderContents(HtmlTextWriter writer)
         {
             AddTextAttributes(writer);
-            // The new line keeps a leading new line of the text, which the browser drops.
+            // The browser drops a leading new line.
             Tag(writer, HtmlTextWriterTag.Textarea, "\n" + Text, "rows", Rows > 0 ? Rows.ToString() : null, "cols", Columns > 0 ? Columns.ToString() : null);
         }
     }
@@ -134,7 +132,7 @@ namespace DevExpress.Web.ASPxEditors
         protected override string ClientObjectMembers()
         {
             return "o.GetText=function(){return this.GetMainElement().textContent;};"
-                + "o.SetText=function(t){this.GetMainElement().textContent=(t==null?'':t);};o.GetValue=o.GetText;o.SetValue=o.SetText;";
+                + "o.SetText=function(t){this.GetMainElement().textContent=(t==null?'':t);};";
         }
     }
 

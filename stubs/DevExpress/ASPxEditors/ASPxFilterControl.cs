@@ -1,4 +1,4 @@
-// Stand-in for the DevExpress ASPxFilterControl: a text box where the user types the filter criteria (e.g. AUTORI like '%Andrić%'); FilterExpression returns the text and IsFilterExpressionValid checks it.
+// Stand-in for the DevExpress ASPxFilterControl: a text box for criteria in DataView.RowFilter syntax.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -48,7 +48,7 @@ namespace DevExpress.Web.ASPxEditors
                     if (missing == null || table.Columns.Contains(missing)) return false;
                     table.Columns.Add(missing, typeof(string));
                 }
-                catch (Exception ex) when (ex is SyntaxErrorException || ex is InvalidExpressionException || ex is ArgumentException || ex is FormatException || ex is InvalidCastException)
+                catch (Exception)
                 {
                     return false;
                 }

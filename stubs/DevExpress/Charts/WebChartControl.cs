@@ -1,4 +1,4 @@
-// Stand-in for the DevExpress WebChartControl chart renderer: a plain stand-in that draws a bar chart of its data (argument and value fields, values summed per argument) as inline SVG.
+// Stand-in for the DevExpress WebChartControl chart renderer: a plain stand-in drawing bars as inline SVG.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -43,7 +43,7 @@ namespace DevExpress.XtraCharts.Web
             for (int i = 0; i < points.Count; i++)
             {
                 int y = i * 22 + 2, w = (int)(400 * Math.Max(points[i].Value, 0) / max);
-                writer.Write("<text x=\"214\" y=\"" + (y + 15) + "\" text-anchor=\"end\">" + HttpUtility.HtmlEncode(points[i].Key) + "</text>"
+                writer.Write("<text x=\"214\" y=\"" + (y + 15) + "\" text-anchor=\"end\"><title>" + HttpUtility.HtmlEncode(points[i].Key) + "</title>" + HttpUtility.HtmlEncode(points[i].Key) + "</text>"
                     + "<rect x=\"220\" y=\"" + (y + 2) + "\" width=\"" + w + "\" height=\"16\" fill=\"#4f81bd\"/>"
                     + "<text x=\"" + (224 + w) + "\" y=\"" + (y + 15) + "\">" + points[i].Value.ToString("0.##") + "</text>");
             }

@@ -1,4 +1,4 @@
-// Stand-in for the DevExpress ASPxGridView control: a plain HTML table of its data with paging, focused row, selection, edit form and detail rows; callbacks are ordinary postbacks.
+// Stand-in for the DevExpress ASPxGridView control: an HTML table of its data; callbacks are ordinary postbacks.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -98,25 +98,13 @@ namespace DevExpress.Web.ASPxGridView
             PerformSelect();
         }
 
-        void EnsureData()
-        {
-            if (!bound) PerformSelect();
-        }
+        void EnsureData() { if (!bound) PerformSelect(); }
 
         void PerformSelect()
         {
             bound = true;
             if (BeforePerformDataSelect != null) BeforePerformDataSelect(this, EventArgs.Empty);
-            IEnumerable data = null;
-            if (DataSourceID != "")
-            {
-                IDataSource ds = ComboBoxProperties.FindDataSource(this, DataSourceID);
-                if (ds == null) throw new InvalidOperationException("Data source '" + DataSourceID + "' not found.");
-                ds.GetView("").Select(DataSourceSelectArguments.Empty, d => data = d);
-            }
-            else if (DataSource is DataTable) data = ((DataTable)DataSource).DefaultView;
-            else data = DataSource as IEnumerable;
-            table = BuildTable(data);
+            table = BuildTable(ComboBoxProperties.Select(this, DataSourceID, DataSource is DataTable ? ((DataTable)DataSource).DefaultView : DataSource));
             AddUnboundColumns();
             foreach (var c in Columns.OfType<GridViewDataComboBoxColumn>()) c.Items = null;
             ApplyFilter();
@@ -125,9 +113,7 @@ namespace DevExpress.Web.ASPxGridView
         static DataTable BuildTable(IEnumerable data)
         {
             var t = new DataTable();
-            var view = data as DataView;
-            if (view != null) return view.ToTable();
-            if (data == null) return t;
+            if (data is DataView) return ((DataView)data).ToTable();
             // The element type gives the columns even when no row comes back.
             Type itemType = data.GetType().GetInterfaces().Concat(new[] { data.GetType() })
                 .Where(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IEnumerable<>)).Select(i => i.GetGenericArguments()[0]).FirstOrDefault();
@@ -256,7 +242,7 @@ namespace DevExpress.Web.ASPxGridView
             }
         }
 
-        // For the exporter: captions of the shown data columns, then the shown text of every row after the filter.
+        // For the exporter: the captions, then the text of every row after the filter.
         internal List<string[]> ExportRows()
         {
             EnsureData();
@@ -348,9 +334,7 @@ namespace DevExpress.Web.ASPxGridView
             EnsureData();
             if (visibleIndex < 0 || visibleIndex >= rows.Count) return;
             object key = KeyValueOf(rows[visibleIndex]);
-            string k = Convert.ToString(key, CultureInfo.InvariantCulture);
-            int at = ExpandedKeys.Cast<object>().ToList().FindIndex(o => Convert.ToString(o, CultureInfo.InvariantCulture) == k);
-            if (at >= 0) ExpandedKeys.RemoveAt(at); else ExpandedKeys.Add(key);
+            if (ExpandedKeys.Contains(key)) ExpandedKeys.Remove(key); else ExpandedKeys.Add(key);
             FocusedRowIndex = visibleIndex;
             ChildControlsCreated = false;
         }
@@ -439,8 +423,8 @@ namespace DevExpress.Web.ASPxGridView
                 if (v != null && table != null && table.Columns.Contains(c.FieldName))
                 {
                     Type t = table.Columns[c.FieldName].DataType;
-                    try { if (t != typeof(object) && !t.IsInstanceOfType(v)) v = Convert.ChangeType(v, t, CultureInfo.CurrentCulture); }
-                    catch (Exception ex) when (ex is FormatException || ex is InvalidCastException || ex is OverflowException) { }
+                    try { if (t != typeof(object) && !t.IsInstanceOfType(v)) v = Convert.ChangeType(v, t); }
+                    catch (Exception) { }
                 }
                 d[c.FieldName] = v;
             }
@@ -453,7 +437,7 @@ namespace DevExpress.Web.ASPxGridView
             if (rebindBeforeRender && DataSourceID != "") PerformSelect();
             EnsureData();
             EnsureChildControls();
-            if (Page != null) Page.RegisterRequiresPostBack(this);
+            Page.RegisterRequiresPostBack(this);
             int pages = PageCount;
             if (PageIndex >= pages) PageIndex = pages - 1;
             if (PageIndex < 0) PageIndex = 0;
@@ -475,7 +459,7 @@ namespace DevExpress.Web.ASPxGridView
                         }
                 }
             }
-            // Detail rows get their master row and are bound (a nested grid selects its data then).
+            // Detail rows get their master row and are bound.
             foreach (var c in detailContainers)
             {
                 DataRow row = FindRow(c.KeyValue);
@@ -553,7 +537,8 @@ namespace DevExpress.Web.ASPxGridView
         {
             var tr = new TableRow { ID = null };
             tr.Attributes["id"] = ClientID + "_R" + index;
-            tr.Attributes["onclick"] = "var o=window[" + JsString(ClientObjectName) + "];if(o)o.RowClick(" + index + ",event);";
+            tr.CssClass = "dxgvDataRow";
+            tr.Attributes["onclick"] = RaiseRowScript("RowClick(" + index + ",event)");
             if (SettingsBehavior.AllowFocusedRow && index == FocusedRowIndex) tr.Attributes["style"] = "background-color:#b7d3f5";
             if (HasDetail)
             {
@@ -563,17 +548,14 @@ namespace DevExpress.Web.ASPxGridView
             foreach (var c in cols)
             {
                 var cell = new TableCell();
+                tr.Cells.Add(cell);
                 var cmd = c as GridViewCommandColumn;
                 if (cmd != null)
                 {
-                    var sb = new StringBuilder();
-                    if (cmd.ShowSelectCheckbox)
-                        sb.Append("<input type=\"checkbox\" id=\"" + ClientID + "_C" + index + "\"" + (selection.Keys.Contains(key) ? " checked=\"checked\"" : "")
-                            + " onclick=\"var o=window[" + HttpUtility.HtmlAttributeEncode(JsString(ClientObjectName)) + "];if(o)o.SelectRowChanged(" + index + ",this.checked);\" /> ");
-                    if (cmd.ShowEditButton) sb.Append(CommandLink("E:" + index, cmd.EditButtonText) + " ");
-                    if (cmd.ShowDeleteButton) sb.Append(CommandLink("X:" + index, cmd.DeleteButtonText));
-                    cell.Text = sb.ToString();
-                    tr.Cells.Add(cell);
+                    cell.Text = (cmd.ShowSelectCheckbox ? "<input type=\"checkbox\" id=\"" + ClientID + "_C" + index + "\"" + (selection.Keys.Contains(key) ? " checked=\"checked\"" : "")
+                        + " onclick=\"" + HttpUtility.HtmlAttributeEncode(RaiseRowScript("SelectRowChanged(" + index + ",this.checked)")) + "\" /> " : "")
+                        + (cmd.ShowEditButton ? CommandLink("E:" + index, cmd.EditButtonText) + " " : "")
+                        + (cmd.ShowDeleteButton ? CommandLink("X:" + index, cmd.DeleteButtonText) : "");
                     continue;
                 }
                 var dc = (GridViewDataColumn)c;
@@ -586,12 +568,13 @@ namespace DevExpress.Web.ASPxGridView
                 else if (dc is GridViewDataCheckColumn)
                     cell.Text = "<input type=\"checkbox\" disabled=\"disabled\"" + (value != null && Convert.ToBoolean(value) ? " checked=\"checked\"" : "") + " />";
                 else cell.Text = HttpUtility.HtmlEncode(dc.FormatValue(value));
-                tr.Cells.Add(cell);
-                if (HtmlDataCellPrepared != null) HtmlDataCellPrepared(this, new ASPxGridViewTableDataCellEventArgs(cell, dc, value));
+                if (HtmlDataCellPrepared != null) HtmlDataCellPrepared(this, new ASPxGridViewTableDataCellEventArgs(cell, value));
             }
             if (HtmlRowPrepared != null) HtmlRowPrepared(this, new ASPxGridViewTableRowEventArgs(tr, row));
             tr.RenderControl(writer);
         }
+
+        string RaiseRowScript(string call) { return "window[" + JsString(ClientObjectName) + "]." + call + ";"; }
 
         void RenderEditForm(HtmlTextWriter writer, int span)
         {
@@ -604,7 +587,7 @@ namespace DevExpress.Web.ASPxGridView
         {
             Func<IEnumerable<string>, string> list = k => "[" + string.Join(",", k.Select(JsString)) + "]";
             bool selectable = Columns.OfType<GridViewCommandColumn>().Any(c => c.ShowSelectCheckbox);
-            return "o.first=" + FirstRowOnPage + ";o.keys=" + list(rows.Skip(FirstRowOnPage).Take(LastRowOnPage - FirstRowOnPage).Select(KeyString))
+            return "o.keys={" + string.Join(",", Enumerable.Range(FirstRowOnPage, LastRowOnPage - FirstRowOnPage).Select(i => i + ":" + JsString(KeyString(rows[i])))) + "}"
                 + ";o.allKeys=" + list(selectable ? rows.Select(KeyString) : new string[0]) + ";o.sel=" + list(selection.Keys)
                 + ";o.focused=" + FocusedRowIndex + ";o.allowFocus=" + (SettingsBehavior.AllowFocusedRow ? "true" : "false") + ";"
                 + "o.El=function(x,i){return document.getElementById(this.elementID+x+(i==null?'':i));};"
@@ -612,9 +595,9 @@ namespace DevExpress.Web.ASPxGridView
                 + "o.PerformCallback=function(a){this._post('CB:'+(a==null?'':a));};"
                 + "o.UpdateEdit=function(){this._post('U');};o.CancelEdit=function(){this._post('C');};o.AddNewRow=function(){this._post('N');};"
                 + "o.GetFocusedRowIndex=function(){return this.focused;};o.GetSelectedRowCount=function(){return this.sel.length;};"
-                + "o.GetRowKey=function(i){var k=this.keys[i-this.first];return k===undefined?null:k;};"
+                + "o.GetRowKey=function(i){var k=this.keys[i];return k===undefined?null:k;};"
                 + "o._save=function(){this.El('_S').value=this.focused+'|'+this.sel.map(encodeURIComponent).join(',');"
-                + "for(var i=0;i<this.keys.length;i++){var c=this.El('_C',i+this.first);if(c)c.checked=this.sel.indexOf(this.keys[i])>=0;}};"
+                + "for(var i in this.keys){var c=this.El('_C',i);if(c)c.checked=this.sel.indexOf(this.keys[i])>=0;}};"
                 + "o.SelectRowChanged=function(i,on){var k=this.GetRowKey(i),at=this.sel.indexOf(k);if(on&&at<0)this.sel.push(k);if(!on&&at>=0)this.sel.splice(at,1);"
                 + "this._save();this.RaiseEvent('SelectionChanged',{visibleIndex:i,isSelected:on});};"
                 + "o.SelectRows=function(){this.sel=this.allKeys.slice();this._save();};o.UnselectRows=function(){this.sel=[];this._save();};"

@@ -1,4 +1,4 @@
-// Stand-in for the DevExpress ASPxGridViewExporter control: writes the shown data columns and all rows (after the filter) of the grid named by GridViewID as a PDF, XLS (BIFF2) or RTF attachment.
+// Stand-in for the DevExpress ASPxGridViewExporter control: the grid as a PDF, XLS (BIFF2) or RTF attachment.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -11,7 +11,7 @@ namespace DevExpress.Web.ASPxGridView.Export
 {
     public class ASPxGridViewExporter : Control
     {
-        // Windows-1250 holds the Bosnian letters (č, ć, đ, š, ž); others become '?'.
+        // Windows-1250 holds the Bosnian letters.
         static readonly Encoding Ansi = Encoding.GetEncoding(1250, new EncoderReplacementFallback("?"), DecoderFallback.ReplacementFallback);
 
         public string GridViewID { get; set; }
@@ -31,7 +31,7 @@ namespace DevExpress.Web.ASPxGridView.Export
             response.End();
         }
 
-        // Landscape A4 pages of Helvetica text (WinAnsi: letters outside it lose their marks), a line per row.
+        // Landscape A4 pages of Helvetica text, a line per row.
         static byte[] Pdf(List<string[]> lines)
         {
             var objects = new List<string> { "<< /Type /Catalog /Pages 2 0 R >>", "", "<< /Type /Font /Subtype /Type1 /BaseFont /Helvetica /Encoding /WinAnsiEncoding >>" };

@@ -1,4 +1,4 @@
-// Stand-in for the DevExpress data event arguments (DevExpress.Web.Data): the Keys, Values and NewValues the grid passes to RowInserting, RowUpdating and RowDeleting, and the grid's row selection.
+// Stand-in for the DevExpress data event arguments and the grid row selection (DevExpress.Web.Data).
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -31,7 +31,7 @@ namespace DevExpress.Web.Data
     public delegate void ASPxDataUpdatingEventHandler(object sender, ASPxDataUpdatingEventArgs e);
     public delegate void ASPxDataDeletingEventHandler(object sender, ASPxDataDeletingEventArgs e);
 
-    // Selected rows kept as row keys (so the selection survives paging); rows are addressed by visible index.
+    // Selected rows kept as row keys; rows are addressed by visible index.
     public class WebDataSelection
     {
         readonly Func<int, string> keyOfRow;

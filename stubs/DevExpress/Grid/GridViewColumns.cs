@@ -1,4 +1,4 @@
-// Stand-in for the DevExpress ASPxGridView columns: data columns (text, check, date, memo, combo box), the command column (New / Edit / Delete links and the selection check box) and their collection, indexed by position or by field name.
+// Stand-in for the DevExpress ASPxGridView columns: data, combo box and command columns, indexed by field name.
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Stand-in for the DevExpress ASPxGridView event arguments and template containers: cell, row, editor, unbound column and custom callback events, and the containers of the edit form, detail row and data item templates.
+// Stand-in for the DevExpress ASPxGridView event arguments and template containers.
 using System;
 using System.Data;
 using System.Web.UI;
@@ -9,9 +9,8 @@ namespace DevExpress.Web.ASPxGridView
 {
     public class ASPxGridViewTableDataCellEventArgs : EventArgs
     {
-        internal ASPxGridViewTableDataCellEventArgs(TableCell cell, GridViewDataColumn column, object cellValue) { Cell = cell; DataColumn = column; CellValue = cellValue; }
+        internal ASPxGridViewTableDataCellEventArgs(TableCell cell, object cellValue) { Cell = cell; CellValue = cellValue; }
         public TableCell Cell { get; private set; }
-        public GridViewDataColumn DataColumn { get; private set; }
         public object CellValue { get; private set; }
     }
 
@@ -36,7 +35,6 @@ namespace DevExpress.Web.ASPxGridView
         readonly DataRow row;
         internal ASPxGridViewColumnDataEventArgs(GridViewDataColumn column, DataRow row) { Column = column; this.row = row; }
         public GridViewDataColumn Column { get; private set; }
-        public bool IsGetData { get { return true; } }
         public object Value { get; set; }
         public object GetListSourceFieldValue(string fieldName) { return ASPxGridView.FieldValue(row, fieldName); }
     }

@@ -1,4 +1,4 @@
-// Stand-in for the DevExpress LinqServerModeDataSource control: its select raises Selecting, where the page supplies the query (QueryableSource), and returns the query's rows as a list.
+// Stand-in for the DevExpress LinqServerModeDataSource control: returns the rows of the query Selecting gives.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -32,7 +32,7 @@ namespace DevExpress.Data.Linq
                 var e = new LinqServerModeDataSourceSelectEventArgs();
                 if (owner.Selecting != null) owner.Selecting(owner, e);
                 if (e.QueryableSource == null) return new object[0];
-                // A list typed by the query's element type keeps the columns known when no row comes back.
+                // Typed by the element type, so the columns are known without rows.
                 var rows = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(e.QueryableSource.ElementType));
                 foreach (object row in e.QueryableSource) rows.Add(row);
                 return rows;

@@ -1,4 +1,4 @@
-// Stand-in for the DevExpress ASPxPageControl and TabPage: a row of tabs over pages of content controls; the tab clicked is shown and the active tab index is kept across postbacks.
+// Stand-in for the DevExpress ASPxPageControl and TabPage: tabs over pages, the active index kept across postbacks.
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Web.UI;
@@ -19,12 +19,14 @@ namespace DevExpress.Web.ASPxTabControl
         private readonly Control owner;
         internal TabPageCollection(Control owner) { this.owner = owner; }
 
-        int System.Collections.IList.Add(object value)
+        // Generated page code calls Add directly, so it is hidden here rather than only implemented for IList.
+        public new void Add(TabPage item)
         {
-            Add((TabPage)value);
-            ((TabPage)value).AttachTo(owner);
-            return Count - 1;
+            base.Add(item);
+            item.AttachTo(owner);
         }
+
+        int System.Collections.IList.Add(object value) { Add((TabPage)value); return Count - 1; }
     }
 
     // All pages are rendered, the active one shown; a tab click switches pages in the browser and the

@@ -1,4 +1,4 @@
-// Stand-in for the DevExpress ASPxSplitter, SplitterPane and SplitterContentControl: panes laid out side by side; a pane with ContentUrl shows that page in an iframe.
+// Stand-in for the DevExpress ASPxSplitter control and its panes: a pane with ContentUrl is an iframe.
 using System.Collections.Generic;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -25,12 +25,14 @@ namespace DevExpress.Web.ASPxSplitter
         private readonly Control owner;
         internal SplitterPaneCollection(Control owner) { this.owner = owner; }
 
-        int System.Collections.IList.Add(object value)
+        // Generated page code calls Add directly, so it is hidden here rather than only implemented for IList.
+        public new void Add(SplitterPane item)
         {
-            Add((SplitterPane)value);
-            ((SplitterPane)value).AttachTo(owner);
-            return Count - 1;
+            base.Add(item);
+            item.AttachTo(owner);
         }
+
+        int System.Collections.IList.Add(object value) { Add((SplitterPane)value); return Count - 1; }
     }
 
     public class ASPxSplitter : ASPxWebControl, INamingContainer

@@ -1,9 +1,9 @@
-// Stand-in for the DevExpress ASPxNewsControl: lists the rows of its data source as news items (header, date, text and a link to the full item).
+// Stand-in for the DevExpress ASPxNewsControl: the rows of its data source as news items.
 using System;
 using System.Collections;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using DevExpress.Web.ASPxClasses;
+using System.Web;
 
 namespace DevExpress.Web.ASPxNewsControl
 {
@@ -44,13 +44,10 @@ namespace DevExpress.Web.ASPxNewsControl
             foreach (object row in rows)
             {
                 if (MaxItemCount > 0 && count++ >= MaxItemCount) break;
-                writer.RenderBeginTag(HtmlTextWriterTag.Div);
-                ASPxWebControl.Tag(writer, HtmlTextWriterTag.H3, Field(row, HeaderTextField));
-                ASPxWebControl.Tag(writer, HtmlTextWriterTag.Div, Field(row, DateField, DateFormatString));
-                writer.WriteEncodedText(Field(row, TextField) + " ");
                 string url = Field(row, NavigateUrlField);
-                if (url != "") ASPxWebControl.Tag(writer, HtmlTextWriterTag.A, TailText ?? "»", "href", ResolveClientUrl(string.Format(NavigateUrlFormatString ?? "{0}", url)));
-                writer.RenderEndTag();
+                writer.Write("<div><h3>" + HttpUtility.HtmlEncode(Field(row, HeaderTextField)) + "</h3><div>" + HttpUtility.HtmlEncode(Field(row, DateField, DateFormatString))
+                    + "</div>" + HttpUtility.HtmlEncode(Field(row, TextField)) + " " + (url == "" ? "" : "<a href=\"" + HttpUtility.HtmlAttributeEncode(ResolveClientUrl(string.Format(NavigateUrlFormatString ?? "{0}", url)))
+                    + "\">" + HttpUtility.HtmlEncode(TailText ?? "»") + "</a>") + "</div>");
             }
         }
     }

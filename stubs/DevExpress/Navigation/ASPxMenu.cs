@@ -1,4 +1,4 @@
-// Stand-in for the DevExpress ASPxMenu and ASPxPopupMenu controls: lists of links; an item without NavigateUrl posts back and raises ItemClick with the item.
+// Stand-in for the DevExpress ASPxMenu and ASPxPopupMenu controls: lists of links raising ItemClick.
 using System;
 using System.Collections.Generic;
 using System.Web.UI;

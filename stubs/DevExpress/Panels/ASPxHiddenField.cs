@@ -1,4 +1,4 @@
-// Stand-in for the DevExpress ASPxHiddenField control: named values kept across postbacks in a hidden input, readable and writable from script (hf.Get(k), hf.Set(k, v)).
+// Stand-in for the DevExpress ASPxHiddenField control: named values kept in a hidden input.
 using System;
 using System.Collections.Specialized;
 using System.Web;

@@ -1,4 +1,4 @@
-// Stand-in for the DevExpress ASPxCallbackPanel, ASPxRoundPanel, ASPxPopupControl and ASPxLoadingPanel controls: content panels, a callback (postback) panel and boxes shown and hidden from script.
+// Stand-in for the DevExpress ASPxCallbackPanel, ASPxRoundPanel, ASPxPopupControl and ASPxLoadingPanel controls.
 using System.Web.UI;
 using DevExpress.Web.ASPxClasses;
 
@@ -26,7 +26,7 @@ namespace DevExpress.Web.ASPxCallbackPanel
 
         protected override string ClientObjectMembers()
         {
-            return "o.PerformCallback=function(a){this.RaiseEvent('BeginCallback');" + PostBackScript("a==null?'':String(a)") + "};";
+            return "o.PerformCallback=function(a){" + PostBackScript("a==null?'':String(a)") + "};";
         }
 
         void IPostBackEventHandler.RaisePostBackEvent(string eventArgument)

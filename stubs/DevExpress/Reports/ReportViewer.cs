@@ -1,4 +1,4 @@
-// Stand-in for the DevExpress XtraReports engine (XtraReport, ReportViewer, ReportToolbar): a plain stand-in that renders a report's title and data table as HTML and saves or restores that document through the cache events.
+// Stand-in for the DevExpress XtraReport, ReportViewer and ReportToolbar report engine: a plain stand-in rendering the report as an HTML table.
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,0 +1,133 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace BibliotekaWeb.Tests
+{
+    /// <summary>Administration grids: edit forms, combo-box columns, the news edit form, row marks, export.</summary>
+    public class AdminGridTests
+    {
+        /// <summary>Visible index of the grid row whose cells hold the text, or -1.</summary>
+        static int Row(string html, string text)
+        {
+            foreach (Match m in Regex.Matches(html, "_R(\\d+)\"[^>]*>((?:(?!</tr>).)*)</tr>", RegexOptions.Singleline))
+                if (WebUtility.HtmlDecode(m.Groups[2].Value).Contains(">" + text + "<")) return int.Parse(m.Groups[1].Value);
+            return -1;
+        }
+
+        /// <summary>Value of the option of the select named ...$id whose text is the given text.</summary>
+        static string Option(string html, string id, string text)
+        {
+            var select = Regex.Match(html, "<select[^>]*name=\"[^\"]*\\$" + id + "\"[^>]*>(.*?)</select>", RegexOptions.Singleline);
+            return Regex.Match(select.Groups[1].Value, "value=\"([^\"]*)\">\\s*" + Regex.Escape(text) + "\\s*<").Groups[1].Value;
+        }
+
+        static WebSession Open(string page)
+        {
+            var web = WebSession.Admin();
+            web.Get("Administration/" + page + ".aspx");
+            return web;
+        }
+
+        [Fact]
+        public void CantonInsertUpdateDelete()
+        {
+            var web = Open("Cantons");
+            web.PostBack("gv_cantons", "N");
+            web.PostBack("gv_cantons", "U", "E2", "Kanton testni");
+            Assert.Equal(1L, Convert.ToInt64(WebSession.Sql("select count(*) from KANTONI where NAZIV_KANTONA = 'Kanton testni'")));
+            web.PostBack("gv_cantons", "E:" + Row(web.Html, "Kanton testni"));
+            Assert.Contains("value=\"Kanton testni\"", web.Html);
+            web.PostBack("gv_cantons", "U", "E2", "Kanton izmijenjeni");
+            Assert.True(Row(web.Html, "Kanton izmijenjeni") >= 0);
+            web.PostBack("gv_cantons", "X:" + Row(web.Html, "Kanton izmijenjeni"));
+            Assert.Equal(-1, Row(web.Html, "Kanton izmijenjeni"));
+            Assert.Equal(0L, Convert.ToInt64(WebSession.Sql("select count(*) from KANTONI where NAZIV_KANTONA like 'Kanton %ni'")));
+        }
+
+        [Fact]
+        public void LibraryGroupAndCantonChosenByComboBox()
+        {
+            var web = Open("Libraries");
+            web.PostBack("gv_libraries", "N");
+            string canton = Option(web.Html, "E11", "Tuzlanski kanton"), group = Option(web.Html, "E12", "Školske biblioteke");
+            Assert.NotEqual("", canton);
+            web.PostBack("gv_libraries", "U", "E2", "Biblioteka testna", "E5", "Mostar", "E11", canton, "E12", group, "E13", "1");
+            var row = Regex.Match(web.Html, "<tr[^>]*_R" + Row(web.Html, "Biblioteka testna") + "\".*?</tr>", RegexOptions.Singleline).Value;
+            Assert.Contains(">Tuzlanski kanton<", row);
+            Assert.Contains(">Školske biblioteke<", WebUtility.HtmlDecode(row));
+            Assert.Equal(canton + "/" + group, WebSession.Sql("select ID_KANTONA || '/' || ID_GRUPE from KORISNICI where NAZIV_BIBLIOTEKE = 'Biblioteka testna'"));
+            web.PostBack("gv_libraries", "X:" + Row(web.Html, "Biblioteka testna"));
+            Assert.Equal(-1, Row(web.Html, "Biblioteka testna"));
+        }
+
+        [Fact]
+        public void NewsInFourLanguagesShownOnHomePage()
+        {
+            var web = Open("News");
+            web.PostBack("GV_News", "N");
+            string[] suffixes = { "", "_HR", "_SR", "_EN" };
+            var fields = new System.Collections.Generic.List<string> { "dtDatumVijesti", DateTime.Today.ToString("yyyy-MM-dd"), "cbActiveNews", "1" };
+            foreach (string s in suffixes)
+                fields.AddRange(new[] { "txtNaslovVijesti" + s, "Vijest testna" + s, "memoKratkiTekst" + s, "Kratko" + s, "htmlNewsEditor" + s, Uri.EscapeDataString("<p>Dugo" + s + "</p>") });
+            web.PostBack("GV_News", "U", fields.ToArray());
+            Assert.True(Row(web.Html, "Vijest testna") >= 0);
+            Assert.Equal("<p>Dugo_SR</p>", WebSession.Sql("select DUGI_TEKST_VIJESTI_SR from VIJESTI where NASLOV_VIJESTI = 'Vijest testna'"));
+            try
+            {
+                var site = new WebSession();
+                string[] cultures = { "bs-Latn-BA", "hr-HR", "sr-Cyrl-CS", "en-US" };
+                for (int i = 0; i < 4; i++)
+                {
+                    site.Cookies.Add(new Uri(WebSession.Site), new Cookie("culture", cultures[i], "/"));
+                    site.Get("Default.aspx");
+                    Assert.Contains("Vijest testna" + suffixes[i] + "<", site.Html);
+                    Assert.Contains("Kratko" + suffixes[i], site.Html);
+                }
+            }
+            finally
+            {
+                web.PostBack("GV_News", "X:" + Row(web.Html, "Vijest testna"));
+            }
+            Assert.Equal(0L, Convert.ToInt64(WebSession.Sql("select count(*) from VIJESTI where NASLOV_VIJESTI = 'Vijest testna'")));
+        }
+
+        [Fact]
+        public void RegistrationInfoMarksExpiredRowNE()
+        {
+            var web = Open("RegistrationInfo");
+            string expired = Regex.Match(web.Html, "<tr[^>]*_R" + Row(web.Html, "GBT-PC01") + "\".*?</tr>", RegexOptions.Singleline).Value;
+            Assert.Contains(">NE<", expired);
+            Assert.Matches("color:Red;font-weight:bold", expired);
+            string valid = Regex.Match(web.Html, "<tr[^>]*_R" + Row(web.Html, "GZE-PC01") + "\".*?</tr>", RegexOptions.Singleline).Value;
+            Assert.Contains(">DA<", valid);
+        }
+
+        static byte[] Export(string page, string kind, string type)
+        {
+            var web = Open(page);
+            web.PostBack("ppmExport", kind);
+            Assert.Equal(type, web.Response.Content.Headers.ContentType.MediaType);
+            Assert.Contains("attachment", web.Response.Content.Headers.ContentDisposition.ToString());
+            return web.Response.Content.ReadAsByteArrayAsync().Result;
+        }
+
+        [Fact]
+        public void ExportsCarrySeededValues()
+        {
+            string pdf = Path.GetTempFileName();
+            File.WriteAllBytes(pdf, Export("Cantons", "Pdf", "application/pdf"));
+            var p = Process.Start(new ProcessStartInfo("pdftotext", pdf + " -") { RedirectStandardOutput = true, UseShellExecute = false });
+            string text = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            File.Delete(pdf);
+            Assert.Contains("Tuzlanski kanton", text);
+            Assert.Contains("GBT-PC01", Encoding.GetEncoding(1252).GetString(Export("RegistrationInfo", "Xls", "application/vnd.ms-excel")));
+            Assert.Contains("Narodna biblioteka Sarajevo", Encoding.ASCII.GetString(Export("Libraries", "Rtf", "application/rtf")));
+        }
+    }
+}
