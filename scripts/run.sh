@@ -54,6 +54,7 @@ http {
         listen 127.0.0.1:8080;
         root $ROOT/src;
         index Default.aspx;
+        charset utf-8;
         location / {
             fastcgi_pass 127.0.0.1:9000;
             include /etc/nginx/fastcgi_params;

@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="GeneratedSerialNumbers.aspx.cs" Inherits="BibliotekaWeb.Administration.GeneratedSerialNumbers" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">
-<head id="Head1" runat="server"><title>Generisani serijski brojevi</title></head>
+<head id="Head1" runat="server"><meta charset="utf-8" /><title>Generisani serijski brojevi</title></head>
 <body>
 <form id="form1" runat="server">
 <dx:ASPxPopupMenu ID="ppmExport" runat="server" OnItemClick="ppmExport_ItemClick">

@@ -66,6 +66,25 @@ namespace BibliotekaWeb.Tests
         }
 
         [Fact]
+        public void LibraryDetailRowShowsItsRegistrations()
+        {
+            var web = Open("Libraries");
+            web.PostBack("gv_libraries", "D:" + Row(web.Html, "Gradska biblioteka Tuzla"));
+            Assert.Contains(">GBT-PC01<", web.Html);
+            Assert.DoesNotContain(">NBS-PC01<", web.Html);
+        }
+
+        [Fact]
+        public void ErrorLogRowDeleted()
+        {
+            WebSession.Sql("insert into ERROR_LOG (ID_KORISNIKA, DATUM, RADNA_STANICA, MODUL, GRESKA) values ('101', now(), 'WS-BRISANJE', 'BIBLIOTEKA', 'x')");
+            var web = Open("ErrorLog");
+            web.PostBack("GV_ErrorLog", "X:" + Row(web.Html, "WS-BRISANJE"));
+            Assert.Equal(-1, Row(web.Html, "WS-BRISANJE"));
+            Assert.Equal(0L, Convert.ToInt64(WebSession.Sql("select count(*) from ERROR_LOG where RADNA_STANICA = 'WS-BRISANJE'")));
+        }
+
+        [Fact]
         public void NewsInFourLanguagesShownOnHomePage()
         {
             var web = Open("News");
