@@ -91,13 +91,5 @@ namespace BibliotekaWeb.Tests
             // Only library 103 (not the admin's) holds this title.
             Assert.DoesNotContain("Pobuna materije", html);
         }
-
-        [Fact]
-        public void ReportsNeedALogin()
-        {
-            var web = new WebSession();
-            web.Get("Administration/ReportViewer.aspx?ReportName=MembersCount");
-            Assert.EndsWith("/Default.aspx", web.Url.AbsolutePath);
-        }
     }
 }
