@@ -40,4 +40,20 @@ namespace DevExpress.Web.ASPxClasses
 
         public void RenderContent(HtmlTextWriter writer) { foreach (Control c in content) c.RenderControl(writer); }
     }
+
+    // The items of a splitter or page control; each added item hands its content to the owner.
+    public class ContentItemCollection<T> : List<T>, IList where T : ContentItemBase
+    {
+        private readonly Control owner;
+        protected ContentItemCollection(Control owner) { this.owner = owner; }
+
+        // Generated page code calls Add directly, so it is hidden here rather than only implemented for IList.
+        public new void Add(T item)
+        {
+            base.Add(item);
+            item.AttachTo(owner);
+        }
+
+        int IList.Add(object value) { Add((T)value); return Count - 1; }
+    }
 }

@@ -14,19 +14,9 @@ namespace DevExpress.Web.ASPxTabControl
         public bool Visible { get; set; }
     }
 
-    public class TabPageCollection : List<TabPage>, System.Collections.IList
+    public class TabPageCollection : ContentItemCollection<TabPage>
     {
-        private readonly Control owner;
-        internal TabPageCollection(Control owner) { this.owner = owner; }
-
-        // Generated page code calls Add directly, so it is hidden here rather than only implemented for IList.
-        public new void Add(TabPage item)
-        {
-            base.Add(item);
-            item.AttachTo(owner);
-        }
-
-        int System.Collections.IList.Add(object value) { Add((TabPage)value); return Count - 1; }
+        internal TabPageCollection(Control owner) : base(owner) { }
     }
 
     // All pages are rendered, the active one shown; a tab click switches pages in the browser and the

@@ -20,19 +20,9 @@ namespace DevExpress.Web.ASPxSplitter
         public Unit Size { get; set; }
     }
 
-    public class SplitterPaneCollection : List<SplitterPane>, System.Collections.IList
+    public class SplitterPaneCollection : ContentItemCollection<SplitterPane>
     {
-        private readonly Control owner;
-        internal SplitterPaneCollection(Control owner) { this.owner = owner; }
-
-        // Generated page code calls Add directly, so it is hidden here rather than only implemented for IList.
-        public new void Add(SplitterPane item)
-        {
-            base.Add(item);
-            item.AttachTo(owner);
-        }
-
-        int System.Collections.IList.Add(object value) { Add((SplitterPane)value); return Count - 1; }
+        internal SplitterPaneCollection(Control owner) : base(owner) { }
     }
 
     public class ASPxSplitter : ASPxWebControl, INamingContainer
