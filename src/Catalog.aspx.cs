@@ -102,7 +102,7 @@ namespace BibliotekaWeb
                     if (pcSearch.ActiveTabIndex == 0)
                         GV_Catalog.FilterExpression = "KATALOSKI_LISTIC like '%" + txtSearchItem.Text.Trim().Replace("'", "''") + "%' " + " AND ( ID_BIBLIOTEKE in (" + lids + ") OR 'TRUE' = '" + allSelected.ToString().ToUpper() + "')";
                     else if (pcSearch.ActiveTabIndex == 1)
-                        GV_Catalog.FilterExpression = FilterControl.FilterExpression + "  " + " AND ( ID_BIBLIOTEKE in (" + lids + ") OR 'TRUE' = '" + allSelected.ToString().ToUpper() + "')";
+                        GV_Catalog.FilterExpression = "(" + FilterControl.FilterExpression + ")  " + " AND ( ID_BIBLIOTEKE in (" + lids + ") OR 'TRUE' = '" + allSelected.ToString().ToUpper() + "')";
                 }
         }
 

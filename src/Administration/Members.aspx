@@ -19,7 +19,7 @@
 <dx:GridViewDataTextColumn FieldName="GRUPA_CLANOVA" Caption="Grupa" />
 </Columns>
 <SettingsBehavior AllowFocusedRow="True" />
-<SettingsDetail ShowDetailRow="True" />
+<SettingsDetail ShowDetailRow="True" AllowOnlyOneMasterRowExpanded="True" />
 <Templates><DetailRow>
 <dx:ASPxGridView ID="GV_Memberships" runat="server" OnBeforePerformDataSelect="GV_Memberships_DataSelect">
 <Columns>

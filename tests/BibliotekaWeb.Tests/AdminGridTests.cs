@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -17,6 +18,13 @@ namespace BibliotekaWeb.Tests
             foreach (Match m in Regex.Matches(html, "_R(\\d+)\"[^>]*>((?:(?!</tr>).)*)</tr>", RegexOptions.Singleline))
                 if (WebUtility.HtmlDecode(m.Groups[2].Value).Contains(">" + text + "<")) return int.Parse(m.Groups[1].Value);
             return -1;
+        }
+
+        /// <summary>The postback argument of a command link (E:, X:, D:) in the row whose cells hold the text.</summary>
+        static string Command(string html, string command, string text)
+        {
+            var row = Regex.Match(html, "<tr[^>]*_R" + Row(html, text) + "\".*?</tr>", RegexOptions.Singleline).Value;
+            return Regex.Match(WebUtility.HtmlDecode(row), "\"(" + command + ":[^\"]*)\"").Groups[1].Value;
         }
 
         /// <summary>Value of the option of the select named ...$id whose text is the given text.</summary>
@@ -40,11 +48,11 @@ namespace BibliotekaWeb.Tests
             web.PostBack("gv_cantons", "N");
             web.PostBack("gv_cantons", "U", "E2", "Kanton testni");
             Assert.Equal(1L, Convert.ToInt64(WebSession.Sql("select count(*) from KANTONI where NAZIV_KANTONA = 'Kanton testni'")));
-            web.PostBack("gv_cantons", "E:" + Row(web.Html, "Kanton testni"));
+            web.PostBack("gv_cantons", Command(web.Html, "E", "Kanton testni"));
             Assert.Contains("value=\"Kanton testni\"", web.Html);
             web.PostBack("gv_cantons", "U", "E2", "Kanton izmijenjeni");
             Assert.True(Row(web.Html, "Kanton izmijenjeni") >= 0);
-            web.PostBack("gv_cantons", "X:" + Row(web.Html, "Kanton izmijenjeni"));
+            web.PostBack("gv_cantons", Command(web.Html, "X", "Kanton izmijenjeni"));
             Assert.Equal(-1, Row(web.Html, "Kanton izmijenjeni"));
             Assert.Equal(0L, Convert.ToInt64(WebSession.Sql("select count(*) from KANTONI where NAZIV_KANTONA like 'Kanton %ni'")));
         }
@@ -61,7 +69,7 @@ namespace BibliotekaWeb.Tests
             Assert.Contains(">Tuzlanski kanton<", row);
             Assert.Contains(">Školske biblioteke<", WebUtility.HtmlDecode(row));
             Assert.Equal(canton + "/" + group, WebSession.Sql("select ID_KANTONA || '/' || ID_GRUPE from KORISNICI where NAZIV_BIBLIOTEKE = 'Biblioteka testna'"));
-            web.PostBack("gv_libraries", "X:" + Row(web.Html, "Biblioteka testna"));
+            web.PostBack("gv_libraries", Command(web.Html, "X", "Biblioteka testna"));
             Assert.Equal(-1, Row(web.Html, "Biblioteka testna"));
         }
 
@@ -69,7 +77,7 @@ namespace BibliotekaWeb.Tests
         public void LibraryDetailRowShowsItsRegistrations()
         {
             var web = Open("Libraries");
-            web.PostBack("gv_libraries", "D:" + Row(web.Html, "Gradska biblioteka Tuzla"));
+            web.PostBack("gv_libraries", Command(web.Html, "D", "Gradska biblioteka Tuzla"));
             Assert.Contains(">GBT-PC01<", web.Html);
             Assert.DoesNotContain(">NBS-PC01<", web.Html);
         }
@@ -79,9 +87,22 @@ namespace BibliotekaWeb.Tests
         {
             WebSession.Sql("insert into ERROR_LOG (ID_KORISNIKA, DATUM, RADNA_STANICA, MODUL, GRESKA) values ('101', now(), 'WS-BRISANJE', 'BIBLIOTEKA', 'x')");
             var web = Open("ErrorLog");
-            web.PostBack("GV_ErrorLog", "X:" + Row(web.Html, "WS-BRISANJE"));
+            web.PostBack("GV_ErrorLog", Command(web.Html, "X", "WS-BRISANJE"));
             Assert.Equal(-1, Row(web.Html, "WS-BRISANJE"));
             Assert.Equal(0L, Convert.ToInt64(WebSession.Sql("select count(*) from ERROR_LOG where RADNA_STANICA = 'WS-BRISANJE'")));
+        }
+
+        [Fact]
+        public void DeleteTakesTheClickedRowAfterARowAboveItWasRemoved()
+        {
+            WebSession.Sql("delete from CONNECTION_INFO where RADNA_STANICA like 'RACE-%'; insert into CONNECTION_INFO (ID_KORISNIKA, DATUM_KONEKCIJE, RADNA_STANICA) values "
+                + "('101', timestamp '2030-01-03', 'RACE-3'), ('101', timestamp '2030-01-02', 'RACE-2'), ('101', timestamp '2030-01-01', 'RACE-1')");
+            var web = Open("LibraryActivityLog");
+            var shown = new[] { "RACE-1", "RACE-2", "RACE-3" }.OrderBy(r => Row(web.Html, r)).ToArray();
+            WebSession.Sql("delete from CONNECTION_INFO where RADNA_STANICA = @p0", shown[0]);
+            web.PostBack("gv_libraryactivitylog", Command(web.Html, "X", shown[1]));
+            Assert.Equal(shown[2], WebSession.Sql("select string_agg(RADNA_STANICA, ',') from CONNECTION_INFO where RADNA_STANICA like 'RACE-%'"));
+            WebSession.Sql("delete from CONNECTION_INFO where RADNA_STANICA like 'RACE-%'");
         }
 
         [Fact]
@@ -110,7 +131,7 @@ namespace BibliotekaWeb.Tests
             }
             finally
             {
-                web.PostBack("GV_News", "X:" + Row(web.Html, "Vijest testna"));
+                web.PostBack("GV_News", Command(web.Html, "X", "Vijest testna"));
             }
             Assert.Equal(0L, Convert.ToInt64(WebSession.Sql("select count(*) from VIJESTI where NASLOV_VIJESTI = 'Vijest testna'")));
         }
@@ -135,16 +156,30 @@ namespace BibliotekaWeb.Tests
             return web.Response.Content.ReadAsByteArrayAsync().Result;
         }
 
-        [Fact]
-        public void ExportsCarrySeededValues()
+        /// <summary>The text of the page's PDF export, as pdftotext reads it.</summary>
+        static string PdfExport(string page)
         {
             string pdf = Path.GetTempFileName();
-            File.WriteAllBytes(pdf, Export("Cantons", "Pdf", "application/pdf"));
-            var p = Process.Start(new ProcessStartInfo("pdftotext", pdf + " -") { RedirectStandardOutput = true, UseShellExecute = false });
+            File.WriteAllBytes(pdf, Export(page, "Pdf", "application/pdf"));
+            var p = Process.Start(new ProcessStartInfo("pdftotext", pdf + " -") { RedirectStandardOutput = true, UseShellExecute = false, StandardOutputEncoding = Encoding.UTF8 });
             string text = p.StandardOutput.ReadToEnd();
             p.WaitForExit();
             File.Delete(pdf);
+            return text;
+        }
+
+        [Fact]
+        public void ExportsCarrySeededValues()
+        {
+            string text = PdfExport("Cantons");
             Assert.Contains("Tuzlanski kanton", text);
+            Assert.Contains("Zeničko-dobojski kanton", text);
+            Assert.Contains("Šifra", text);
+            // Every value of a long row, as the grid shows it.
+            string html = Open("RegistrationInfo").Html, registrations = PdfExport("RegistrationInfo");
+            var cells = Regex.Matches(Regex.Match(html, "<tr[^>]*_R" + Row(html, "GBT-PC01") + "\".*?</tr>", RegexOptions.Singleline).Value, "<td[^>]*>([^<]+)</td>");
+            Assert.True(cells.Count > 10);
+            foreach (Match cell in cells) Assert.Contains(WebUtility.HtmlDecode(cell.Groups[1].Value), registrations);
             Assert.Contains("GBT-PC01", Encoding.GetEncoding(1252).GetString(Export("RegistrationInfo", "Xls", "application/vnd.ms-excel")));
             Assert.Contains("Narodna biblioteka Sarajevo", Encoding.ASCII.GetString(Export("Libraries", "Rtf", "application/rtf")));
         }

@@ -63,6 +63,12 @@ namespace BibliotekaWeb.Tests
             web.Get("Catalog.aspx");
             web.PostBack("GV_Catalog", "CB:", "pcSearch", "1", "FilterControl", "AUTORI like '%Sidran%'", "gv_searchlibraries", AllLibraries);
             Assert.Equal(new[] { "Biblioteka Gimnazije Zenica / Pobuna materije / Abdulah Sidran" }, Rows(web));
+            // A filter with OR at its top keeps to the chosen libraries too.
+            const string Or = "GODINA_IZDAVANJA < '1960' OR ISBN LIKE '9958%'";
+            web.PostBack("GV_Catalog", "CB:", "pcSearch", "1", "FilterControl", Or, "gv_searchlibraries", AllLibraries);
+            Assert.Equal(4, Rows(web).Length);
+            web.PostBack("GV_Catalog", "CB:", "pcSearch", "1", "FilterControl", Or, "gv_searchlibraries", "-1|102,103");
+            Assert.Equal(new[] { "Biblioteka Gimnazije Zenica / Pobuna materije / Abdulah Sidran" }, Rows(web));
         }
 
         [Fact]

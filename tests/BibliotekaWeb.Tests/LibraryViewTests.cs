@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -42,11 +43,21 @@ namespace BibliotekaWeb.Tests
             WebSession.Sql("insert into POSUDBE values ('101', '3', '98', timestamp '2020-01-02 10:11:12', date '2020-01-20', null)");
             WebSession.Sql("insert into CLANOVI (ID_BIBLIOTEKE, ID_CLANA, IME, PREZIME) values ('101', '98', 'Test', 'Brisanje')");
             var web = Open("Checkouts");
-            web.PostBack("gv_checkouts", "X:" + Index(web, WebSession.Sql("select RowKey from vwCheckouts where USER_ID = 1 and ID_CLANA = '98'")));
+            web.PostBack("gv_checkouts", "X:" + WebSession.Sql("select RowKey from vwCheckouts where USER_ID = 1 and ID_CLANA = '98'"));
             Assert.Equal(0L, WebSession.Sql("select count(*) from POSUDBE where ID_CLANA = '98'"));
             web = Open("Members");
-            web.PostBack("GV_Members", "X:" + Index(web, WebSession.Sql("select RowKey from vwLibraryMembers where USER_ID = 1 and ID_CLANA = '98'")));
+            web.PostBack("GV_Members", "X:" + WebSession.Sql("select RowKey from vwLibraryMembers where USER_ID = 1 and ID_CLANA = '98'"));
             Assert.Equal(0L, WebSession.Sql("select count(*) from CLANOVI where ID_CLANA = '98'"));
+        }
+
+        [Fact]
+        public void OpeningAMembersDetailClosesTheOther()
+        {
+            var web = Open("Members");
+            web.PostBack("GV_Members", "D:1-101-1");
+            web.PostBack("GV_Members", "D:1-101-2");
+            var open = Regex.Matches(System.Net.WebUtility.HtmlDecode(web.Html), "\"D:([^\"]*)\"\\);return false;\">-<").Cast<Match>().Select(m => m.Groups[1].Value);
+            Assert.Equal(new[] { "1-101-2" }, open);
         }
 
         [Fact]

@@ -72,8 +72,19 @@ namespace BibliotekaWeb.Tests
             Assert.Equal(0, Count("user_in_group", "user_id", uid));
             Focus(web, G, uid);
             Assert.False(Checked(web, G, 2));
-            web.PostBack(U, "X:" + Index(web, U, uid));
+            web.PostBack(U, "X:" + uid);
             Assert.Equal(0, Count("\"user\"", "user_id", uid));
+        }
+
+        [Fact]
+        public void FocusedUserIsMarkedInBothThemes()
+        {
+            var web = WebSession.Admin();
+            web.Get("Administration/Users.aspx");
+            Focus(web, G, 2);
+            Assert.Matches("\"dxgvDataRow dxgvFocusedRow\" id=\"[^\"]*" + U + "_R" + Index(web, U, 2) + "\"", web.Html);
+            foreach (string theme in new[] { "Aqua", "Plain" })
+                Assert.Matches("tr\\.dxgvFocusedRow td \\{ background: #", web.Get("App_Themes/" + theme + "/" + theme + ".css"));
         }
 
         [Fact]
@@ -101,8 +112,8 @@ namespace BibliotekaWeb.Tests
             Assert.Contains("Kantoni", member.Html);
             Assert.DoesNotContain("Vijesti", member.Html);
 
-            web.PostBack(U, "X:" + Index(web, U, uid));
-            web.PostBack(G, "X:" + Index(web, G, gid));
+            web.PostBack(U, "X:" + uid);
+            web.PostBack(G, "X:" + gid);
             Assert.Equal(0, Count("access_right", "user_group_id", gid));
         }
 

@@ -18,7 +18,7 @@ namespace DevExpress.Web.ASPxGridView
 {
     public class ASPxGridViewPagerSettings { public int PageSize { get; set; } = 10; }
     public class ASPxGridViewBehaviorSettings { public bool AllowFocusedRow { get; set; } }
-    public class ASPxGridViewDetailSettings { public bool ShowDetailRow { get; set; } }
+    public class ASPxGridViewDetailSettings { public bool ShowDetailRow { get; set; } public bool AllowOnlyOneMasterRowExpanded { get; set; } }
 
     public class ASPxGridViewTextSettings
     {
@@ -293,11 +293,9 @@ namespace DevExpress.Web.ASPxGridView
             rebindBeforeRender = true;
         }
 
-        void DeleteRow(int visibleIndex)
+        void DeleteRow(DataRow row)
         {
-            EnsureData();
-            if (visibleIndex < 0 || visibleIndex >= rows.Count) return;
-            DataRow row = rows[visibleIndex];
+            if (row == null) return;
             var e = new ASPxDataDeletingEventArgs(KeysOf(row), ValuesOf(row));
             if (RowDeleting != null) RowDeleting(this, e);
             rebindBeforeRender = true;
@@ -316,26 +314,32 @@ namespace DevExpress.Web.ASPxGridView
             }
             int n;
             int.TryParse(arg.Length > 2 ? arg.Substring(2) : "", out n);
+            // Edit, delete and detail links name their row by its key; a row that is gone is left alone.
+            DataRow row = arg.Length > 2 && "EXD".IndexOf(arg[0]) >= 0 ? FindRow(arg.Substring(2)) : null;
             switch (arg.Length > 0 ? arg[0] : ' ')
             {
                 case 'P': PageIndex = n; break;
                 case 'F': FocusedRowIndex = n; break;
                 case 'N': StartEdit("new", null); break;
-                case 'E': if (n < VisibleRowCount) StartEdit("edit", KeyValueOf(rows[n])); break;
+                case 'E': if (row != null) StartEdit("edit", KeyValueOf(row)); break;
                 case 'U': UpdateEdit(); break;
                 case 'C': CancelEdit(); break;
-                case 'X': DeleteRow(n); break;
-                case 'D': ToggleDetailRow(n); break;
+                case 'X': DeleteRow(row); break;
+                case 'D': ToggleDetailRow(row); break;
             }
         }
 
-        void ToggleDetailRow(int visibleIndex)
+        void ToggleDetailRow(DataRow row)
         {
-            EnsureData();
-            if (visibleIndex < 0 || visibleIndex >= rows.Count) return;
-            object key = KeyValueOf(rows[visibleIndex]);
-            if (ExpandedKeys.Contains(key)) ExpandedKeys.Remove(key); else ExpandedKeys.Add(key);
-            FocusedRowIndex = visibleIndex;
+            if (row == null) return;
+            object key = KeyValueOf(row);
+            if (ExpandedKeys.Contains(key)) ExpandedKeys.Remove(key);
+            else
+            {
+                if (SettingsDetail.AllowOnlyOneMasterRowExpanded) ExpandedKeys.Clear();
+                ExpandedKeys.Add(key);
+            }
+            FocusedRowIndex = rows.IndexOf(row);
             ChildControlsCreated = false;
         }
 
@@ -537,13 +541,12 @@ namespace DevExpress.Web.ASPxGridView
         {
             var tr = new TableRow { ID = null };
             tr.Attributes["id"] = ClientID + "_R" + index;
-            tr.CssClass = "dxgvDataRow";
+            tr.CssClass = SettingsBehavior.AllowFocusedRow && index == FocusedRowIndex ? "dxgvDataRow dxgvFocusedRow" : "dxgvDataRow";
             tr.Attributes["onclick"] = RaiseRowScript("RowClick(" + index + ",event)");
-            if (SettingsBehavior.AllowFocusedRow && index == FocusedRowIndex) tr.Attributes["style"] = "background-color:#b7d3f5";
             if (HasDetail)
             {
                 bool open = detailContainers.Any(d => Convert.ToString(d.KeyValue, CultureInfo.InvariantCulture) == key);
-                tr.Cells.Add(new TableCell { Text = CommandLink("D:" + index, open ? "-" : "+") });
+                tr.Cells.Add(new TableCell { Text = CommandLink("D:" + key, open ? "-" : "+") });
             }
             foreach (var c in cols)
             {
@@ -554,8 +557,8 @@ namespace DevExpress.Web.ASPxGridView
                 {
                     cell.Text = (cmd.ShowSelectCheckbox ? "<input type=\"checkbox\" id=\"" + ClientID + "_C" + index + "\"" + (selection.Keys.Contains(key) ? " checked=\"checked\"" : "")
                         + " onclick=\"" + HttpUtility.HtmlAttributeEncode(RaiseRowScript("SelectRowChanged(" + index + ",this.checked)")) + "\" /> " : "")
-                        + (cmd.ShowEditButton ? CommandLink("E:" + index, cmd.EditButtonText) + " " : "")
-                        + (cmd.ShowDeleteButton ? CommandLink("X:" + index, cmd.DeleteButtonText) : "");
+                        + (cmd.ShowEditButton ? CommandLink("E:" + key, cmd.EditButtonText) + " " : "")
+                        + (cmd.ShowDeleteButton ? CommandLink("X:" + key, cmd.DeleteButtonText) : "");
                     continue;
                 }
                 var dc = (GridViewDataColumn)c;
@@ -603,7 +606,7 @@ namespace DevExpress.Web.ASPxGridView
                 + "o.SelectRows=function(){this.sel=this.allKeys.slice();this._save();};o.UnselectRows=function(){this.sel=[];this._save();};"
                 // A click focuses the row and posts back, unless the FocusedRowChanged handler already started a postback.
                 + "o.RowClick=function(i,ev){if(/^(A|INPUT|SELECT|TEXTAREA|IMG)$/.test(ev.target.tagName)||!this.allowFocus||i==this.focused)return;"
-                + "var r=this.El('_R',this.focused);if(r)r.style.backgroundColor='';this.El('_R',i).style.backgroundColor='#b7d3f5';this.focused=i;this._save();"
+                + "var r=this.El('_R',this.focused);if(r)r.className='dxgvDataRow';this.El('_R',i).className='dxgvDataRow dxgvFocusedRow';this.focused=i;this._save();"
                 + "window.__dxPosting=0;this.RaiseEvent('FocusedRowChanged',{});var et=document.getElementsByName('__EVENTTARGET')[0];"
                 + "if(!window.__dxPosting&&!(et&&et.value))this._post('F:'+i);};";
         }

@@ -13,6 +13,11 @@ namespace DevExpress.Web.ASPxGridView.Export
     {
         // Windows-1250 holds the Bosnian letters.
         static readonly Encoding Ansi = Encoding.GetEncoding(1250, new EncoderReplacementFallback("?"), DecoderFallback.ReplacementFallback);
+        // The PDF's WinAnsiEncoding; the font's /Differences give codes 1 to 6 to the letters of PdfLetters.
+        static readonly Encoding WinAnsi = Encoding.GetEncoding(1252, new EncoderReplacementFallback("?"), DecoderFallback.ReplacementFallback);
+        const string PdfLetters = "ČčĆćĐđ";
+        // Characters of a 9-pt line that fit across the page even in the widest letters.
+        const int PdfLineChars = 90;
 
         public string GridViewID { get; set; }
 
@@ -31,16 +36,29 @@ namespace DevExpress.Web.ASPxGridView.Export
             response.End();
         }
 
-        // Landscape A4 pages of Helvetica text, a line per row.
+        // Landscape A4 pages of Helvetica text, a line per row; the cells that do not fit go on over the next lines.
         static byte[] Pdf(List<string[]> lines)
         {
-            var objects = new List<string> { "<< /Type /Catalog /Pages 2 0 R >>", "", "<< /Type /Font /Subtype /Type1 /BaseFont /Helvetica /Encoding /WinAnsiEncoding >>" };
+            var printed = new List<string>();
+            foreach (var row in lines)
+            {
+                string line = null;
+                foreach (string cell in row)
+                {
+                    if (line != null && line.Length + 3 + cell.Length > PdfLineChars) { printed.Add(line); line = null; }
+                    line = line == null ? cell : line + "   " + cell;
+                    for (; line.Length > PdfLineChars; line = line.Substring(PdfLineChars)) printed.Add(line.Substring(0, PdfLineChars));
+                }
+                printed.Add(line ?? "");
+            }
+            var objects = new List<string> { "<< /Type /Catalog /Pages 2 0 R >>", "", "<< /Type /Font /Subtype /Type1 /BaseFont /Helvetica /Encoding << /Type /Encoding "
+                + "/BaseEncoding /WinAnsiEncoding /Differences [1 /Ccaron /ccaron /Cacute /cacute /Dcroat /dcroat] >> >>" };
             var kids = new List<string>();
-            for (int i = 0; i < lines.Count; i += 40)
+            for (int i = 0; i < printed.Count; i += 40)
             {
                 var text = new StringBuilder("BT /F1 9 Tf 30 570 Td 13 TL");
-                foreach (var line in lines.Skip(i).Take(40))
-                    text.Append(" (" + PdfText(string.Join("   ", line)) + ") '");
+                foreach (var line in printed.Skip(i).Take(40))
+                    text.Append(" (" + PdfText(line) + ") '");
                 text.Append(" ET");
                 kids.Add(objects.Count + 1 + " 0 R");
                 objects.Add("<< /Type /Page /Parent 2 0 R /MediaBox [0 0 842 595] /Resources << /Font << /F1 3 0 R >> >> /Contents " + (objects.Count + 2) + " 0 R >>");
@@ -58,15 +76,14 @@ namespace DevExpress.Web.ASPxGridView.Export
             pdf.Append("xref\n0 " + (objects.Count + 1) + "\n0000000000 65535 f \n");
             foreach (int o in offsets) pdf.Append(o.ToString("D10") + " 00000 n \n");
             pdf.Append("trailer\n<< /Size " + (objects.Count + 1) + " /Root 1 0 R >>\nstartxref\n" + xref + "\n%%EOF\n");
-            return Encoding.GetEncoding(1252).GetBytes(pdf.ToString());
+            return WinAnsi.GetBytes(pdf.ToString());
         }
 
+        // A PDF string of WinAnsi characters and the codes of PdfLetters; other characters become '?'.
         static string PdfText(string s)
         {
-            s = new string(s.Replace("đ", "dj").Replace("Đ", "Dj").Normalize(NormalizationForm.FormD)
-                .Where(c => char.GetUnicodeCategory(c) != System.Globalization.UnicodeCategory.NonSpacingMark).ToArray());
-            return new string(s.Select(c => c < 32 || c > 126 && "šžŠŽ".IndexOf(c) < 0 ? '?' : c).ToArray())
-                .Replace("\\", "\\\\").Replace("(", "\\(").Replace(")", "\\)");
+            return string.Concat(s.Select(c => PdfLetters.IndexOf(c) >= 0 ? "\\00" + (PdfLetters.IndexOf(c) + 1)
+                : c == '\\' || c == '(' || c == ')' ? "\\" + c : c < 32 || WinAnsi.GetBytes(new[] { c })[0] == '?' ? "?" : c.ToString()));
         }
 
         // A BIFF2 worksheet of text cells (LABEL records).
