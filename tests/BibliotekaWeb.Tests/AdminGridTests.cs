@@ -20,11 +20,16 @@ namespace BibliotekaWeb.Tests
             return -1;
         }
 
+        /// <summary>The HTML of the grid row whose cells hold the text, or "".</summary>
+        static string RowHtml(string html, string text)
+        {
+            return Regex.Match(html, "<tr[^>]*_R" + Row(html, text) + "\".*?</tr>", RegexOptions.Singleline).Value;
+        }
+
         /// <summary>The postback argument of a command link (E:, X:, D:) in the row whose cells hold the text.</summary>
         static string Command(string html, string command, string text)
         {
-            var row = Regex.Match(html, "<tr[^>]*_R" + Row(html, text) + "\".*?</tr>", RegexOptions.Singleline).Value;
-            return Regex.Match(WebUtility.HtmlDecode(row), "\"(" + command + ":[^\"]*)\"").Groups[1].Value;
+            return Regex.Match(WebUtility.HtmlDecode(RowHtml(html, text)), "\"(" + command + ":[^\"]*)\"").Groups[1].Value;
         }
 
         /// <summary>Value of the option of the select named ...$id whose text is the given text.</summary>
@@ -65,7 +70,7 @@ namespace BibliotekaWeb.Tests
             string canton = Option(web.Html, "E11", "Tuzlanski kanton"), group = Option(web.Html, "E12", "Školske biblioteke");
             Assert.NotEqual("", canton);
             web.PostBack("gv_libraries", "U", "E2", "Biblioteka testna", "E5", "Mostar", "E11", canton, "E12", group, "E13", "1");
-            var row = Regex.Match(web.Html, "<tr[^>]*_R" + Row(web.Html, "Biblioteka testna") + "\".*?</tr>", RegexOptions.Singleline).Value;
+            var row = RowHtml(web.Html, "Biblioteka testna");
             Assert.Contains(">Tuzlanski kanton<", row);
             Assert.Contains(">Školske biblioteke<", WebUtility.HtmlDecode(row));
             Assert.Equal(canton + "/" + group, WebSession.Sql("select ID_KANTONA || '/' || ID_GRUPE from KORISNICI where NAZIV_BIBLIOTEKE = 'Biblioteka testna'"));
@@ -140,10 +145,10 @@ namespace BibliotekaWeb.Tests
         public void RegistrationInfoMarksExpiredRowNE()
         {
             var web = Open("RegistrationInfo");
-            string expired = Regex.Match(web.Html, "<tr[^>]*_R" + Row(web.Html, "GBT-PC01") + "\".*?</tr>", RegexOptions.Singleline).Value;
+            string expired = RowHtml(web.Html, "GBT-PC01");
             Assert.Contains(">NE<", expired);
             Assert.Matches("color:Red;font-weight:bold", expired);
-            string valid = Regex.Match(web.Html, "<tr[^>]*_R" + Row(web.Html, "GZE-PC01") + "\".*?</tr>", RegexOptions.Singleline).Value;
+            string valid = RowHtml(web.Html, "GZE-PC01");
             Assert.Contains(">DA<", valid);
         }
 
@@ -177,7 +182,7 @@ namespace BibliotekaWeb.Tests
             Assert.Contains("Šifra", text);
             // Every value of a long row, as the grid shows it.
             string html = Open("RegistrationInfo").Html, registrations = PdfExport("RegistrationInfo");
-            var cells = Regex.Matches(Regex.Match(html, "<tr[^>]*_R" + Row(html, "GBT-PC01") + "\".*?</tr>", RegexOptions.Singleline).Value, "<td[^>]*>([^<]+)</td>");
+            var cells = Regex.Matches(RowHtml(html, "GBT-PC01"), "<td[^>]*>([^<]+)</td>");
             Assert.True(cells.Count > 10);
             foreach (Match cell in cells) Assert.Contains(WebUtility.HtmlDecode(cell.Groups[1].Value), registrations);
             Assert.Contains("GBT-PC01", Encoding.GetEncoding(1252).GetString(Export("RegistrationInfo", "Xls", "application/vnd.ms-excel")));
