@@ -51,7 +51,9 @@ namespace BibliotekaWeb
                 credentials.Password = "<smtp-password>";
                 SMTPClient.Credentials = credentials;
 
-                SMTPClient.Send(message);
+                using (message)
+                using (SMTPClient)
+                    SMTPClient.Send(message);
                 cbpSendRequest.JSProperties["cp_ResultMessage"] = "sent";
         }
 

@@ -11,8 +11,8 @@ namespace BibliotekaWeb.Administration
     {
         protected void Page_Load(object sender, EventArgs e)
         {            
-            // Session["u"] must be set before this page loads, or ToString throws.
-            lblWelcome.Text = "Dobrodošli " + Session["u"].ToString();
+            // Without Session["u"] (an expired session) the greeting goes without a name.
+            lblWelcome.Text = "Dobrodošli " + Convert.ToString(Session["u"]);
         }
     }
 }

@@ -64,9 +64,10 @@ namespace BibliotekaWeb.Administration
         protected void GV_Memberships_DataSelect(object sender, EventArgs e)
         {
             ASPxGridView gridLibraries = sender as ASPxGridView;
-            // The detail rows come from the focused row of GV_Members, and the last two filters
-            // are an empty string and the current time.
-            gridLibraries.DataSource = MembershipMngr.GetAllByIDs(GV_Members.GetRowValues(GV_Members.FocusedRowIndex, "ID_BIBLIOTEKE").ToString(), GV_Members.GetRowValues(GV_Members.FocusedRowIndex, "ID_CLANA").ToString(), "", DateTime.Now);
+            // The detail rows come from the master row of this detail grid, and the last two
+            // filters are an empty string and the current time.
+            int masterIndex = GV_Members.FindVisibleIndexByKeyValue(gridLibraries.GetMasterRowKeyValue());
+            gridLibraries.DataSource = MembershipMngr.GetAllByIDs(GV_Members.GetRowValues(masterIndex, "ID_BIBLIOTEKE").ToString(), GV_Members.GetRowValues(masterIndex, "ID_CLANA").ToString(), "", DateTime.Now);
         }
 
         protected void LinqServerModeDataSource1_Selecting(object sender, LinqServerModeDataSourceSelectEventArgs e)

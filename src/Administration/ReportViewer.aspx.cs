@@ -24,17 +24,17 @@ namespace BibliotekaWeb.Administration
             // Must be set before any toolbar item is removed so the toolbar is bound to this
             // viewer.
             ReportToolbar1.ReportViewer = ReportViewer1;
-            hf["report"] = this.Request.QueryString["ReportName"];
+            hf["report"] = this.Request.QueryString["ReportName"] ?? "";
 
             //provjerava da li je prvi puta otvoren report
             if (!Page.IsPostBack)
             {
-                // Clears any document cached from an earlier report so the first render of this
-                // one is not restored from the session.
-                Page.Session["reportdata"] = null;
+                // Clears any document cached from an earlier render of this report so the first
+                // render is not restored from the session.
+                Page.Session["reportdata" + hf["report"]] = null;
 
-                // hf["report"] is the query string value, so a request without ReportName throws
-                // here on ToString.
+                // hf["report"] is the query string value; without ReportName it is empty and no
+                // report is chosen.
                 if (hf["report"].ToString() == "CirculationCount")
                 {
                     //pocetni intervali od 1 godine
@@ -110,19 +110,19 @@ namespace BibliotekaWeb.Administration
         }
 
         /// <summary>
-        /// Keeps the generated document in the session so paging and export callbacks do not
-        /// rebuild it.
+        /// Keeps the generated document in the session, under the report's name, so paging and
+        /// export callbacks do not rebuild it.
         /// </summary>
         protected void ReportViewer1_CacheReportDocument(object sender, CacheReportDocumentEventArgs e)
         {
-            Page.Session["reportdata"] = e.SaveDocumentToMemoryStream();
+            Page.Session["reportdata" + hf["report"]] = e.SaveDocumentToMemoryStream();
         }
 
         protected void ReportViewer1_RestoreReportDocumentFromCache(object sender, RestoreReportDocumentFromCacheEventArgs e)
         {
             // Without a cached stream the viewer builds the document again from the assigned
             // report.
-            Stream stream = Page.Session["reportdata"] as Stream;
+            Stream stream = Page.Session["reportdata" + hf["report"]] as Stream;
             if (stream != null) e.RestoreDocumentFromStream(stream);
         }
     }

@@ -6,7 +6,7 @@
 <form id="form1" runat="server">
 <dx:LinqServerModeDataSource ID="LinqServerModeDataSource1" runat="server" OnSelecting="LinqServerModeDataSource1_Selecting" />
 <dx:ASPxPopupMenu ID="ppmExport" runat="server" OnItemClick="ppmExport_ItemClick"><Items><dx:MenuItem Name="Pdf" Text="PDF" /><dx:MenuItem Name="Xls" Text="XLS" /><dx:MenuItem Name="Rtf" Text="RTF" /></Items></dx:ASPxPopupMenu>
-<dx:ASPxGridView ID="GV_UserFeedback" runat="server" KeyFieldName="ID_BIBLIOTEKE;ID_PRIJEDLOGA;DATUM_UNOSA" OnRowInserting="GV_UserFeedback_RowInserting" OnRowUpdating="GV_UserFeedback_RowUpdating" OnRowDeleting="GV_UserFeedback_RowDeleting" OnHtmlDataCellPrepared="GV_UserFeedback_HtmlDataCellPrepared" OnCellEditorInitialize="GV_UserFeedback_CellEditorInitialize">
+<dx:ASPxGridView ID="GV_UserFeedback" runat="server" KeyFieldName="RowKey" OnRowInserting="GV_UserFeedback_RowInserting" OnRowUpdating="GV_UserFeedback_RowUpdating" OnRowDeleting="GV_UserFeedback_RowDeleting" OnHtmlDataCellPrepared="GV_UserFeedback_HtmlDataCellPrepared" OnCellEditorInitialize="GV_UserFeedback_CellEditorInitialize">
 <Columns>
 <dx:GridViewCommandColumn ShowDeleteButton="True" DeleteButtonText="Obriši" />
 <dx:GridViewDataTextColumn FieldName="ID_BIBLIOTEKE" Caption="Biblioteka" />

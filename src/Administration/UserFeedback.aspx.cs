@@ -46,9 +46,9 @@ namespace BibliotekaWeb.Administration
 
         protected void GV_UserFeedback_RowDeleting(object sender, ASPxDataDeletingEventArgs e)
         {
-            // The row is identified by library ID, feedback ID and entry date together, so all
-            // three keys must reach the manager for the right entry to be deleted.
-            UserFeedbackMngr.Delete(new PRIJEDLOZI_POHVALE_KRITIKE() { ID_BIBLIOTEKE = Convert.ToString(e.Keys["ID_BIBLIOTEKE"]), ID_PRIJEDLOGA = Convert.ToString(e.Keys["ID_PRIJEDLOGA"]), DATUM_UNOSA = Convert.ToDateTime(e.Keys["DATUM_UNOSA"]) });
+            // The row is identified by library ID, feedback ID and entry date together; the grid's
+            // key is RowKey, so all three are read from the row values.
+            UserFeedbackMngr.Delete(new PRIJEDLOZI_POHVALE_KRITIKE() { ID_BIBLIOTEKE = Convert.ToString(e.Values["ID_BIBLIOTEKE"]), ID_PRIJEDLOGA = Convert.ToString(e.Values["ID_PRIJEDLOGA"]), DATUM_UNOSA = Convert.ToDateTime(e.Values["DATUM_UNOSA"]) });
             GV_UserFeedback.CancelEdit();
             GV_UserFeedback.DataBind();
             // Cancel is set after the manager has deleted the row, so the grid does not attempt

@@ -31,6 +31,10 @@ namespace BibliotekaWeb.Tests
             // The session carries over to the content pane's page.
             web.Get("Administration/AdminWelcome.aspx");
             Assert.Contains("Dobrodošli", web.Html);
+            // An expired session still gets the greeting, without a name.
+            web = new WebSession();
+            web.Get("Administration/AdminWelcome.aspx");
+            Assert.Matches("id=\"lblWelcome\"[^>]*>Dobrodošli\\s*<", web.Html);
         }
 
         [Fact]

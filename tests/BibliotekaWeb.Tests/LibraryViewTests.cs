@@ -37,9 +37,9 @@ namespace BibliotekaWeb.Tests
         }
 
         [Fact]
-        public void CheckoutAndMemberDeletedThroughTheirPagesAreGone()
+        public void CheckoutMemberAndFeedbackDeletedThroughTheirPagesAreGone()
         {
-            WebSession.Sql("delete from POSUDBE where ID_CLANA = '98'; delete from CLANOVI where ID_CLANA = '98'");
+            WebSession.Sql("delete from POSUDBE where ID_CLANA = '98'; delete from CLANOVI where ID_CLANA = '98'; delete from PRIJEDLOZI_POHVALE_KRITIKE where ID_PRIJEDLOGA = '98'");
             WebSession.Sql("insert into POSUDBE values ('101', '3', '98', timestamp '2020-01-02 10:11:12', date '2020-01-20', null)");
             WebSession.Sql("insert into CLANOVI (ID_BIBLIOTEKE, ID_CLANA, IME, PREZIME) values ('101', '98', 'Test', 'Brisanje')");
             var web = Open("Checkouts");
@@ -48,6 +48,10 @@ namespace BibliotekaWeb.Tests
             web = Open("Members");
             web.PostBack("GV_Members", "X:" + WebSession.Sql("select RowKey from vwLibraryMembers where USER_ID = 1 and ID_CLANA = '98'"));
             Assert.Equal(0L, WebSession.Sql("select count(*) from CLANOVI where ID_CLANA = '98'"));
+            WebSession.Sql("insert into PRIJEDLOZI_POHVALE_KRITIKE values ('101', '98', timestamp '2020-01-02 10:11:12', '1', 'Prijedlog', 'Test')");
+            web = Open("UserFeedback");
+            web.PostBack("GV_UserFeedback", "X:" + WebSession.Sql("select RowKey from vwUserFeedbacks where USER_ID = 1 and ID_PRIJEDLOGA = '98'"));
+            Assert.Equal(0L, WebSession.Sql("select count(*) from PRIJEDLOZI_POHVALE_KRITIKE where ID_PRIJEDLOGA = '98'"));
         }
 
         [Fact]
@@ -58,6 +62,12 @@ namespace BibliotekaWeb.Tests
             web.PostBack("GV_Members", "D:1-101-2");
             var open = Regex.Matches(System.Net.WebUtility.HtmlDecode(web.Html), "\"D:([^\"]*)\"\\);return false;\">-<").Cast<Match>().Select(m => m.Groups[1].Value);
             Assert.Equal(new[] { "1-101-2" }, open);
+            // The open detail keeps its own member's memberships (one of 10,00) whichever row is focused, or none.
+            web.PostBack("GV_Members", "F:" + Index(web, "1-101-1"));
+            Assert.Contains(">10,00<", web.Html);
+            Assert.DoesNotContain(">20,00<", web.Html);
+            web.PostBack("GV_Members", "", "GV_Members", "-1|");
+            Assert.Contains(">10,00<", web.Html);
         }
 
         [Fact]

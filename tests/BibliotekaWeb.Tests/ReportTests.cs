@@ -80,6 +80,10 @@ namespace BibliotekaWeb.Tests
             Assert.Contains("Ferhadija 12", html);
             Assert.Contains(Tuzla, html);
             Assert.DoesNotContain(Zenica, html);
+            // Without a report name the page opens with no report.
+            var web = WebSession.Admin();
+            web.Get("Administration/ReportViewer.aspx");
+            Assert.Equal(HttpStatusCode.OK, web.Response.StatusCode);
         }
 
         [Fact]
