@@ -15,8 +15,11 @@ if ! dpkg -s $PACKAGES >/dev/null 2>&1; then
 fi
 
 # PostgreSQL: the role and database biblioteka, loaded from the site's schema and seed.
+# A server that was killed leaves its socket lock behind, naming a process that may not yet be
+# reaped; while no server answers, that lock is stale and would stop the start.
+pg_isready -q -h 127.0.0.1 || rm -f /var/run/postgresql/.s.PGSQL.5432.lock
 pg_ctlcluster 15 main start 2>/dev/null || true
-until pg_isready -q -h 127.0.0.1; do sleep 1; done
+for i in $(seq 1 60); do pg_isready -q -h 127.0.0.1 && break; sleep 1; done
 su postgres -c "psql -tAc \"select 1 from pg_roles where rolname='biblioteka'\"" | grep -q 1 ||
     su postgres -c "psql -qc \"create role biblioteka login password 'biblioteka'\""
 su postgres -c "psql -tAc \"select 1 from pg_database where datname='biblioteka'\"" | grep -q 1 ||
