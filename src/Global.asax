@@ -1,1 +1,1 @@
-<%@ Application Codebehind="AdminTraineeReport.aspx.cs" Inherits="BibliotekaWeb.Global" Language="C#" %>
+<%@ Application Codebehind="Global.asax.cs" Inherits="BibliotekaWeb.Global" Language="C#" %>
