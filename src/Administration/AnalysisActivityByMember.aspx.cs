@@ -67,8 +67,8 @@ namespace BibliotekaWeb.Administration
             // whose USER_ID is 0.
             int userid = Convert.ToInt32(Session["uid"]);           
             // Associate the source with the data context, limited to the signed-in user.
-            System.Linq.IQueryable<vwAnalysisActivityByMember> ole = (new BibliotekaModelContainer().vwAnalysisActivityByMembers).Where(q => q.USER_ID==userid);
-            e.QueryableSource = ole;
+            System.Linq.IQueryable<vwAnalysisActivityByMember> query = (new BibliotekaModelContainer().vwAnalysisActivityByMembers).Where(q => q.USER_ID==userid);
+            e.QueryableSource = query;
         }
         protected void ppmExport_ItemClick(object source, DevExpress.Web.ASPxMenu.MenuItemEventArgs e)
         {

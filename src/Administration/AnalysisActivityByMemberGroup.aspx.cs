@@ -47,11 +47,11 @@ namespace BibliotekaWeb.Administration
             int userID = Convert.ToInt32(Session["uid"]);
             // Each user sees only their own rows; the query stays IQueryable so work is done in
             // the database.
-            var wrServices = from q in this.model.vwAnalysisActivityByMemberGroups
+            var query = from q in this.model.vwAnalysisActivityByMemberGroups
                              where q.USER_ID == userID
                              select q;
 
-            e.QueryableSource = wrServices; 
+            e.QueryableSource = query; 
         }
         protected void ppmExport_ItemClick(object source, DevExpress.Web.ASPxMenu.MenuItemEventArgs e)
         {

@@ -50,10 +50,10 @@ namespace BibliotekaWeb.Administration
             int userID = Convert.ToInt32(Session["uid"]);
             // The query is left as IQueryable so that paging, sorting and filtering run in the
             // database.
-            var wrServices = from q in this.model.vwAnalysisActivityByTitles
+            var query = from q in this.model.vwAnalysisActivityByTitles
                              where q.USER_ID == userID
                              select q;
-            e.QueryableSource = wrServices; 
+            e.QueryableSource = query; 
         }
         protected void ppmExport_ItemClick(object source, DevExpress.Web.ASPxMenu.MenuItemEventArgs e)
         {

@@ -71,7 +71,7 @@ namespace BibliotekaWeb.Administration
 
           protected void gv_cantons_CellEditorInitialize(object sender, DevExpress.Web.ASPxGridView.ASPxGridViewEditorEventArgs e)
           {
-              if ((e.Column as GridViewDataColumn).ReadOnly)
+              if (e.Column.ReadOnly)
               {
                   e.Editor.Border.BorderStyle = System.Web.UI.WebControls.BorderStyle.None;
               }
@@ -82,7 +82,7 @@ namespace BibliotekaWeb.Administration
           /// </summary>
           protected void GV_RegistrationInfo_OnPerformDataSelect(object sender, EventArgs e)
           {
-              (sender as ASPxGridView).DataSource = RegistrationInfoMngr.GetAllByID((string)(sender as ASPxGridView).GetMasterRowKeyValue().ToString());
+              (sender as ASPxGridView).DataSource = RegistrationInfoMngr.GetAllByID((sender as ASPxGridView).GetMasterRowKeyValue().ToString());
           }
           /// <summary>
           /// The names Pdf, Xls and Rtf must match the menu items; nothing else is exported.

@@ -92,9 +92,9 @@ namespace BibliotekaWeb.Administration
             // RowKey must be a column of vwDesiderats, since server mode identifies rows by it.
             e.KeyExpression = "RowKey";
             // A missing uid converts to 0, so the query then matches USER_ID 0.
-            var sesija = Convert.ToInt32(Session["uid"]);
-            var praznopunolovno = BazaDB.vwDesiderats.Where(q => q.USER_ID == sesija);
-            e.QueryableSource = praznopunolovno;
+            var userID = Convert.ToInt32(Session["uid"]);
+            var query = BazaDB.vwDesiderats.Where(q => q.USER_ID == userID);
+            e.QueryableSource = query;
         }
 
         protected void ppmExport_ItemClick(object source, DevExpress.Web.ASPxMenu.MenuItemEventArgs e)

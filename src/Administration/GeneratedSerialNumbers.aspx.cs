@@ -5,7 +5,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using DevExpress.Web.ASPxGridView;
 using BibliotekaWeb.BLL;
 using BibliotekaWeb.ObjectModel;
 namespace BibliotekaWeb.Administration
@@ -55,7 +54,7 @@ namespace BibliotekaWeb.Administration
           protected void gv_serials_CellEditorInitialize(object sender, DevExpress.Web.ASPxGridView.ASPxGridViewEditorEventArgs e)
           {
               // Read-only columns get a borderless editor so they look like plain text.
-              if ((e.Column as GridViewDataColumn).ReadOnly)
+              if (e.Column.ReadOnly)
               {
                   e.Editor.Border.BorderStyle = System.Web.UI.WebControls.BorderStyle.None;
               }

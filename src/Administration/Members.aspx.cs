@@ -63,11 +63,11 @@ namespace BibliotekaWeb.Administration
 
         protected void GV_Memberships_DataSelect(object sender, EventArgs e)
         {
-            ASPxGridView gridLibraries = sender as ASPxGridView;
+            ASPxGridView gridMemberships = sender as ASPxGridView;
             // The detail rows come from the master row of this detail grid, and the last two
             // filters are an empty string and the current time.
-            int masterIndex = GV_Members.FindVisibleIndexByKeyValue(gridLibraries.GetMasterRowKeyValue());
-            gridLibraries.DataSource = MembershipMngr.GetAllByIDs(GV_Members.GetRowValues(masterIndex, "ID_BIBLIOTEKE").ToString(), GV_Members.GetRowValues(masterIndex, "ID_CLANA").ToString(), "", DateTime.Now);
+            int masterIndex = GV_Members.FindVisibleIndexByKeyValue(gridMemberships.GetMasterRowKeyValue());
+            gridMemberships.DataSource = MembershipMngr.GetAllByIDs(GV_Members.GetRowValues(masterIndex, "ID_BIBLIOTEKE").ToString(), GV_Members.GetRowValues(masterIndex, "ID_CLANA").ToString(), "", DateTime.Now);
         }
 
         protected void LinqServerModeDataSource1_Selecting(object sender, LinqServerModeDataSourceSelectEventArgs e)

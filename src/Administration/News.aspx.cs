@@ -7,7 +7,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using DevExpress.Web.ASPxTabControl;
 using DevExpress.Web.ASPxEditors;
-using DevExpress.Web.ASPxGridView;
 using DevExpress.Web.ASPxHtmlEditor;
 using BibliotekaWeb.BLL;
 using BibliotekaWeb.ObjectModel;
@@ -157,7 +156,7 @@ namespace BibliotekaWeb.Administration
         protected void GV_News_CellEditorInitialize(object sender, DevExpress.Web.ASPxGridView.ASPxGridViewEditorEventArgs e)
         {
             // Borderless editors mark read-only columns in the edit form.
-            if ((e.Column as GridViewDataColumn).ReadOnly)
+            if (e.Column.ReadOnly)
             {
                 e.Editor.Border.BorderStyle = System.Web.UI.WebControls.BorderStyle.None;
             }
