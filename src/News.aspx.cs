@@ -18,7 +18,7 @@ namespace BibliotekaWeb
         {
              if ((Request.QueryString["news_id"]) != null)
             {
-                gv_news.FocusedRowIndex = gv_news.FindVisibleIndexByKeyValue(Request.QueryString["news_id"]); ;
+                gv_news.FocusedRowIndex = gv_news.FindVisibleIndexByKeyValue(Request.QueryString["news_id"]);
                 // Integer division gives the zero-based page holding the focused row; for example,
                 // row 23 with a page size of 10 is on page 2.
                 gv_news.PageIndex = gv_news.FocusedRowIndex / gv_news.SettingsPager.PageSize;

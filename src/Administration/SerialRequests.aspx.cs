@@ -46,15 +46,15 @@ namespace BibliotekaWeb.Administration
             sr.APP_OWNER = e.NewValues["APP_OWNER"] == null ? "" : e.NewValues["APP_OWNER"].ToString(); 
             sr.DATUM_PREUZIMANJA = e.NewValues["DATUM_PREUZIMANJA"] == null ? (DateTime?)null : Convert.ToDateTime(e.NewValues["DATUM_PREUZIMANJA"]); 
             sr.DATUM_ZAHTJEVA = e.NewValues["DATUM_ZAHTJEVA"] == null ? (DateTime?)null : Convert.ToDateTime(e.NewValues["DATUM_ZAHTJEVA"]); 
-            sr.ID_BIBLIOTEKE = e.NewValues["ID_BIBLIOTEKE"] == null ? "" : e.NewValues["ID_BIBLIOTEKE"].ToString(); ; 
-            sr.MAC_ADDRESS = e.NewValues["MAC_ADDRESS"] == null ? "" : e.NewValues["MAC_ADDRESS"].ToString(); ; 
-            sr.MODUL = e.NewValues["MODUL"] == null ? "" : e.NewValues["MODUL"].ToString(); ; 
+            sr.ID_BIBLIOTEKE = e.NewValues["ID_BIBLIOTEKE"] == null ? "" : e.NewValues["ID_BIBLIOTEKE"].ToString();
+            sr.MAC_ADDRESS = e.NewValues["MAC_ADDRESS"] == null ? "" : e.NewValues["MAC_ADDRESS"].ToString();
+            sr.MODUL = e.NewValues["MODUL"] == null ? "" : e.NewValues["MODUL"].ToString();
             // The editor field is NAZIV_BIBLIOTEKE_SR but it is saved to NAZIV_BIBLIOTEKE, so this
             // key must match the grid column's field name.
-            sr.NAZIV_BIBLIOTEKE = e.NewValues["NAZIV_BIBLIOTEKE_SR"] == null ? "" : e.NewValues["NAZIV_BIBLIOTEKE_SR" ].ToString();  ; 
-            sr.USER_ADDRESS = e.NewValues["USER_ADDRESS"] == null ? "" : e.NewValues["USER_ADDRESS"].ToString(); ; 
-            sr.USER_E_MAIL = e.NewValues["USER_E_MAIL"] == null ? "" : e.NewValues["USER_E_MAIL"].ToString(); ; 
-            sr.USER_PHONE = e.NewValues["USER_PHONE"] == null ? "" : e.NewValues["USER_PHONE"].ToString(); ; 
+            sr.NAZIV_BIBLIOTEKE = e.NewValues["NAZIV_BIBLIOTEKE_SR"] == null ? "" : e.NewValues["NAZIV_BIBLIOTEKE_SR"].ToString();
+            sr.USER_ADDRESS = e.NewValues["USER_ADDRESS"] == null ? "" : e.NewValues["USER_ADDRESS"].ToString();
+            sr.USER_E_MAIL = e.NewValues["USER_E_MAIL"] == null ? "" : e.NewValues["USER_E_MAIL"].ToString();
+            sr.USER_PHONE = e.NewValues["USER_PHONE"] == null ? "" : e.NewValues["USER_PHONE"].ToString();
             sr.WORKSTATION = e.NewValues["WORKSTATION"] == null ? "" : e.NewValues["WORKSTATION"].ToString();
             sr.SERIAL = e.NewValues["SERIAL"] == null ? "" : e.NewValues["SERIAL"].ToString(); 
             // Convert.ToBoolean(null) returns false, so a cleared checkbox is saved as false.

@@ -58,11 +58,11 @@ namespace BibliotekaWeb.Administration
         /// </summary>
         private void RefreshGV_UserLibraries()
         {
-            //1. Setting values of dropdown dropdown's DataSource
+            // Setting the dropdown columns' DataSource
             (GV_UserLibraries.Columns["ID_GRUPE"] as GridViewDataComboBoxColumn).PropertiesComboBox.DataSource = LibraryGroupMngr.GetAll();
             (GV_UserLibraries.Columns["ID_KANTONA"] as GridViewDataComboBoxColumn).PropertiesComboBox.DataSource = CantonMngr.GetAll();
 
-            //2. Setting value of grid DataSource      
+            // Setting the grid's DataSource
             GV_UserLibraries.DataSource = KorisniciMngr.GetAll();
             GV_UserLibraries.DataBind();
         }

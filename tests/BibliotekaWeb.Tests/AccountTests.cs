@@ -5,7 +5,7 @@ using Xunit;
 namespace BibliotekaWeb.Tests
 {
     /// <summary>
-    /// Job 11: the account pages over the host's membership (register, log in, change password).
+    /// The account pages over the host's membership (register, log in, change password).
     /// </summary>
     public class AccountTests
     {
